@@ -1,0 +1,23 @@
+using Microsoft.Xna.Framework;
+using MonoStrap.MonoStrap.Graphics;
+
+namespace MonoStrap.MonoStrap.UI.View
+{
+    /// <summary>
+    /// The edge or corner a view is drawn against. None applies no anchoring.
+    /// </summary>
+    public enum DrawModeAnchror
+    {
+        None,
+
+        Top,
+        Left,
+        Right,
+        Bottom,
+
+        TopLeft,
+        TopRight,
+        BottomLeft,
+        BottomRight,
+    }
+}
