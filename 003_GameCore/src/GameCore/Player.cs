@@ -79,9 +79,9 @@ namespace GameCore
                     AllowedMoves.Add(new Move(PlacmentType.Hand, PlacmentType.Table, i, table.TableCards.Cards.Count, Index));
                 }
             }
-            PlayerState = AllowedMoves.Count > 0 ? PlayerState.Waiting : PlayerState.Idle;
+            PlayerState = AllowedMoves.Count > 0 ? PlayerState.CanMove : PlayerState.Go;
 
-            // An empty hand overrides the Idle or Waiting state set just above.
+            // An empty hand overrides the Go or CanMove state set just above.
             if (NoCards)
                 PlayerState = PlayerState.NoCards;
         }
