@@ -348,7 +348,7 @@ namespace GameCore
 		}
 
 		/// <summary>
-		/// Keeps the first group for each hash code, so groups with equal hashes count once.
+		/// Keeps the first group for each set of cards, so groups holding the same cards count once.
 		/// </summary>
 		public List<CardGroup> GetUniqueCardGroups ( List<CardGroup> cardGroups)
 		{
@@ -356,7 +356,7 @@ namespace GameCore
 
 			foreach (var cardGroup  in cardGroups) 
 			{
-				if ( result.All( s => s.GetHashCode() != cardGroup.GetHashCode()))
+				if ( result.All( s => s.Cards.Count != cardGroup.Cards.Count || !s.Contains(cardGroup)))
 				{
 						result.Add (cardGroup);
 				}

@@ -400,6 +400,8 @@ namespace GameCore
             dict["isSkunk"] = isSkunk;
             dict["playerCribIndex"] = playerCribIndex;
             dict["currentPlayerIndex"] = currentPlayerIndex;
+            dict["startPlayerIndex"] = StartPlayerIndex.ToString();
+            dict["winGamePlayerIndex"] = (WinGamePlayer?.Index ?? -1).ToString();
             dict["oponentDifficulty"] = Convert.ToInt32((Players[1] as AIPlayer).Difficulty);
         }
 
@@ -430,6 +432,11 @@ namespace GameCore
             table.IsSkunk = Convert.ToBoolean(dict["isSkunk"].ToString());
             table.PlayerCribIndex = Convert.ToInt32(dict["playerCribIndex"].ToString());
             table.CurrentPlayerIndex = Convert.ToInt32(dict["currentPlayerIndex"].ToString());
+            // Older saves lack the two keys below and keep the defaults.
+            if (dict.ContainsKey("startPlayerIndex"))
+                table.StartPlayerIndex = Convert.ToInt32(dict["startPlayerIndex"].ToString());
+            if (dict.ContainsKey("winGamePlayerIndex") && Convert.ToInt32(dict["winGamePlayerIndex"].ToString()) >= 0)
+                table.WinGamePlayer = table.Players[Convert.ToInt32(dict["winGamePlayerIndex"].ToString())];
             
             (table.Players[1] as AIPlayer)?.SetTable(table);
 

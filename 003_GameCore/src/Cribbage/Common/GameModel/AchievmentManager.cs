@@ -120,8 +120,8 @@ namespace Cribbage.Common.GameModel
             var achivment = GetAchievement (achievementType);
             if (achivment.AchievementType == AchievementType.SkunkWin)
             {
-                // Here Count is a ceiling, so the opponent must have finished at or below it.
-                if (!achivment.IsUnlocked && oponentScore <= achivment.Count)
+                // Here Count is a ceiling, so the opponent must have finished below it.
+                if (!achivment.IsUnlocked && oponentScore < achivment.Count)
                 {
                     achivment.IsUnlocked = true;
                     return true;
