@@ -117,7 +117,7 @@ namespace Wombat
                                 result = new PromoResult();
                                 // The value is everything after the first ':'. So "x,id:a:b" gives
                                 // "a:b", and colons inside URL values stay intact.
-                                result.id = line.Substring(line.IndexOf(":") + 1);
+                                result.id = long.Parse(line.Substring(line.IndexOf(":") + 1));
                                 result._retrievedTime = now;
                             }
                             else if (line.Contains(",clickUrl:"))
@@ -594,6 +594,14 @@ namespace Wombat
         }
 
         /// <summary>
+        /// The cache file of an image, whether it is there yet or not.
+        /// </summary>
+        internal static Java.IO.File GetPromoImageFile(string urlString)
+        {
+            return WombatFilePlatformHelpers.GetAndroidFile(GetPromoImageFileName(urlString));
+        }
+
+        /// <summary>
         /// Returns null when the file is absent or when the URL can't be parsed.
         /// </summary>
         internal static async Task<Java.IO.File> GetPromoImageFileAsync(string urlString)
@@ -742,7 +750,7 @@ namespace Wombat
             }
         }
 
-        private static void LogPromoClick(PromoResult promo)
+        internal static void LogPromoClick(PromoResult promo)
         {
             if (WombatLib.IsDebugModeEnabled)
             {

@@ -1,6 +1,6 @@
 using System;
 
-namespace WombatLib
+namespace WombatXamarin
 {
     /// <summary>
     /// Attribute to be used on experiments

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Reflection;
 
-namespace WombatLib
+namespace WombatXamarin
 {
     /// <summary>
     /// WombatExperimentHelper provides static methods on how to construct an experiment opts request

@@ -12,8 +12,9 @@ using Android.Content;
 using Android.Views;
 using Android.App;
 using Android.Runtime;
+using Wombat;
 
-namespace WombatLib
+namespace WombatXamarin
 {
     /// <summary>
     /// The WombatAdView class renders Fixed sized ads from enum WombatAdType
@@ -26,7 +27,19 @@ namespace WombatLib
         /// </summary>
         internal static bool DidInit = false;
         //The app Key is passed the adview from the base activity to initialize Wombat
-        public string WombatAppKey { get; set; }
+        public string WombatAppKey
+        {
+            get { return wombatAppKey; }
+            set
+            {
+                wombatAppKey = value;
+                if (IsAttachedToWindow)
+                {
+                    CheckInit();
+                }
+            }
+        }
+        private string wombatAppKey;
         //The ad type is one of the WombatAdType values.
         public WombatAdType WombatAdType { get; set; } 
         //Whether a Wombat ad is currently showing
@@ -215,7 +228,7 @@ namespace WombatLib
                             if (Uri.TryCreate(adData.ClickUrl, UriKind.Absolute, out url))
                                 wc.DownloadStringAsync(url);
                         }
-                        WombatXamarin.WombatLib.DetectAndLaunchStore(adData.MarketId);
+                        WombatLib.DetectAndLaunchStore(adData.MarketId);
                     }
                     else if (!String.IsNullOrEmpty(adData.ClickUrl))
                     {
@@ -401,16 +414,17 @@ namespace WombatLib
 
         private void RequestNewAd()
         {
-            WombatXamarin.WombatLib.RequestAd(AdRecieved, WombatAdType);
+            WombatLib.RequestAd(AdRecieved, WombatAdType);
         }
 
         private void CheckInit()
         {
-            // Keys from later views are ignored once any view has initialized.
-            if (!DidInit && this.WombatAppKey != "")
+            // Keys from later views are ignored once any view has initialized. A view without a key
+            // waits for it: setting the key on an attached view starts the library.
+            if (!DidInit && !string.IsNullOrEmpty(this.WombatAppKey))
             {
                 DidInit = true;
-                WombatXamarin.WombatLib.Initialize(this.WombatAppKey, null);
+                WombatLib.Initialize(this.WombatAppKey, null);
             }
         }
 

@@ -1,4 +1,4 @@
-namespace WombatXamarin
+namespace Wombat
 {
     /// <summary>
     /// Explicit values are set, presumably because the numbers are stored or sent. Do not renumber.

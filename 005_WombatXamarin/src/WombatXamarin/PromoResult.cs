@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Json;
 
-namespace WombatXamarin
+namespace Wombat
 {
-    internal class PromoResult : IComparable<PromoResult>
+    public class PromoResult : IComparable<PromoResult>
     {
         internal long id;
         internal int priority;
@@ -15,6 +15,10 @@ namespace WombatXamarin
         internal string marketId;
         internal JsonValue portraitButtonData;
         internal JsonValue landscapeButtonData;
+
+        internal byte[] gridImageBytes;
+        internal byte[] landscapeImageBytes;
+        internal byte[] portraitImageBytes;
 
         internal DateTime _retrievedTime;
         internal bool _sentViewLog = false;
@@ -59,6 +63,17 @@ namespace WombatXamarin
                 landscapeButtonData = cacheItem["landscapeButtonHtml"],
                 _retrievedTime = new DateTime(cacheItem["_retrievedTime"], DateTimeKind.Utc),
             };	
+        }
+
+        /// <summary>
+        /// A promo can be shown once the images the game needs are loaded: the grid image always,
+        /// and the landscape and portrait images for the orientations the game supports.
+        /// </summary>
+        internal bool IsValidToShow(bool supportsLandscape, bool supportsPortrait)
+        {
+            return gridImageBytes != null &&
+                (!supportsLandscape || landscapeImageBytes != null) &&
+                (!supportsPortrait || portraitImageBytes != null);
         }
 
         /// <summary>

@@ -11,16 +11,17 @@ using System.Net;
 using System.Text;
 using System.Threading.Tasks;
 using System.Json;
+using WombatXamarin;
 
-namespace WombatXamarin
+namespace Wombat
 {
-    public static class WombatLib
+    public static partial class WombatLib
     {
         private static readonly string GENERAL_SESSION_ERROR = "Error Reporting Session";
-        private static readonly string SESSION_URL = "https://api.promoserver.example/session";
-        private static readonly string ADREQ_URL = "https://api.promoserver.example/adrequest";
-        private static readonly string PROMO_REQUEST_URL = "https://api.promoserver.example/promo";
-        private static readonly string PROMO_LOG_URL = "https://api.promoserver.example/promolog";
+        private static string SESSION_URL => ServerUrl("https://api.promoserver.example/session");
+        private static string ADREQ_URL => ServerUrl("https://api.promoserver.example/adrequest");
+        internal static string PROMO_REQUEST_URL => ServerUrl("https://api.promoserver.example/promo");
+        internal static string PROMO_LOG_URL => ServerUrl("https://api.promoserver.example/promolog");
         private static Random rand = new Random();
 
         private const int UNKNOWN_SESSION = 0;
@@ -40,16 +41,6 @@ namespace WombatXamarin
 
         //Experiment
         private static Type experimentType;
-
-        //Promo
-        private static readonly string PROMOS_CACHE_DATAFILE = "promoscache.dat";
-        private static PromoResult cachedTopPromo = null;
-        private static int cachedTopPromoHits = 0;
-        private const int CACHE_PROMO_COUNT = 5;
-        private static object promoLock = new Object();
-        private static List<PromoResult> pendingPromos = new List<PromoResult>();
-        private static List<PromoResult> readyPromos = new List<PromoResult>();
-        private static List<PromoResult> deleteablePromos = new List<PromoResult>();
 
          public static bool IsSessionReady
         {
@@ -164,7 +155,7 @@ namespace WombatXamarin
             return "win8xaml";
         }
 
-        private static async void SendSessionStart()
+        private static async Task SendSessionStart()
         {
             try
             {
@@ -178,7 +169,11 @@ namespace WombatXamarin
                 sb.Append("country="); sb.Append(WebUtility.UrlEncode(stateData.Region));
                 if (experimentType != null)
                 {
-                    sb.Append("&"); sb.Append("exp="); sb.Append(WebUtility.UrlEncode(global::WombatLib.ExperimentHelper.GetRequestString(experimentType)));
+                    sb.Append("&"); sb.Append("exp="); sb.Append(WebUtility.UrlEncode(ExperimentHelper.GetRequestString(experimentType)));
+                }
+                else if (abTestId != null)
+                {
+                    sb.Append("&"); sb.Append("exp="); sb.Append(WebUtility.UrlEncode(abTestId));
                 }
                 sb.Append("&"); sb.Append("nonce="); sb.Append(rand.Next(1000000));
 
@@ -205,7 +200,12 @@ namespace WombatXamarin
                             }
                             else if (next.StartsWith("exp:"))
                             {
-                                global::WombatLib.ExperimentHelper.ProcessResponseString(next.Substring(next.IndexOf(":") + 1), experimentType);
+                                experimentAnswer = next.Substring(next.IndexOf(":") + 1);
+                                ExperimentHelper.ProcessResponseString(experimentAnswer, experimentType);
+                            }
+                            else if (next.StartsWith("mediation:"))
+                            {
+                                adProviderIds = next.Substring(next.IndexOf(":") + 1).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                             }
                         }
 
@@ -233,7 +233,10 @@ namespace WombatXamarin
                                 RequestAd(adRequestQueueObject.adDataAction, adRequestQueueObject.customType);
                             }
 
-                            RequestPromos();
+                            if (LoadCrossPromoAds)
+                            {
+                                WombatPromoLib.RequestPromos();
+                            }
                         }
                     }
                 }
@@ -273,10 +276,13 @@ namespace WombatXamarin
         private static void InitWombatThread()
         {
             SetupState();
-            // SendSessionStart is async void and returns at its first await, so the promo cache
+            // SendSessionStart returns at its first await, so the promo cache
             // load runs alongside the session request.
             SendSessionStart();
-            LoadPromoCache();
+            if (LoadCrossPromoAds)
+            {
+                WombatPromoLib.InitializeAsync();
+            }
         }
 
         public static async void Initialize(string applicationKey, Type experimentStaticType = null)
@@ -300,7 +306,7 @@ namespace WombatXamarin
             
         }
 
-        internal static void DetectAndLaunchStore(string packageName)
+        public static void DetectAndLaunchStore(string packageName)
         {
             string installer = Application.Context.PackageManager.GetInstallerPackageName(Application.Context.PackageName);
 
@@ -334,533 +340,6 @@ namespace WombatXamarin
             }
             catch
             {
-            }
-        }
-
-        internal static event Action<PromoResult> PromosUpdated;
-
-        private static async void LoadPromoCache()
-        {
-            var file = new Java.IO.File(Application.Context.CacheDir.Path, PROMOS_CACHE_DATAFILE);
-            string jsonString = "";
-
-            try
-            {
-                using (StreamReader sr = File.OpenText(file.Path))
-                {
-                    jsonString = await sr.ReadToEndAsync();
-                }
-
-                JsonValue foundPromos = JsonValue.Parse(jsonString)["readyPromos"];
-                List<PromoResult> tempPending = new List<PromoResult>();
-                List<PromoResult> tempDeleting = new List<PromoResult>();
-
-                foreach (JsonValue val in foundPromos)
-                {
-                    tempPending.Add(PromoResult.FromJsonValue(val));
-                }
-
-                tempPending.Sort(delegate(PromoResult a, PromoResult b)
-                {
-                    return a.priority.CompareTo(b.priority);
-                });
-
-                // List.Sort is not stable, so this second sort by retrieval time, newest first,
-                // does not keep the priority order from the sort above among promos retrieved at
-                // the same time.
-                tempPending.Sort(delegate(PromoResult a, PromoResult b)
-                {
-                    return -a._retrievedTime.CompareTo(b._retrievedTime);
-                });
-
-                //This forcibly caps the number of cached promos.
-                while (tempPending.Count > CACHE_PROMO_COUNT)
-                {
-                    tempDeleting.Add(tempPending[tempPending.Count - 1]);
-                    tempPending.RemoveAt(tempPending.Count - 1);
-                }
-
-                lock (promoLock)
-                {
-                    pendingPromos.AddRange(tempPending);
-                    deleteablePromos.AddRange(tempDeleting);
-                }
-
-                // Cached promos are processed without downloads, so only promos whose three images
-                // are already on disk become ready.
-                await ProcessPendingPromos(false);
-            }
-            catch
-            {
-            }
-        }
-
-        private static async void RequestPromos()
-        {
-            try
-            {
-                StringBuilder sb = new StringBuilder(PROMO_REQUEST_URL);
-                sb.Append("?");
-                sb.Append("session="); sb.Append(WebUtility.UrlEncode(sessionId.ToString(System.Globalization.CultureInfo.InvariantCulture))); sb.Append("&");
-                sb.Append("appkey="); sb.Append(WebUtility.UrlEncode(applicationKey)); sb.Append("&");
-                sb.Append("nonce="); sb.Append(rand.Next(1000000));
-
-                using (var response = await WebRequest.Create(sb.ToString() as string).GetResponseAsync())
-                {
-                    using (StreamReader stream = new StreamReader(response.GetResponseStream()))
-                    {
-                        DateTime retrievedTime = DateTime.UtcNow;
-                        List<PromoResult> promoResults = new List<PromoResult>();
-                        PromoResult rawPromoResult = null;
-
-                        string next;
-                        while ((next = stream.ReadLine()) != null)
-                        {
-                            if (next.StartsWith("result:"))
-                            {
-                                string result = next.Substring(next.IndexOf(":") + 1);
-                            }
-                            else if (next.Contains(",id:"))
-                            {
-                                rawPromoResult = new PromoResult();
-                                // The value is the text after the first colon, so the id must be
-                                // the only colon-bearing part after the prefix or long.Parse
-                                // throws.
-                                rawPromoResult.id = long.Parse(next.Substring(next.IndexOf(":") + 1));
-                                rawPromoResult._retrievedTime = retrievedTime;
-                            }
-                            else if (next.Contains(",clickUrl:"))
-                            {
-                                rawPromoResult.clickUrl = next.Substring(next.IndexOf(":") + 1);
-                            }
-                            else if (next.Contains(",marketId:"))
-                            {
-                                rawPromoResult.marketId = next.Substring(next.IndexOf(":") + 1);
-                            }
-                            else if (next.Contains(",gridButton:"))
-                            {
-                                rawPromoResult.gridButton = next.Substring(next.IndexOf(":") + 1);
-                            }
-                            else if (next.Contains(",portrait:"))
-                            {
-                                rawPromoResult.portrait = next.Substring(next.IndexOf(":") + 1);
-                            }
-                            else if (next.Contains(",landscape:"))
-                            {
-                                rawPromoResult.landscape = next.Substring(next.IndexOf(":") + 1);
-                            }
-                            else if (next.Contains(",priority:"))
-                            {
-                                rawPromoResult.priority = int.Parse(next.Substring(next.IndexOf(":") + 1));
-                            }
-                            else if (next.Contains(",portraitButtonData:"))
-                            {
-                                // Button data arrives as base64 of UTF-8 JSON text. A malformed
-                                // value throws and loses the whole response.
-                                byte[] data = Convert.FromBase64String(next.Substring(next.IndexOf(":") + 1));
-                                string decodedString = System.Text.Encoding.UTF8.GetString(data);
-                                rawPromoResult.portraitButtonData = JsonValue.Parse(decodedString);
-                            }
-                            else if (next.Contains(",landscapeButtonData:"))
-                            {
-                                byte[] data = Convert.FromBase64String(next.Substring(next.IndexOf(":") + 1));
-                                string decodedString = System.Text.Encoding.UTF8.GetString(data);
-                                rawPromoResult.landscapeButtonData = JsonValue.Parse(decodedString);
-                            }
-                            else if (next.EndsWith(":done"))
-                            {
-                                promoResults.Add(rawPromoResult);
-                                rawPromoResult = null;
-                            }
-                        }
-                        
-                        lock (promoLock)
-                        {
-                            pendingPromos.AddRange(promoResults);
-                        }
-
-                        // Promos are processed before the cache is saved, so the file holds the
-                        // ready list as it stands after this response.
-                        await ProcessPendingPromos(true);
-                        await SavePromoCache();
-                    }
-                }
-            }
-            catch (WebException)
-            {
-
-            }
-            catch (Exception e)
-            {
-                Android.Util.Log.Error("Wombat", "Error Loading promos: " + e.Message);
-            }
-        }
-
-        private static async Task SavePromoCache()
-        {
-            var file = new Java.IO.File(Application.Context.CacheDir.Path, PROMOS_CACHE_DATAFILE);
-            JsonObject save = new JsonObject();
-            JsonArray readyArray = new JsonArray();
-
-            lock (promoLock)
-            {
-                foreach (PromoResult result in readyPromos)
-                {
-                    readyArray.Add(result.GetAsJson());
-                }
-            }
-
-            save.Add("readyPromos", readyArray);
-            save.Add("lastSessionId", sessionId);
-
-            try
-            {
-                byte[] data = Encoding.UTF8.GetBytes(save.ToString());
-
-                using (Stream file2 = new FileStream(file.Path, FileMode.Create, FileAccess.Write, FileShare.None, bufferSize: 4096, useAsync: true))
-                {
-                    await file2.WriteAsync(data, 0, data.Length);
-                }
-            }
-            catch
-            {
-            }
-        }
-
-        private static async Task MarkStalePromosForDeletion(PromoResult promo)
-        {
-            await Task.Run(delegate
-            {
-                UnCachePromoImage(promo.landscape);
-                UnCachePromoImage(promo.portrait);
-                UnCachePromoImage(promo.gridButton);
-            });
-        }
-
-        /// <summary>
-        /// This takes pending promos one at a time, oldest first. A promo becomes ready only when
-        /// all three images are cached. The lock is released during each download so other callers
-        /// can keep using the lists.
-        /// </summary>
-        private static async Task ProcessPendingPromos(bool downloadImages)
-        {
-            while (true)
-            {
-                bool replaceExistingPromo = false;
-                PromoResult pendingPromo = null;
-
-                lock (promoLock)
-                {
-                    if (pendingPromos.Count == 0)
-                    {
-                        break;
-                    }
-
-                    pendingPromo = pendingPromos[0];
-                    pendingPromos.RemoveAt(0);
-
-                    // Avoid wasting time downloading images that already exist
-                    foreach (PromoResult r in readyPromos)
-                    {
-                        if (pendingPromo.id == r.id)
-                        {
-                            replaceExistingPromo = true;
-                            break;
-                        }
-                    }
-
-                    // Search potential deletion list to make sure we keep anything that can be activated
-                    // among the local promos
-                    for (int i = 0; i < deleteablePromos.Count; i++)
-                    {
-                        if (deleteablePromos[i].id == pendingPromo.id)
-                        {
-                            // Found one -- unqueue for deletion since we're fairly certain a new
-                            // promo of this same ID will show up momentarily and overwrite it
-                            deleteablePromos.RemoveAt(i);
-                            i--; // Because we just removed this item from the list
-                        }
-                    }
-                }
-
-                bool gridSuccess = await CachePromoImage(pendingPromo.gridButton, downloadImages);
-                if (!gridSuccess)
-                {
-                    // If any image is missing, the images already cached for this promo are
-                    // removed, and the promo is dropped from this pass.
-                    await MarkStalePromosForDeletion(pendingPromo);
-                    continue;
-                }
-
-                bool portraitSuccess = await CachePromoImage(pendingPromo.portrait, downloadImages);
-                if (!portraitSuccess)
-                {
-                    await MarkStalePromosForDeletion(pendingPromo);
-                    continue;
-                }
-
-                bool landscapeSuccess = await CachePromoImage(pendingPromo.landscape, downloadImages);
-                if (!landscapeSuccess)
-                {
-                    await MarkStalePromosForDeletion(pendingPromo);
-                    continue;
-                }
-
-                lock (promoLock)
-                {
-                    if (replaceExistingPromo)
-                    {
-                        // Every ready entry with this id is removed. After each removal the next
-                        // item shifts into the current index and is not checked.
-                        for (int i = 0; i < readyPromos.Count; i++)
-                        {
-                            if (readyPromos[i].id == pendingPromo.id)
-                            {
-                                readyPromos.RemoveAt(i);
-
-                                // No break? There shouldn't be more than one...
-                            }
-                        }
-                    }
-
-                    // Ready promos stay sorted by ascending priority. A new promo goes before the
-                    // first entry with a strictly higher priority, so it follows any existing
-                    // entries with equal priority.
-                    bool inserted = false;
-                    for (int i = 0; i < readyPromos.Count; i++)
-                    {
-                        if (pendingPromo.priority < readyPromos[i].priority)
-                        {
-                            readyPromos.Insert(i, pendingPromo);
-                            inserted = true;
-                            break;
-                        }
-                    }
-
-                    if (!inserted)
-                    {
-                        readyPromos.Add(pendingPromo);
-                    }
-                }
-
-                if (PromosUpdated != null)
-                {
-                    PromosUpdated(pendingPromo);
-                }
-            }
-
-            // Stale promos are deleted only after a server fetch, never when loading from cache.
-            // That way images still needed by promos that are about to reload are kept.
-            if (downloadImages)
-            {
-                while (true)
-                {
-                    PromoResult obsoletePromo = null;
-
-                    lock (promoLock)
-                    {
-                        if (deleteablePromos.Count == 0)
-                        {
-                            break;
-                        }
-
-                        obsoletePromo = deleteablePromos[0];
-                        deleteablePromos.RemoveAt(0);
-                    }
-
-                    await MarkStalePromosForDeletion(obsoletePromo);
-                }
-            }
-        }
-
-        private static async Task<bool> CachePromoImage(string urlString, bool downloadImage)
-        {
-            try
-            {
-                Uri uri = new Uri(urlString);
-                var fileInfo = GetPromoImageFile(urlString);
-
-                // An existing file counts as cached without a download, even when downloadImage is
-                // false.
-                if (fileInfo.Exists())
-                {
-                    return true;
-                }
-                else if (downloadImage)
-                {
-                    byte[] data = await new WebClient().DownloadDataTaskAsync(uri);
-                    using (Stream file = new FileStream(fileInfo.Path, FileMode.Create, FileAccess.Write, FileShare.None, bufferSize: 4096, useAsync: true))
-                    {
-                        await file.WriteAsync(data, 0, data.Length);
-                    }
-                    return true;
-                }
-
-                return false;
-            }
-            catch
-            {
-                return false;
-            }
-        }
-
-        private static bool UnCachePromoImage(string urlString)
-        {
-            try
-            {
-                Uri uri = new Uri(urlString);
-                var fileInfo = GetPromoImageFile(urlString);
-
-                if (!fileInfo.Exists())
-                {
-                    return false;
-                }
-
-                fileInfo.Delete();
-
-                return true;
-            }
-            catch
-            {
-                return false;
-            }
-        }
-
-        /// <summary>
-        /// The file name is only the last path segment of the URL, so two URLs ending in the same
-        /// name share one cache file.
-        /// </summary>
-        internal static Java.IO.File GetPromoImageFile(string urlString)
-        {
-            Uri uri = new Uri(urlString);
-            // A URL with no path segments leaves Segments empty, and this index then throws.
-            string resourceName = uri.Segments[uri.Segments.Length - 1];
-
-            return new Java.IO.File(Application.Context.CacheDir.Path, resourceName);
-        }
-
-        internal static List<PromoResult> GetReadyPromoResults()
-        {
-            lock (promoLock)
-            {
-                return new List<PromoResult>(readyPromos);
-            }
-        }
-
-        internal static PromoResult GetTopPromoResult()
-        {
-            // The same top promo is handed out for up to CACHE_PROMO_COUNT further calls before a
-            // new one is drawn. No lock guards the counter or the cached promo.
-            if (cachedTopPromo != null && cachedTopPromoHits < CACHE_PROMO_COUNT)
-            {
-                cachedTopPromoHits++;
-                return cachedTopPromo;
-            }
-            else
-            {
-                cachedTopPromoHits = 0;
-                cachedTopPromo = GenerateTopPromoResult();
-                return cachedTopPromo;
-            }
-        }
-
-        private static PromoResult GenerateTopPromoResult()
-        {
-            var results = GetReadyPromoResults();
-
-            if (results.Count == 0)
-            {
-                return null;
-            }
-
-            double totalWeight = 0;
-            foreach (var rest in results)
-            {
-                // A lower priority number gives a larger weight, e^(-priority/10). Priority 0
-                // weighs 1, priority 10 about 0.37 and priority 20 about 0.14.
-                totalWeight += Math.Exp(-rest.priority / 10.0);
-            }
-
-            // The roll draws from 100 weighted slots plus one flat slot per promo. With 3 promos,
-            // 3 of 103 rolls pick a promo directly by index and the rest are spread by weight.
-            int weightMin = 100;
-            int totalCount = weightMin + results.Count;
-            int roll = rand.Next(totalCount);
-
-            // Do immediate return if main roll is larger
-            if (roll >= weightMin)
-            {
-                return results[roll - weightMin];
-            }
-            else
-            {
-                // Calculate each weight and compare against random roll
-                foreach (var rest in results)
-                {
-                    // Each promo's share of the roll is its weight as a rounded percentage of the
-                    // total weight. With priorities 0 and 10 the weights are 1 and about 0.368, so
-                    // the shares are about 73 and 27.
-                    roll -= (int)Math.Round((Math.Exp(-rest.priority / 10.0) / totalWeight) * 100);
-
-                    // A roll of 0 returns the first promo at once. Because the shares are rounded,
-                    // their sum can fall short of 100, which leaves the fallback below reachable.
-                    if (roll <= 0)
-                    {
-                        return rest;
-                    }
-                }
-
-                // Hit this if we pass all the ranges... unlikely but just in case
-                return results[results.Count - 1];
-            }
-        }
-
-        internal static void LogPromoView(PromoResult promo)
-        {
-            // The view and click flags make each promo object log each action at most once. The
-            // flag is set as soon as the request starts, so a failed send is not retried.
-            if (!promo._sentViewLog)
-            {
-                LogPromoAction(promo, "view");
-                promo._sentViewLog = true;
-            }
-        }
-
-        internal static void LogPromoClick(PromoResult promo)
-        {
-            if (!promo._sentClickLog)
-            {
-                LogPromoAction(promo, "click");
-                promo._sentClickLog = true;
-            }
-        }
-
-        private static async void LogPromoAction(PromoResult promo, string action)
-        {
-            try
-            {
-                StringBuilder sb = new StringBuilder(PROMO_LOG_URL);
-                sb.Append("?");
-                sb.Append("session="); sb.Append(WebUtility.UrlEncode(sessionId.ToString(System.Globalization.CultureInfo.InvariantCulture))); sb.Append("&");
-                sb.Append("promo="); sb.Append(WebUtility.UrlEncode(promo.id.ToString())); sb.Append("&");
-                sb.Append("action="); sb.Append(WebUtility.UrlEncode(action)); sb.Append("&");
-                sb.Append("nonce="); sb.Append(rand.Next(1000000));
-
-                using (var response = await WebRequest.Create(sb.ToString() as string).GetResponseAsync())
-                {
-                    using (StreamReader stream = new StreamReader(response.GetResponseStream()))
-                    {
-                        return;
-                    }
-                }
-            }
-            catch (WebException)
-            {
-
-            }
-            catch (Exception e)
-            {
-                Android.Util.Log.Error("Wombat", "Error Logging: " + e.Message);
             }
         }
 

@@ -18,6 +18,7 @@ using System.Net;
 using Java.Lang;
 using System.Linq;
 using System.Timers;
+using Wombat;
 
 namespace WombatXamarin
 {
@@ -56,7 +57,7 @@ namespace WombatXamarin
 
             // Read once here. The pager adapter and its fragments share this list, so the page
             // count and the ids looked up stay tied to it.
-            promoCache = WombatLib.GetReadyPromoResults();
+            promoCache = WombatPromoLib.GetReadyPromoResults();
 
             // Create parent layout
             layout = new RelativeLayout(this);
@@ -116,7 +117,7 @@ namespace WombatXamarin
             {
                 // PageSelected does not fire for the initial page, so the first promo's view is
                 // logged here by hand.
-                WombatLib.LogPromoView(promoCache[0]);
+                WombatPromoLib.LogPromoView(promoCache[0]);
             }
 
             // Try to set to desired promo
@@ -171,7 +172,7 @@ namespace WombatXamarin
             // The bounds check guards against an event for an index outside the cached list.
             if (promoCache != null && e.Position >= 0 && e.Position < promoCache.Count)
             {
-                WombatLib.LogPromoView(promoCache[e.Position]);
+                WombatPromoLib.LogPromoView(promoCache[e.Position]);
             }
 
             UpdateArrows();
@@ -353,7 +354,7 @@ namespace WombatXamarin
                     // recycles it.
                     if (landscapeBitmap == null || landscapeBitmap.IsRecycled)
                     {
-                        bitmap = landscapeBitmap = DecodeBitmapScaleForMemory(WombatLib.GetPromoImageFile(promo.landscape).Path);
+                        bitmap = landscapeBitmap = DecodeBitmapScaleForMemory(WombatPromoLib.GetPromoImageFile(promo.landscape).Path);
                     }
                     else
                     {
@@ -368,7 +369,7 @@ namespace WombatXamarin
                 {
                     if (portraitBitmap == null || portraitBitmap.IsRecycled)
                     {
-                        bitmap = portraitBitmap = DecodeBitmapScaleForMemory(WombatLib.GetPromoImageFile(promo.portrait).Path);
+                        bitmap = portraitBitmap = DecodeBitmapScaleForMemory(WombatPromoLib.GetPromoImageFile(promo.portrait).Path);
                     }
                     else
                     {
@@ -481,7 +482,7 @@ namespace WombatXamarin
             }
             /// <summary>
             /// Each field is parsed on its own, so a missing or malformed key keeps only that
-            /// default. The rect defaults to empty.
+            /// default. Without a rect the button gets the centred default rect.
             /// </summary>
             void UpdateButtonData(JsonValue buttonData)
             {
@@ -489,7 +490,7 @@ namespace WombatXamarin
                 Android.Graphics.Color textColor = Android.Graphics.Color.White;
                 Android.Graphics.Color buttonColor1 = Android.Graphics.Color.DarkGray;
                 Android.Graphics.Color buttonColor2 = Android.Graphics.Color.LightGray;
-                RectF rect = new RectF();
+                RectF rect = null;
 
                 try
                 {
@@ -580,8 +581,7 @@ namespace WombatXamarin
                 var pressedDrawable = new GradientDrawable(GradientDrawable.Orientation.TopBottom, new int[] { pressColor1.ToArgb(), pressColor2.ToArgb() });
                 pressedDrawable.SetShape(ShapeType.Rectangle);
                 pressedDrawable.SetCornerRadius(10);
-                // The pressed stroke uses pressColor2 rather than pressStrokeColor.
-                pressedDrawable.SetStroke(3, pressColor2);
+                pressedDrawable.SetStroke(3, pressStrokeColor);
 
                 var stateListDrawable = new StateListDrawable();
                 stateListDrawable.AddState(new int[] { Android.Resource.Attribute.StatePressed }, pressedDrawable);
@@ -599,7 +599,7 @@ namespace WombatXamarin
             {
                 if (promo != null)
                 {
-                    WombatLib.LogPromoClick(promo);
+                    WombatPromoLib.LogPromoClick(promo);
 
                     // A market id takes priority. The click URL is then only pinged in the
                     // background, and the store is opened.

@@ -4,6 +4,7 @@ using Android.Graphics;
 using Android.Views;
 using Android.Widget;
 using System;
+using Wombat;
 
 namespace WombatXamarin
 {
@@ -39,7 +40,7 @@ namespace WombatXamarin
 
                 currentPromo = promo;
 
-                Bitmap grid = await BitmapFactory.DecodeFileAsync(WombatLib.GetPromoImageFile(promo.gridButton).Path);
+                Bitmap grid = await BitmapFactory.DecodeFileAsync(WombatPromoLib.GetPromoImageFile(promo.gridButton).Path);
 
                 // Update on main thread
                 ((Activity)Context).RunOnUiThread(() => gridImageView.SetImageBitmap(grid));
@@ -55,7 +56,7 @@ namespace WombatXamarin
             if (gridImageView == null)
             {
                 gridImageView = new ImageView(parentActivity);
-                topPromo = WombatLib.GetTopPromoResult();
+                topPromo = WombatPromoLib.GetTopPromoResult();
                 currentPromo = topPromo;
                 
 
@@ -63,7 +64,7 @@ namespace WombatXamarin
                 if (topPromo != null)
                 {
                     // Decode
-                    var bitmap = BitmapFactory.DecodeFile(WombatLib.GetPromoImageFile(topPromo.gridButton).Path);
+                    var bitmap = BitmapFactory.DecodeFile(WombatPromoLib.GetPromoImageFile(topPromo.gridButton).Path);
                     gridImageView.SetImageBitmap(bitmap);
                 }
                 else
@@ -75,7 +76,7 @@ namespace WombatXamarin
                 var relativeLayoutParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
                 AddView(gridImageView, relativeLayoutParams);
 
-                WombatLib.PromosUpdated += WombatLib_PromosUpdated;
+                WombatPromoLib.PromosUpdated += WombatLib_PromosUpdated;
             }
         }
 
@@ -87,7 +88,7 @@ namespace WombatXamarin
 
             // Unsubscribing keeps the static event from holding this view and its activity after
             // detach.
-            WombatLib.PromosUpdated -= WombatLib_PromosUpdated;
+            WombatPromoLib.PromosUpdated -= WombatLib_PromosUpdated;
         }
 
         public override bool OnTouchEvent(MotionEvent e)

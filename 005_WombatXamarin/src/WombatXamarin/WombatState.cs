@@ -6,6 +6,7 @@ using System;
 using System.Json;
 using System.Text;
 using static Android.Provider.Settings;
+using Wombat;
 
 namespace WombatXamarin
 {

@@ -1,0 +1,18 @@
+// Stand-in for Android's ComponentName: the class an intent targets.
+using System;
+
+namespace Android.Content
+{
+    public class ComponentName : Java.Lang.Object
+    {
+        public ComponentName(Context packageContext, Type type)
+        {
+            PackageName = packageContext?.PackageName;
+            ClassName = type.FullName;
+        }
+
+        public string PackageName { get; private set; }
+
+        public string ClassName { get; private set; }
+    }
+}

@@ -1,0 +1,51 @@
+// Stand-in for Android's Rect: integer edges.
+namespace Android.Graphics
+{
+    public class Rect : Java.Lang.Object
+    {
+        public Rect()
+        {
+        }
+
+        public Rect(int left, int top, int right, int bottom)
+        {
+            Set(left, top, right, bottom);
+        }
+
+        public int Left { get; set; }
+
+        public int Top { get; set; }
+
+        public int Right { get; set; }
+
+        public int Bottom { get; set; }
+
+        public int Width()
+        {
+            return Right - Left;
+        }
+
+        public int Height()
+        {
+            return Bottom - Top;
+        }
+
+        public void Set(int left, int top, int right, int bottom)
+        {
+            Left = left;
+            Top = top;
+            Right = right;
+            Bottom = bottom;
+        }
+
+        public bool Contains(int x, int y)
+        {
+            return Left < Right && Top < Bottom && x >= Left && x < Right && y >= Top && y < Bottom;
+        }
+
+        public override string ToString()
+        {
+            return "Rect(" + Left + ", " + Top + " - " + Right + ", " + Bottom + ")";
+        }
+    }
+}

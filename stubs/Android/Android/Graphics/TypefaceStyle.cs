@@ -1,0 +1,11 @@
+// Stand-in for Android's typeface styles.
+namespace Android.Graphics
+{
+    public enum TypefaceStyle
+    {
+        Normal = 0,
+        Bold = 1,
+        Italic = 2,
+        BoldItalic = 3
+    }
+}

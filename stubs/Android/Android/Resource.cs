@@ -1,0 +1,11 @@
+// Stand-in for Android's framework resources (android.R): the ids the app names.
+namespace Android
+{
+    public sealed class Resource
+    {
+        public sealed class Attribute
+        {
+            public const int StatePressed = 16842919;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for Amazon's ad unit interface.
+namespace Com.Amazon.Device.Ads
+{
+    public interface IAd
+    {
+    }
+}
