@@ -48,7 +48,7 @@ namespace Wombat.Tests
             Assert.NotNull(popup);
             Assert.Equal(201, popup.id);
             Assert.Equal("NEW GAME", popup.titleTextData.ReadObjectFromValue().ReadNullableStringFromJsonObject("text"));
-            Assert.Equal(File.ReadAllBytes(Path.Combine("data", "images", "popup201.png")), popup.imageBytes);
+            Assert.Equal(File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "data", "images", "popup201.png")), popup.imageBytes);
             Assert.Contains("201", File.ReadAllText(Path.Combine(Application.Context.CacheDir.Path, "popupscache.dat")));
 
             WombatPopupLib.MarkThatPopupHasBeenShown(popup);

@@ -70,6 +70,13 @@ namespace Wombat.Tests
         public void Dispose()
         {
             Server.Stop();
+            try
+            {
+                Directory.Delete(Android.Content.Context.DataFolder, true);
+            }
+            catch (IOException)
+            {
+            }
         }
     }
 
