@@ -140,6 +140,7 @@ namespace Draronor
 		[DataMember]
 		public bool AskedForSignIn;
 
+		[DataMember]
 		public List<string> ConsumedTransactions;
 		[DataMember]
 		public List<Achievement> Achivmentes;
@@ -166,7 +167,9 @@ namespace Draronor
 			typeof(string[]),
 			typeof(bool[])
 		};
+		[DataMember]
 		public DateTime? SessionCounterLastSessionStart { get; internal set; }
+		[DataMember]
 		public int SessionCounterNumSessions { get; internal set; }
 		#region UserStatus
 		[DataMember]
@@ -174,9 +177,9 @@ namespace Draronor
 		#endregion
 		public AppSettings()
 		{
-			AvailbleBoardThemes = new[] { true, false, false, false, false, false };
-			AvailbleCardThemes = new[] { true, false, false, false, false, false };
-			AvailbleBackgroundThemes = new[] { true, false, false, false, false, false };
+			AvailbleBoardThemes = new[] { true, false, false, false, false, false, false, false, false };
+			AvailbleCardThemes = new[] { true, false, false, false, false, false, false, false, false };
+			AvailbleBackgroundThemes = new[] { true, false, false, false, false, false, false, false, false };
 			DailyBonusRewarded = new[] { false, false, false, false, false, false, false };
 			NeedShowTutorialDialog = true;
 			NeedShowAvatarDialog = true;
@@ -186,19 +189,19 @@ namespace Draronor
 			SocialButtonsTimer = TimeSpan.FromMinutes(1);
 			ConsumedTransactions = new List<string>();
 			var achievements = new List<Achievement>();
-			achievements.Add(new Achievement(AchievementType.Score1k, 1000));
-			achievements.Add(new Achievement(AchievementType.Score10k, 10000));
-			achievements.Add(new Achievement(AchievementType.Score100k, 100000));
-			achievements.Add(new Achievement(AchievementType.WinningGames, 10));
-			achievements.Add(new Achievement(AchievementType.WinningGamesMoreThanEnemy, 20));
-			achievements.Add(new Achievement(AchievementType.SkunkWins, 29));
-			achievements.Add(new Achievement(AchievementType.Score90pointsInHand, 1));
-			achievements.Add(new Achievement(AchievementType.PlayFirstGame, 1));
-			achievements.Add(new Achievement(AchievementType.PlayFirstandLastRounds, 1));
-			achievements.Add(new Achievement(AchievementType.Score31InCrib, 1));
-			achievements.Add(new Achievement(AchievementType.CribMadeWith5SameCards, 10));
-			achievements.Add(new Achievement(AchievementType.OverallPlayers, 50));
-			achievements.Add(new Achievement(AchievementType.Win2games, 91));
+			achievements.Add(new Achievement(AchievementType.Got1000Score, 1000));
+			achievements.Add(new Achievement(AchievementType.Got10000Score, 10000));
+			achievements.Add(new Achievement(AchievementType.Got100000Score, 100000));
+			achievements.Add(new Achievement(AchievementType.Score10InSingle, 10));
+			achievements.Add(new Achievement(AchievementType.Score20InSingle, 20));
+			achievements.Add(new Achievement(AchievementType.Score30InSingle, 29));
+			achievements.Add(new Achievement(AchievementType.ScoreFlush, 1));
+			achievements.Add(new Achievement(AchievementType.Score5Straight, 1));
+			achievements.Add(new Achievement(AchievementType.ScoreFourOfKind, 1));
+			achievements.Add(new Achievement(AchievementType.WinFirst, 1));
+			achievements.Add(new Achievement(AchievementType.Win10, 10));
+			achievements.Add(new Achievement(AchievementType.Win50, 50));
+			achievements.Add(new Achievement(AchievementType.SkunkWin, 91));
 			Achivmentes = achievements;
 		}
 		internal void OnDeserialized()

@@ -31,7 +31,8 @@ namespace Draronor
 
 		public GameButton(Vector2 position, string buttonTex, string caption = null, string font = null,
 			Color? captionColor = null, bool captionMultiline = false,
-			string sound = BUTTON_SOUND, float scale = 1f, int groupID = DEFAULT_GROUP, Rectangle? textRectangle = null)
+			string sound = BUTTON_SOUND, float scale = 1f, int groupID = DEFAULT_GROUP, Rectangle? textRectangle = null,
+			int hotKey = -1, string sfx = null, int? layer = null, Rectangle? textBounds = null, Rectangle? textArea = null)
 		{
 			Center = position;
 			OrigCenter = Center;
@@ -40,10 +41,10 @@ namespace Draronor
 			ButtonFont = font;
 			CaptionColor = captionColor ?? Color.White;
 			CaptionMultiline = captionMultiline;
-			GroupID = groupID;
-			TextRectangle = textRectangle;
+			GroupID = layer ?? groupID;
+			TextRectangle = textRectangle ?? textBounds ?? textArea;
 			Scale = scale;
-			Sound = sound;
+			Sound = sfx ?? sound;
 		}
 
 		/// <summary>

@@ -227,7 +227,7 @@ namespace WombatUIHelpers
             public const string GridButtonDefault = "ads_crosspromo/defaultgrid";
             public const string GridButtonGlow = "ads_crosspromo/gridglow";
 
-            public const string RsgGuy = "ads_crosspromo/rsg_guy";
+            public const string RsgGuy = "ads_crosspromo/lorvivio_guy";
         }
 
         public static class GameSpecificAssets

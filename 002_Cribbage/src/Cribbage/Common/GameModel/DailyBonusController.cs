@@ -1,5 +1,5 @@
 using System;
-using Draronor.AppSettingsManager;
+using static Draronor.AppSettingsManager;
 
 namespace Cribbage.Common.GameModel
 {
