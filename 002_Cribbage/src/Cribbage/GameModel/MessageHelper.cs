@@ -2,10 +2,9 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Draronor;
-using MonoStrap.UI.Tweener;
-using MonoStrap.UI.Tweener.Transition;
-using MonoStrap.UI.View;
-using MonoStrap.Extension;
+using MonoStrap.MonoStrap.UI;
+using MonoStrap.MonoStrap.UI.View;
+using MonoStrap.MonoStrap.Extension;
 
 namespace Cribbage.GameModel
 {

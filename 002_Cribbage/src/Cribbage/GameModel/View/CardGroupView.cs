@@ -4,7 +4,7 @@ using Microsoft.Xna.Framework;
 using Draronor;
 using Cribbage.GameModel;
 using GameCore;
-using MonoStrap.UI.View;
+using MonoStrap.MonoStrap.UI.View;
 
 namespace Cribbage.GameModel.View
 {

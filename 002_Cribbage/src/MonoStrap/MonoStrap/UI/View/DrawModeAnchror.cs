@@ -1,5 +1,4 @@
 using Microsoft.Xna.Framework;
-using MonoStrap.MonoStrap.Graphics;
 
 namespace MonoStrap.MonoStrap.UI.View
 {
