@@ -27,5 +27,13 @@ namespace Android.App
         public virtual void Finish()
         {
         }
+
+        internal void PerformCreate(Bundle savedInstanceState) => OnCreate(savedInstanceState);
+
+        internal void PerformResume() => OnResume();
+
+        internal void PerformPause() => OnPause();
+
+        internal void PerformDestroy() => OnDestroy();
     }
 }

@@ -1,0 +1,96 @@
+using System;
+using Cribbage.Common.GameModel;
+using Cribbage.Screens;
+using Draronor;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Media;
+
+namespace Cribbage
+{
+    /// <summary>
+    /// The cribbage game: its screens (loading, main menu), theme, background and achievements.
+    /// </summary>
+    public class CribbageGame : DraronorGame
+    {
+        public const string LOADING_SCREEN_NAME = "loading";
+        public const string MAIN_MENU_SCREEN_NAME = "mainMenu";
+        /// <summary>
+        /// The leaderboard the total score goes to.
+        /// </summary>
+        public static string RANK_NAME = "cribbage_total_score";
+
+        static string background;
+
+        public static CribbageGame Current { get; private set; }
+        public static AchievmentManager AchievementManager { get; private set; }
+        public static GameTheme CurrentTheme { get; private set; }
+        /// <summary>
+        /// Cards are drawn from the double-size sheets on large displays.
+        /// </summary>
+        public static bool Use2xCardAssets { get; private set; }
+
+        public CribbageGame()
+        {
+            Current = this;
+            CurrentTheme = new GameTheme();
+            Window.Title = "Cribbage";
+            // A new session (SessionCounter) is what the review prompt counts.
+            SessionCounter.RegisterNewSessionCallback(count => AppSettingsManager.AppSettings.Sessions++);
+        }
+
+        /// <summary>
+        /// The background asset drawn behind every screen.
+        /// </summary>
+        public static void SetBackground(string assetName)
+        {
+            background = assetName;
+        }
+
+        protected override void CreateScreens()
+        {
+            AchievementManager = new AchievmentManager(AppSettingsManager.AppSettings.Achivmentes);
+            Use2xCardAssets = GraphicsDevice.Adapter.CurrentDisplayMode.Height > 1000;
+
+            RegisterScreen(LOADING_SCREEN_NAME, new LoadingScreen(this));
+            RegisterScreen(MAIN_MENU_SCREEN_NAME, new MainMenuScreen(this));
+            StartTransition(LOADING_SCREEN_NAME);
+        }
+
+        protected override void OnAssetsLoaded()
+        {
+            if (AppSettingsManager.DraronorSettings.MusicEnabled)
+            {
+                var song = AssetHelper.GetSong("songs/background");
+                if (song != null)
+                {
+                    MediaPlayer.Play(song);
+                    MediaPlayer.Volume = 0.3f;
+                    MediaPlayer.IsRepeating = true;
+                }
+            }
+
+            StartTransition(MAIN_MENU_SCREEN_NAME);
+        }
+
+        /// <summary>
+        /// Keeps the player's state when the app goes to the background or closes.
+        /// </summary>
+        public void SaveState()
+        {
+            AppSettingsManager.SaveSettings();
+        }
+
+        protected override void DrawBackground()
+        {
+            var texture = AssetHelper.GetTexture(background);
+            if (texture == null)
+                return;
+            // Covers the whole window, centred; the longer side overflows.
+            float scale = Math.Max(ScreenWidth / (float)texture.Width, ScreenHeight / (float)texture.Height);
+            Batch.Begin(Matrix.Identity);
+            Batch.DrawAssetCentered(texture, new Vector2(ScreenWidth, ScreenHeight) / 2f, Color.White, scale);
+            Batch.End();
+        }
+    }
+}

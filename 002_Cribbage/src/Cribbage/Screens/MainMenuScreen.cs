@@ -1,0 +1,164 @@
+using System;
+using Draronor;
+using Microsoft.Xna.Framework;
+using MonoStrap.MonoStrap.Extension;
+
+namespace Cribbage.Screens
+{
+    /// <summary>
+    /// The main menu: play (or new game and resume while a match is saved), and the ways into
+    /// settings, leaderboard, achievements, rules, customization, free coins and the game's page.
+    /// </summary>
+    public class MainMenuScreen : DraronorGameComponent
+    {
+        public const int
+            PLAY_BUTTON = 0,
+            NEWGAME_BUTTON = 1,
+            RESUME_BUTTON = 2,
+            SETTINGS_BUTTON = 3,
+            LEADERBOARD_BUTTON = 4,
+            ACHIVMENTS_BUTTON = 5,
+            INSTRUCTIONS_BUTTON = 6,
+            CUSTOMIZE_BUTTON = 7,
+            FREECOINS_BUTTON = 8,
+            FB_BUTTON = 9;
+
+        const string FONT = "fonts/aller60menu";
+
+        DrawMode landscapeDraw = new DrawMode(1600, 960);
+        DrawMode portraitDraw = new DrawMode(960, 1600);
+
+        public MainMenuScreen(DraronorGame game)
+            : base(game)
+        {
+        }
+
+        public override void Initialize()
+        {
+            base.Initialize();
+
+            InitializeDrawMode(landscapeDraw, CreateButtons(new Vector2(800, 470), new Vector2(800, 610), 150,
+                new Vector2(350, 820), new Vector2(150, 0)));
+            InitializeDrawMode(portraitDraw, CreateButtons(new Vector2(480, 760), new Vector2(480, 900), 150,
+                new Vector2(180, 1180), new Vector2(200, 0), 4, new Vector2(-700, 170)));
+            keyboardButtonsEnabled = true;
+        }
+
+        /// <summary>
+        /// The big buttons stacked from play, the small ones in rows from rowStart, step apart, with
+        /// perRow in a row and rowStep from one row to the next.
+        /// </summary>
+        GameButton[] CreateButtons(Vector2 play, Vector2 second, float gap, Vector2 rowStart, Vector2 step,
+            int perRow = 7, Vector2 rowStep = default(Vector2))
+        {
+            var buttons = new GameButton[10];
+            buttons[PLAY_BUTTON] = new GameButton(play, "mainmenu/play", game.GetResourceString("MainMenu/Play"), FONT);
+            buttons[RESUME_BUTTON] = new GameButton(play, "mainmenu/resume", game.GetResourceString("MainMenu/Resume"), FONT);
+            buttons[NEWGAME_BUTTON] = new GameButton(second, "mainmenu/newgame", game.GetResourceString("MainMenu/NewGame"), FONT);
+
+            var small = new[]
+            {
+                Tuple.Create(SETTINGS_BUTTON, "mainmenu/settings", "MainMenu/Settings"),
+                Tuple.Create(LEADERBOARD_BUTTON, "mainmenu/leaderboard", "MainMenu/Leaderboard"),
+                Tuple.Create(ACHIVMENTS_BUTTON, "mainmenu/achivments", "MainMenu/Achievements"),
+                Tuple.Create(INSTRUCTIONS_BUTTON, "mainmenu/instructions", "MainMenu/Instructions"),
+                Tuple.Create(CUSTOMIZE_BUTTON, "mainmenu/customize", "MainMenu/Customize"),
+                Tuple.Create(FREECOINS_BUTTON, "mainmenu/freecoins", "MainMenu/FreeCoins"),
+                Tuple.Create(FB_BUTTON, "mainmenu/fb", "MainMenu/Like"),
+            };
+            for (int i = 0; i < small.Length; i++)
+            {
+                var position = rowStart + step * (i % perRow) + (step * perRow + rowStep) * (i / perRow);
+                buttons[small[i].Item1] = new GameButton(position, small[i].Item2, game.GetResourceString(small[i].Item3), FONT);
+            }
+            return buttons;
+        }
+
+        /// <summary>
+        /// A match is saved while the game screen left one in progress.
+        /// </summary>
+        bool MatchSaved
+        {
+            get
+            {
+                var data = AppSettingsManager.AppSettings.CurrentGameData;
+                return data != null && data.TryGetValue("GameInProgress", out var inProgress) && Convert.ToBoolean(inProgress);
+            }
+        }
+
+        protected override GameButtonState GetButtonState(int button)
+        {
+            if (button == PLAY_BUTTON)
+                return MatchSaved ? GameButtonState.NonClickableInvisible : GameButtonState.ClickableNormal;
+            if (button == NEWGAME_BUTTON || button == RESUME_BUTTON)
+                return MatchSaved ? GameButtonState.ClickableNormal : GameButtonState.NonClickableInvisible;
+            return GameButtonState.ClickableNormal;
+        }
+
+        public override void ButtonSelected(int button)
+        {
+            base.ButtonSelected(button);
+
+            // Each button opens its dialog or screen once that is part of the game; until then it
+            // does nothing.
+            switch (button)
+            {
+                case PLAY_BUTTON:
+                case NEWGAME_BUTTON:
+                    // DifficultyDialog: the player picks a level and the match starts.
+                    break;
+                case RESUME_BUTTON:
+                    // The game screen (GameTheme.GAMEMODEL_SCREEN_NAME) with the saved match.
+                    break;
+                case SETTINGS_BUTTON:
+                    // SettingsDialog.
+                    break;
+                case LEADERBOARD_BUTTON:
+                    // LeaderboardDialog.
+                    break;
+                case ACHIVMENTS_BUTTON:
+                    // AchievementsDialog.
+                    break;
+                case INSTRUCTIONS_BUTTON:
+                    // InstructionsScreen, the rules.
+                    break;
+                case CUSTOMIZE_BUTTON:
+                    // The customization of board, background and card back.
+                    break;
+                case FREECOINS_BUTTON:
+                    // PurchaseDialog, coins for purchases and videos.
+                    break;
+                case FB_BUTTON:
+                    // The game's page (InHouseProducts.Like).
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Back on the main menu leaves the game, as on Android's first screen.
+        /// </summary>
+        internal override void OnBackButton()
+        {
+            game.Exit();
+        }
+
+        public override void OnResize()
+        {
+            base.OnResize();
+            CribbageGame.CurrentTheme.Refresh(this.IsLandscapeMode(landscapeDraw));
+            CribbageGame.SetBackground(CribbageGame.CurrentTheme.CurrentBackground);
+        }
+
+        public override void Draw(GameTime gameTime)
+        {
+            base.Draw(gameTime);
+
+            bool landscape = this.IsLandscapeMode(landscapeDraw);
+            batch.DrawAssetCentered(AssetHelper.GetTexture("mainmenu/logo"), landscape ? new Vector2(800, 200) : new Vector2(480, 380), Color.White);
+            batch.DrawAssetCentered(AssetHelper.GetTexture("mainmenu/rsglogo"),
+                (landscape ? new Vector2(1520, 910) : new Vector2(480, 1530)).SnapToBottomDrawMode(DrawMode), Color.White);
+
+            DrawAllButtons();
+        }
+    }
+}
