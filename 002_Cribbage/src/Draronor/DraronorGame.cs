@@ -32,6 +32,7 @@ namespace Draronor
         MouseState mouse, previousMouse;
         RenderTarget2D transitionTarget;
         int lastWidth, lastHeight;
+        int framesDrawn;
         bool loading;
 
         public static DraronorGame Instance { get; private set; }
@@ -209,7 +210,8 @@ namespace Draronor
                     top.OnBackButton();
             }
 
-            if (loading && AssetHelper.LoadNormalAssets(LOADING_BUDGET_PER_FRAME))
+            // Loading goes on once the loading screen has been drawn.
+            if (loading && framesDrawn > 0 && AssetHelper.LoadNormalAssets(LOADING_BUDGET_PER_FRAME))
             {
                 loading = false;
                 OnAssetsLoaded();
@@ -274,6 +276,7 @@ namespace Draronor
             {
                 DrawTree(screen, gameTime, false);
             }
+            framesDrawn++;
             base.Draw(gameTime);
         }
 

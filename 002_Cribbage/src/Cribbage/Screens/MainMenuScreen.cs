@@ -38,7 +38,7 @@ namespace Cribbage.Screens
             base.Initialize();
 
             InitializeDrawMode(landscapeDraw, CreateButtons(new Vector2(800, 470), new Vector2(800, 610), 150,
-                new Vector2(350, 820), new Vector2(150, 0)));
+                new Vector2(260, 820), new Vector2(170, 0)));
             InitializeDrawMode(portraitDraw, CreateButtons(new Vector2(480, 760), new Vector2(480, 900), 150,
                 new Vector2(180, 1180), new Vector2(200, 0), 4, new Vector2(-700, 170)));
             keyboardButtonsEnabled = true;
@@ -156,7 +156,7 @@ namespace Cribbage.Screens
             bool landscape = this.IsLandscapeMode(landscapeDraw);
             batch.DrawAssetCentered(AssetHelper.GetTexture("mainmenu/logo"), landscape ? new Vector2(800, 200) : new Vector2(480, 380), Color.White);
             batch.DrawAssetCentered(AssetHelper.GetTexture("mainmenu/rsglogo"),
-                (landscape ? new Vector2(1520, 910) : new Vector2(480, 1530)).SnapToBottomDrawMode(DrawMode), Color.White);
+                (landscape ? new Vector2(1470, 905) : new Vector2(480, 1530)).SnapToBottomDrawMode(DrawMode), Color.White);
 
             DrawAllButtons();
         }

@@ -7,9 +7,8 @@ using MonoStrap.MonoStrap.UI.View;
 namespace MonoStrap.MonoStrap.UI
 {
     /// <summary>
-    /// Runs every tween; only Update advances them. A tween starts in the first Update after its
-    /// delay, and then replaces a running one on the same node and property, whose completion never
-    /// runs.
+    /// Runs every tween; only Update advances them. A tween starts once its delay has passed, and
+    /// then replaces a running one on the same node and property, whose completion never runs.
     /// </summary>
     public static class Tweener
     {
@@ -45,17 +44,27 @@ namespace MonoStrap.MonoStrap.UI
         }
 
         /// <summary>
-        /// Starts the tweens whose delay has passed (each replacing a running one on the same node
-        /// and property) before any tween advances, so a replaced tween never completes.
+        /// Advances every tween. A tween made since the last update starts first, so it replaces a
+        /// running one before that can complete; a tween whose delay ends during this update starts
+        /// after the running ones have moved, from the values they reached.
         /// </summary>
         public static void Update(GameTime gameTime)
         {
             var seconds = (float)gameTime.ElapsedGameTime.TotalSeconds;
             var current = tweens.ToArray();
+            StartReady(current);
             foreach (var tween in current)
             {
                 tween.Elapse(seconds);
             }
+            StepStarted(current);
+            var starting = current.Where(t => t.ReadyToStart).ToArray();
+            StartReady(starting);
+            StepStarted(starting);
+        }
+
+        static void StartReady(Tween[] current)
+        {
             foreach (var tween in current)
             {
                 if (!tween.ReadyToStart || !tweens.Contains(tween))
@@ -64,6 +73,10 @@ namespace MonoStrap.MonoStrap.UI
                     tweens.RemoveAll(t => t != tween && t.Started && t.Node == tween.Node && t.Action == tween.Action);
                 tween.Start();
             }
+        }
+
+        static void StepStarted(Tween[] current)
+        {
             foreach (var tween in current)
             {
                 if (!tween.Started || !tweens.Contains(tween))
