@@ -60,7 +60,13 @@ namespace Draronor
         {
             get
             {
-                return drawModes.FirstOrDefault(m => m.IsLandscape == game.IsLandscape) ?? drawModes.FirstOrDefault();
+                bool landscape = game.IsLandscape;
+                foreach (var mode in drawModes)
+                {
+                    if (mode.IsLandscape == landscape)
+                        return mode;
+                }
+                return drawModes.Count > 0 ? drawModes[0] : null;
             }
         }
 
@@ -137,12 +143,14 @@ namespace Draronor
         }
 
         /// <summary>
-        /// Closes this component and hands control back to its parent when the transition ends.
-        /// Calling it again while it closes, or when it is hidden, does nothing.
+        /// Closes this child and hands control back to its parent when the transition ends.
+        /// Calling it again while it closes, or when it is hidden, does nothing; a screen (no parent)
+        /// stays.
         /// </summary>
         public void ChildPopOut()
         {
-            Close(Transition.Pop, null);
+            if (parent != null)
+                Close(Transition.Pop, null);
         }
 
         void Open(Transition kind)
