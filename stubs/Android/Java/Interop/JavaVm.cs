@@ -159,7 +159,7 @@ namespace Java.Interop
                     .FirstOrDefault(m => Fits(m, ParameterKinds(signature)));
             if (found != null)
                 return found;
-            var missing = javaClass.Name + "." + name + signature;
+            var missing = javaClass.Name + "." + name + " " + signature;
             throw isField ? new NoSuchFieldError(missing) : new NoSuchMethodError(missing);
         }
 
