@@ -68,16 +68,16 @@ namespace Com.Immersion.Hapticmediasdk.Controllers
 		static IntPtr bЕ0415Е041504150415_jfieldId;
 		
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.immersion.hapticmediasdk.controllers']/class[@name='HapticDownloadThread']/field[@name='bЕЕ0415041504150415']"
-		[Register ("b\u0415\u0415041504150415")]
+		[Register ("b\u0415\u04150415041504150415")]
 		public static int BЕЕ0415041504150415 {
 			get {
 				if (bЕЕ0415041504150415_jfieldId == IntPtr.Zero)
-					bЕЕ0415041504150415_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "b\u0415\u0415041504150415", "I");
+					bЕЕ0415041504150415_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "b\u0415\u04150415041504150415", "I");
 				return JNIEnv.GetStaticIntField (class_ref, bЕЕ0415041504150415_jfieldId);
 			}
 			set {
 				if (bЕЕ0415041504150415_jfieldId == IntPtr.Zero)
-					bЕЕ0415041504150415_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "b\u0415\u0415041504150415", "I");
+					bЕЕ0415041504150415_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "b\u0415\u04150415041504150415", "I");
 				try {
 					JNIEnv.SetStaticField (class_ref, bЕЕ0415041504150415_jfieldId, value);
 				} finally {
@@ -228,11 +228,11 @@ namespace Com.Immersion.Hapticmediasdk.Controllers
 
 		static IntPtr id_bЕ04150415041504150415;
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.immersion.hapticmediasdk.controllers']/class[@name='HapticDownloadThread']/method[@name='bЕ04150415041504150415' and count(parameter)=0]"
-		[Register ("b\u04150415041504150415", "()I", "")]
+		[Register ("b\u041504150415041504150415", "()I", "")]
 		public static int BЕ04150415041504150415()
 		{
 			if (id_bЕ04150415041504150415 == IntPtr.Zero)
-				id_bЕ04150415041504150415 = JNIEnv.GetStaticMethodID (class_ref, "b\u04150415041504150415", "()I");
+				id_bЕ04150415041504150415 = JNIEnv.GetStaticMethodID (class_ref, "b\u041504150415041504150415", "()I");
 			try {
 				return JNIEnv.CallStaticIntMethod  (class_ref, id_bЕ04150415041504150415);
 			} finally {
