@@ -1,30 +1,27 @@
-// Stand-in for Java's java.util.Locale: the machine's current culture.
+// Stand-in for Java's Locale: this machine's current culture.
 using System.Globalization;
 
 namespace Java.Util
 {
-    public class Locale : Java.Lang.Object
+    public sealed class Locale : Java.Lang.Object
     {
-        readonly CultureInfo culture;
-
-        Locale(CultureInfo culture)
-        {
-            this.culture = culture;
-        }
-
         public static Locale Default
         {
-            get { return new Locale(CultureInfo.CurrentCulture); }
+            get { return new Locale(); }
         }
 
         public string ISO3Country
         {
-            get { return new RegionInfo(culture.Name).ThreeLetterISORegionName; }
+            get
+            {
+                var culture = CultureInfo.CurrentCulture;
+                return culture.Name.Length == 0 || culture.IsNeutralCulture ? "" : new RegionInfo(culture.Name).ThreeLetterISORegionName;
+            }
         }
 
         public string ISO3Language
         {
-            get { return culture.ThreeLetterISOLanguageName; }
+            get { return CultureInfo.CurrentCulture.ThreeLetterISOLanguageName; }
         }
     }
 }
