@@ -26,6 +26,7 @@ namespace Draronor
 
         readonly Dictionary<string, DraronorGameComponent> screens = new Dictionary<string, DraronorGameComponent>();
         readonly List<DraronorGameComponent> components = new List<DraronorGameComponent>();
+        readonly Dictionary<string, HighScoreManager> scoreManagers = new Dictionary<string, HighScoreManager>();
         DraronorGameComponent currentScreen;
         Dictionary<string, string> strings = new Dictionary<string, string>();
         KeyboardState keyboard, previousKeyboard;
@@ -89,6 +90,7 @@ namespace Draronor
         protected override void Initialize()
         {
             AppSettingsManager.LoadSettings();
+            global::Services.GameServices.Folder = AppSettingsManager.SettingsFolder;
             SessionCounter.CheckForNewSession();
             Batch = new DraronorSpriteBatch(GraphicsDevice);
             Util = new GraphicsUtil(GraphicsDevice);
@@ -166,6 +168,18 @@ namespace Draronor
         /// <summary>
         /// The text for a key of the string table; the key itself when the table has none.
         /// </summary>
+        /// <summary>
+        /// The score keeper of one leaderboard, made on first use.
+        /// </summary>
+        public HighScoreManager GetScoreManager(string rankName, bool higherIsBetter)
+        {
+            if (!scoreManagers.TryGetValue(rankName, out var manager))
+            {
+                manager = scoreManagers[rankName] = new HighScoreManager(rankName, higherIsBetter);
+            }
+            return manager;
+        }
+
         public string GetResourceString(string key)
         {
             return key != null && strings.TryGetValue(key, out var text) ? text : key;
