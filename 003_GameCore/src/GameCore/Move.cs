@@ -30,6 +30,14 @@ namespace GameCore
             this.PlayerIndex = playerIndex;
         }
 
+        /// <summary>
+        /// A move of the human player (index 0).
+        /// </summary>
+        public Move(PlacmentType source, PlacmentType target, int sourceIndex)
+            : this(source, target, sourceIndex, 0, 0)
+        {
+        }
+
         public override string ToString()
         {
             // Text form is source, target, source index, target index and player index, separated

@@ -96,6 +96,25 @@ namespace Cribbage.GameModel
         }
         #endregion
 
+        /// <summary>
+        /// The screen the banners are placed on.
+        /// </summary>
+        public DraronorGameComponent Component
+        {
+            get { return draronorComponent; }
+            set { draronorComponent = value; }
+        }
+
+        /// <summary>
+        /// While set, the screen shows no banner.
+        /// </summary>
+        public bool DisableBanners;
+
+        public void RemoveBanners()
+        {
+            RemoveAdvertising();
+        }
+
         public  void Update(GameTime gameTime, Rectangle landscapeRect, Rectangle portraitRect )
         {
         }

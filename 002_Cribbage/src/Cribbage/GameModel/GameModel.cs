@@ -31,7 +31,7 @@ namespace Cribbage.GameModel
         public static int HUMAN_INDEX = 0;
         public static int AI_INDEX = 1;
         /// <summary>
-        /// An opponent finishing on this score or lower counts as a skunk win.
+        /// An opponent finishing below this score counts as a skunk win.
         /// </summary>
         public static int SKUNK_SCORE_WIN = 91;
 
@@ -149,22 +149,22 @@ namespace Cribbage.GameModel
         }
 
         /// <summary>
-        /// The GameInProgress check is the only guard; it is not cleared here, so each call while
-        /// it is true counts the game again.
+        /// Counts the game once: the first call ends it (GameInProgress).
         /// </summary>
         public virtual void EndGame()
         {
             if (GameInProgress)
             {
+                GameInProgress = false;
                 AppSettingsManager.AppSettings.GamesPlayed++;
                 if (Table.WinGamePlayer == HumanPlayer)
                 {
                     AppSettingsManager.AppSettings.WinningGames++;
-                    CribbageGame.AchievementManager.CheckWinAchivement(AchievementType.Win500, AppSettingsManager.AppSettings.WinningGames);
-                    CribbageGame.AchievementManager.CheckWinAchivement(AchievementType.Win1000, AppSettingsManager.AppSettings.WinningGames);
-                    CribbageGame.AchievementManager.CheckWinAchivement(AchievementType.Win10000, AppSettingsManager.AppSettings.WinningGames);
-                    CribbageGame.AchievementManager.CheckSkunkWinAchivement(AchievementType.Skunk, AiPlayer.TotalScore);
-                    if (AiPlayer.TotalScore <= SKUNK_SCORE_WIN)
+                    CribbageGame.AchievementManager.CheckWinAchivement(AchievementType.WinFirst, AppSettingsManager.AppSettings.WinningGames);
+                    CribbageGame.AchievementManager.CheckWinAchivement(AchievementType.Win10, AppSettingsManager.AppSettings.WinningGames);
+                    CribbageGame.AchievementManager.CheckWinAchivement(AchievementType.Win50, AppSettingsManager.AppSettings.WinningGames);
+                    CribbageGame.AchievementManager.CheckSkunkWinAchivement(AchievementType.SkunkWin, AiPlayer.TotalScore);
+                    if (AiPlayer.TotalScore < SKUNK_SCORE_WIN)
                     {
                         AppSettingsManager.AppSettings.SkunkWins++;
                     }

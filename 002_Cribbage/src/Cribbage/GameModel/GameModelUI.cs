@@ -23,7 +23,6 @@ using Math2 = System.Math;
 using Rectangle = Microsoft.Xna.Framework.Rectangle;
 using MathHelper = Microsoft.Xna.Framework.MathHelper;
 using Vector2 = Microsoft.Xna.Framework.Vector2;
-using WombatLib;
 using Completion = System.Action;
 using Location = Microsoft.Xna.Framework.Input.Touch.TouchLocation;
 
@@ -285,6 +284,7 @@ namespace Cribbage.GameModel
             if (button == MENU_BUTTON)
             {
                 game.StartTransition("mainMenu");
+                CribbageGame.Current.SaveState();
                 RemoveBanners();
             }
             else if (button == VIRTUAL_CURRENCY)
@@ -305,7 +305,7 @@ namespace Cribbage.GameModel
                 {
                     if (card.Selected)
                     {
-                        var move = new Move(PlacmentType.HAND, PlacmentType.CRIB, playerDecks[0].CardGroup.Cards.IndexOf(card));
+                        var move = new Move(PlacmentType.Hand, PlacmentType.Crib, playerDecks[0].CardGroup.Cards.IndexOf(card));
                         this.DoCribMove(move, playerDecks[0].Cards.FirstOrDefault(s => object.Equals(s.Card, card)));
                     }
                 }
@@ -339,6 +339,7 @@ namespace Cribbage.GameModel
             aiHandResult = null;
             playerHandResult = null;
             cribResult = null;
+            gameOverTimer = 0;
             cardAnimations = new List<CardView>();
             textAnimations = new List<SceneLabel>();
         }
@@ -622,7 +623,7 @@ namespace Cribbage.GameModel
             messageHelper.Update(gameTime.ElapsedGameTime);
             switch (Table.TableState)
             {
-                case TableState.SelectCut:
+                case TableState.ChoosePlayer:
                     {
                         if (!HumanMove)
                         {
@@ -633,7 +634,7 @@ namespace Cribbage.GameModel
                         }
                     }
                     break;
-                case TableState.DetCutCardWinner:
+                case TableState.DealCards:
                     {
                         if (AnimationsDone())
                         {
@@ -641,7 +642,7 @@ namespace Cribbage.GameModel
                         }
                     }
                     break;
-                case TableState.InCribMove:
+                case TableState.MoveToCrib:
                     {
                         if (AnimationsDone())
                         {
@@ -650,7 +651,7 @@ namespace Cribbage.GameModel
 
                     }
                     break;
-                case TableState.ShowCribCard:
+                case TableState.SetGameDeck:
                     {
                         if (AnimationsDone())
                         {
@@ -667,7 +668,7 @@ namespace Cribbage.GameModel
                         }
                     }
                     break;
-                case TableState.ClealTable:
+                case TableState.Got31Scores:
                     {
                         if (AnimationsDone())
                         {
@@ -680,7 +681,7 @@ namespace Cribbage.GameModel
                     UpdateShowHand(gameTime);
                 }
                 break;
-                case TableState.GameOver:
+                case TableState.EndGame:
                     {
 
                         // The timer runs from the moment the table reaches GameOver; the result is
@@ -882,6 +883,7 @@ namespace Cribbage.GameModel
                     cribCountCounter += (float)gameTime.ElapsedGameTime.TotalSeconds;
                     if (cribCountCounter > 1f)
                     {
+                        cribCountCounter = 0;
                         CountCrib(Table.PlayerCribIndex);
                         showCribIndex = 0;
                         messageHelper.ShowMultiMessage(Table.PlayerCribIndex,
@@ -954,7 +956,7 @@ namespace Cribbage.GameModel
             // Banners are hidden during the cut, the game over state, while two crib cards are
             // chosen, and while a dialog is open. They are only removed when going from shown to
             // hidden, not every frame.
-            var disableBanners = Table.TableState == TableState.SelectCut || Table.TableState == TableState.DetCutCardWinner || Table.TableState == TableState.GameOver || PlayerSelectedTwoCribCards || ActiveChild != null;
+            var disableBanners = Table.TableState == TableState.ChoosePlayer || Table.TableState == TableState.DealCards || Table.TableState == TableState.EndGame || PlayerSelectedTwoCribCards || ActiveChild != null;
             if (disableBanners != DisableBanners)
             {
                 if (disableBanners)
@@ -978,7 +980,7 @@ namespace Cribbage.GameModel
                 DrawMode.Buttons[CHANGE_PLAYER_NAME_BUTTON].Center, Color.White);
             // Dims the board behind the cut deck; the cut deck is drawn after this so it stays
             // bright.
-            if (Table.TableState == TableState.SelectCut)
+            if (Table.TableState == TableState.ChoosePlayer)
             {
                 batch.DrawWholeGameScreenRectangle(CribbageGame.Current, DrawMode, Color.Black * 0.75f);
             }
@@ -1091,21 +1093,21 @@ namespace Cribbage.GameModel
                 {
                         switch (Table.TableState)
                         {
-                            case TableState.SelectCut:
+                            case TableState.ChoosePlayer:
                                 {
                                     if (HumanMove && AnimationsDone())
                                     {
                                         CardView cardView = cutDeck.GetClickedCard(location.Position);
                                         if (cardView != null)
                                         {
-                                            var move = new Move(PlacmentType.DECK, PlacmentType.HAND, cutDeck.CardGroup.Cards.IndexOf(cardView.Card));
+                                            var move = new Move(PlacmentType.Deck, PlacmentType.Hand, cutDeck.CardGroup.Cards.IndexOf(cardView.Card));
                                             this.DoCutMove(move, cardView);
                                             messageHelper.Clear();
                                         }
                                     }
                                 }
                                 break;
-                            case TableState.InCribMove:
+                            case TableState.MoveToCrib:
                                 {
                                     if (HumanMove)
                                     {
@@ -1167,7 +1169,7 @@ namespace Cribbage.GameModel
                                             if (HumanPlayer.AllowedMoves.Any(s => s.SourceIndex == playerDecks[0].CardGroup.Cards.IndexOf(cardView.Card)))
                                             {
                                                 messageHelper.Clear();
-                                                var move = new Move(PlacmentType.HAND, PlacmentType.TABLECARD, playerDecks[0].CardGroup.Cards.IndexOf(cardView.Card));
+                                                var move = new Move(PlacmentType.Hand, PlacmentType.Table, playerDecks[0].CardGroup.Cards.IndexOf(cardView.Card));
                                                 this.DoTableMove(move, cardView);
                                             }
                                         }
@@ -1388,19 +1390,19 @@ namespace Cribbage.GameModel
         /// </summary>
         public void DoNext()
         {
-            if (Table.TableState == TableState.SelectCut)
+            if (Table.TableState == TableState.ChoosePlayer)
             {
                 // The AI chooses its cut card with the human's cut card as input, so the human
                 // always cuts first.
                 var move = AiPlayer.GetStartMove(((CardGroup)HumanPlayer).Cards.First());
                 DoCutMove(move, cutDeck.Cards[move.SourceIndex]);
                 // If the cut did not leave SelectCut (for example a tie), the cut is played again.
-                if (Table.TableState != TableState.SelectCut)
+                if (Table.TableState != TableState.ChoosePlayer)
                 {
                     GameViewAnimationState = GameViewAnimationState.BackCardToCutDeck;
                 }
             }
-            else if (Table.TableState == TableState.DetCutCardWinner)
+            else if (Table.TableState == TableState.DealCards)
             {
                 if (GameViewAnimationState == GameViewAnimationState.BackCardToCutDeck)
                 {
@@ -1419,7 +1421,7 @@ namespace Cribbage.GameModel
                     GameViewAnimationState = GameViewAnimationState.MoveCutDeckToTableDeck;
                 }
             }
-            else if (Table.TableState == TableState.InCribMove)
+            else if (Table.TableState == TableState.MoveToCrib)
             {
                 if (GameViewAnimationState == GameViewAnimationState.MoveCutDeckToTableDeck)
                 {
@@ -1493,7 +1495,7 @@ namespace Cribbage.GameModel
                     }
                 }
             }
-            else if (Table.TableState == TableState.ShowCribCard)
+            else if (Table.TableState == TableState.SetGameDeck)
             {
                 if (AnimationsDone())
                 {
@@ -1502,7 +1504,9 @@ namespace Cribbage.GameModel
                     // RoundScore after ShowTopDeckCard; they count as pegging score.
                     var gettedPoints = Table.Players[Table.PlayerCribIndex].RoundScore;
                     AddScore(gettedPoints, IsHumanIndex(Table.PlayerCribIndex));
-                    AppSettingsManager.AppSettings.PeggingScore += gettedPoints;
+                    if (IsHumanIndex(Table.PlayerCribIndex))
+                        AppSettingsManager.AppSettings.PeggingScore += gettedPoints;
+                    CheckGameEnd(Table.PlayerCribIndex);
                     cutDeck.Cards.Last().FlipCard();
                     // The turned card moves right by the crib overlap spacing; RefreshBoard
                     // repeats this shift for later states.
@@ -1538,13 +1542,13 @@ namespace Cribbage.GameModel
                         if (!HumanMove)
                         {
                             AiPlayer.UpdateAllowedMoves(Table);
-                            if (AiPlayer.PlayerState == PlayerState.GO)
+                            if (AiPlayer.PlayerState == PlayerState.Go)
                             {
                                 GameViewAnimationState = GameViewAnimationState.PlayerGo;
                                 if (!Table.CanClearTable)
                                     messageHelper.ShowMultiMessage(0, "GameModel/ChooseCardToPlay");
                             }
-                            else if (AiPlayer.PlayerState == PlayerState.NO_CARD)
+                            else if (AiPlayer.PlayerState == PlayerState.NoCards)
                             {
                                 GameViewAnimationState = GameViewAnimationState.PlayerNoCards;
                             }
@@ -1566,8 +1570,8 @@ namespace Cribbage.GameModel
                         {
                             // A human who has to say go or has no cards does not need to tap; the
                             // turn passes automatically.
-                            if (HumanPlayer.PlayerState == PlayerState.GO ||
-                                HumanPlayer.PlayerState == PlayerState.NO_CARD)
+                            if (HumanPlayer.PlayerState == PlayerState.Go ||
+                                HumanPlayer.PlayerState == PlayerState.NoCards)
                             {
                                 Table.SetNextPlayer();
                             }
@@ -1618,7 +1622,7 @@ namespace Cribbage.GameModel
                     }
                 }
             }
-            else if (Table.TableState == TableState.ClealTable)
+            else if (Table.TableState == TableState.Got31Scores)
             {
                 var animEnded = AnimationsDone();
                 if (animEnded)
@@ -1773,7 +1777,7 @@ namespace Cribbage.GameModel
             }
 
             messageHelper.Clear();
-            if (Table.TableState == TableState.InCribMove)
+            if (Table.TableState == TableState.MoveToCrib)
             {
                 if (HumanMove)
                 {
@@ -1824,24 +1828,24 @@ namespace Cribbage.GameModel
                 cardGroupView.Resfresh(CardGroupView.CARD_WIDTH + CardGroupView.CARDS_SPACE);
             }
 
-            if (Table.TableState != TableState.ShowHand && Table.TableState != TableState.ClealTable)
+            if (Table.TableState != TableState.ShowHand && Table.TableState != TableState.Got31Scores)
             {
                 Table.Players[0].UpdateAllowedMoves(Table);
                 Table.Players[1].UpdateAllowedMoves(Table);
                 RefreshAllowedPlayerMove();
 
-                if (Table.CurrentPlayer.PlayerState == PlayerState.GO)
+                if (Table.CurrentPlayer.PlayerState == PlayerState.Go)
                 {
                     GameViewAnimationState = GameViewAnimationState.PlayerGo;
                 }
 
-                if (Table.CurrentPlayer.PlayerState == PlayerState.NO_CARD)
+                if (Table.CurrentPlayer.PlayerState == PlayerState.NoCards)
                 {
                     GameViewAnimationState = GameViewAnimationState.PlayerNoCards;
                 }
 
-                bool playerPassNext = Table.CurrentPlayer.PlayerState == PlayerState.GO;
-                bool playerPassWithoutCards = Table.CurrentPlayer.PlayerState == PlayerState.NO_CARD;
+                bool playerPassNext = Table.CurrentPlayer.PlayerState == PlayerState.Go;
+                bool playerPassWithoutCards = Table.CurrentPlayer.PlayerState == PlayerState.NoCards;
 
                 // The turn only passes when the current player can still play; on go or no cards
                 // the state set above deals with it in DoNext.
@@ -1858,9 +1862,9 @@ namespace Cribbage.GameModel
                 ShowFlyScore(scoreOfMove);
 
                 AppSettingsManager.AppSettings.PeggingScore += scoreOfMove;
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Pegging31, AppSettingsManager.AppSettings.TotalScore);
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Pegging30, AppSettingsManager.AppSettings.TotalScore);
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Pegging29, AppSettingsManager.AppSettings.TotalScore);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Got1000Score, AppSettingsManager.AppSettings.TotalScore);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Got10000Score, AppSettingsManager.AppSettings.TotalScore);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Got100000Score, AppSettingsManager.AppSettings.TotalScore);
             }
 
             CheckGameEnd(move.PlayerIndex);
@@ -1917,30 +1921,30 @@ namespace Cribbage.GameModel
                 AddScore(scoreOfHand, true);
                 ShowFlyScore((int)scoreOfHand);
 
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Points25InOneHand, (int)scoreOfHand);
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Points28InOneHand, (int)scoreOfHand);
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Points29InOneHand, (int)scoreOfHand);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score10InSingle, (int)scoreOfHand);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score20InSingle, (int)scoreOfHand);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score30InSingle, (int)scoreOfHand);
 
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Pegging31, AppSettingsManager.AppSettings.TotalScore);
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Pegging30, AppSettingsManager.AppSettings.TotalScore);
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Pegging29, AppSettingsManager.AppSettings.TotalScore);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Got1000Score, AppSettingsManager.AppSettings.TotalScore);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Got10000Score, AppSettingsManager.AppSettings.TotalScore);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Got100000Score, AppSettingsManager.AppSettings.TotalScore);
 
-                if (playerHandResult.Any(s => s.Type == ResultMoveScoreType.FOUR))
+                if (playerHandResult.Any(s => s.Type == ResultMoveScoreType.Quads))
                 {
 
-                    CribbageGame.AchievementManager.CheckCardsAchivement(AchievementType.FourOfAKind, ResultMoveScoreType.FOUR, Table.Players[playerIndex].Cards);
+                    CribbageGame.AchievementManager.CheckCardsAchivement(AchievementType.ScoreFourOfKind, ResultMoveScoreType.Quads, playerHandResult.First(s => s.Type == ResultMoveScoreType.Quads).ScoreCards.Cards);
                 }
 
-                if (playerHandResult.Any(s => s.Type == ResultMoveScoreType.STRAIGHT))
+                if (playerHandResult.Any(s => s.Type == ResultMoveScoreType.Straight))
                 {
-                    var straightResult = playerHandResult.FirstOrDefault(s => s.Type == ResultMoveScoreType.STRAIGHT);
-                    CribbageGame.AchievementManager.CheckCardsAchivement(AchievementType.Straight5, ResultMoveScoreType.STRAIGHT, straightResult.ScoreCards.Cards);
+                    var straightResult = playerHandResult.FirstOrDefault(s => s.Type == ResultMoveScoreType.Straight);
+                    CribbageGame.AchievementManager.CheckCardsAchivement(AchievementType.Score5Straight, ResultMoveScoreType.Straight, straightResult.ScoreCards.Cards);
                 }
 
-                if (playerHandResult.Any(s => s.Type == ResultMoveScoreType.FIVE_CARD_FLUSH))
+                if (playerHandResult.Any(s => s.Type == ResultMoveScoreType.CardFlush5))
                 {
-                    var flushResult = playerHandResult.FirstOrDefault(s => s.Type == ResultMoveScoreType.FIVE_CARD_FLUSH);
-                    CribbageGame.AchievementManager.CheckCardsAchivement(AchievementType.Flush, ResultMoveScoreType.FIVE_CARD_FLUSH, flushResult.ScoreCards.Cards);
+                    var flushResult = playerHandResult.FirstOrDefault(s => s.Type == ResultMoveScoreType.CardFlush5);
+                    CribbageGame.AchievementManager.CheckCardsAchivement(AchievementType.ScoreFlush, ResultMoveScoreType.CardFlush5, flushResult.ScoreCards.Cards);
                 }
             }
             else
@@ -2020,24 +2024,24 @@ namespace Cribbage.GameModel
                 AddScore(scoreOfHand, true);
                 ShowFlyScore((int)scoreOfHand);
 
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Points25InOneHand, (int)scoreOfHand);
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Points28InOneHand, (int)scoreOfHand);
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Points29InOneHand, (int)scoreOfHand);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score10InSingle, (int)scoreOfHand);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score20InSingle, (int)scoreOfHand);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score30InSingle, (int)scoreOfHand);
 
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Pegging31, AppSettingsManager.AppSettings.TotalScore);
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Pegging30, AppSettingsManager.AppSettings.TotalScore);
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Pegging29, AppSettingsManager.AppSettings.TotalScore);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Got1000Score, AppSettingsManager.AppSettings.TotalScore);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Got10000Score, AppSettingsManager.AppSettings.TotalScore);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Got100000Score, AppSettingsManager.AppSettings.TotalScore);
 
-                if (cribResult.Any(s => s.Type == ResultMoveScoreType.FOUR))
+                if (cribResult.Any(s => s.Type == ResultMoveScoreType.Quads))
                 {
 
-                    CribbageGame.AchievementManager.CheckCardsAchivement(AchievementType.FourOfAKind, ResultMoveScoreType.FOUR, cards);
+                    CribbageGame.AchievementManager.CheckCardsAchivement(AchievementType.ScoreFourOfKind, ResultMoveScoreType.Quads, cribResult.First(s => s.Type == ResultMoveScoreType.Quads).ScoreCards.Cards);
                 }
 
-                if (cribResult.Any(s => s.Type == ResultMoveScoreType.STRAIGHT))
+                if (cribResult.Any(s => s.Type == ResultMoveScoreType.Straight))
                 {
-                    var straightResult = cribResult.FirstOrDefault(s => s.Type == ResultMoveScoreType.STRAIGHT);
-                    CribbageGame.AchievementManager.CheckCardsAchivement(AchievementType.Straight5, ResultMoveScoreType.STRAIGHT, straightResult.ScoreCards.Cards);
+                    var straightResult = cribResult.FirstOrDefault(s => s.Type == ResultMoveScoreType.Straight);
+                    CribbageGame.AchievementManager.CheckCardsAchivement(AchievementType.Score5Straight, ResultMoveScoreType.Straight, straightResult.ScoreCards.Cards);
                 }
             }
             else
@@ -2170,11 +2174,11 @@ namespace Cribbage.GameModel
             {
                 if (Table.TableState == TableState.Play)
                 {
-                    if (HumanPlayer.PlayerState != PlayerState.GO && HumanPlayer.PlayerState != PlayerState.NO_CARD)
+                    if (HumanPlayer.PlayerState != PlayerState.Go && HumanPlayer.PlayerState != PlayerState.NoCards)
                     {
                         messageHelper.ShowMultiMessage(Table.CurrentPlayerIndex, "GameModel/ChooseCardToPlay");
                     }
-                    else if (HumanPlayer.PlayerState == PlayerState.GO)
+                    else if (HumanPlayer.PlayerState == PlayerState.Go)
                     {
                         messageHelper.ShowMultiMessage(Table.CurrentPlayerIndex,
                             "GameModel/YouHaveGo");
@@ -2185,9 +2189,9 @@ namespace Cribbage.GameModel
             {
                 if (Table.TableState == TableState.Play)
                 {
-                    if (AiPlayer.PlayerState == PlayerState.GO &&
+                    if (AiPlayer.PlayerState == PlayerState.Go &&
                         playerIndex == 0 &&
-                        HumanPlayer.PlayerState == PlayerState.PLAY)
+                        HumanPlayer.PlayerState == PlayerState.CanMove)
                     {
                         messageHelper.ShowOponentMessage("GameModel/YouHaveGo");
                     }
@@ -2196,13 +2200,13 @@ namespace Cribbage.GameModel
 
             // TWO is the pegging fifteen here; messages are shown in this fixed order when one
             // play scores several ways.
-            bool got2 = result.Any(s => s.Type == ResultMoveScoreType.TWO);
-            bool got31 = result.Any(s => s.Type == ResultMoveScoreType.THIRTY_ONE);
-            bool gotLast = result.Any(s => s.Type == ResultMoveScoreType.LAST);
-            bool gotDouble = result.Any(s => s.Type == ResultMoveScoreType.PAIR);
-            bool gotTriple = result.Any(s => s.Type == ResultMoveScoreType.TRIPLE);
-            bool gotQuad = result.Any(s => s.Type == ResultMoveScoreType.FOUR);
-            bool gotStraight = result.Any(s => s.Type == ResultMoveScoreType.STRAIGHT);
+            bool got2 = result.Any(s => s.Type == ResultMoveScoreType.Count15);
+            bool got31 = result.Any(s => s.Type == ResultMoveScoreType.Count31);
+            bool gotLast = result.Any(s => s.Type == ResultMoveScoreType.AddLastCard);
+            bool gotDouble = result.Any(s => s.Type == ResultMoveScoreType.Pair);
+            bool gotTriple = result.Any(s => s.Type == ResultMoveScoreType.Triple);
+            bool gotQuad = result.Any(s => s.Type == ResultMoveScoreType.Quads);
+            bool gotStraight = result.Any(s => s.Type == ResultMoveScoreType.Straight);
             List<String> messages = new List<string>();
 
             if (got2)
@@ -2231,19 +2235,19 @@ namespace Cribbage.GameModel
                 messages.Add(game.GetResourceString("GameModel/12PointsForQuads"));
                 if (IsHumanIndex(playerIndex))
                 {
-                    var foldGroup = result.FirstOrDefault(s => s.Type == ResultMoveScoreType.FOUR);
-                    CribbageGame.AchievementManager.CheckCardsAchivement(AchievementType.FourOfAKind, ResultMoveScoreType.FOUR, foldGroup.ScoreCards.Cards);
+                    var foldGroup = result.FirstOrDefault(s => s.Type == ResultMoveScoreType.Quads);
+                    CribbageGame.AchievementManager.CheckCardsAchivement(AchievementType.ScoreFourOfKind, ResultMoveScoreType.Quads, foldGroup.ScoreCards.Cards);
                 }
             }
 
             if (gotStraight)
             {
-                var straightResult = result.FirstOrDefault(s => s.Type == ResultMoveScoreType.STRAIGHT);
+                var straightResult = result.FirstOrDefault(s => s.Type == ResultMoveScoreType.Straight);
                 messages.Add(string.Format(game.GetResourceString("GameModel/StraightScore"), straightResult.Score));
                 // The five-card straight achievement only counts a run scoring 5.
                 if (IsHumanIndex(playerIndex) && straightResult.Score == 5)
                 {
-                    CribbageGame.AchievementManager.CheckCardsAchivement(AchievementType.Straight5, ResultMoveScoreType.STRAIGHT, straightResult.ScoreCards.Cards);
+                    CribbageGame.AchievementManager.CheckCardsAchivement(AchievementType.Score5Straight, ResultMoveScoreType.Straight, straightResult.ScoreCards.Cards);
                 }
             }
 
@@ -2266,35 +2270,35 @@ namespace Cribbage.GameModel
             bool playSound = true;
             switch (result.Type)
             {
-                case ResultMoveScoreType.PAIR:
+                case ResultMoveScoreType.Pair:
                     messageHelper.ShowFlyMessage(0, game.GetResourceString("GameModel/2PointsForDoubles"));
                     break;
-                case ResultMoveScoreType.TRIPLE:
+                case ResultMoveScoreType.Triple:
                     messageHelper.ShowFlyMessage(0, game.GetResourceString("GameModel/6PointsForTriples"));
                     break;
-                case ResultMoveScoreType.FOUR:
+                case ResultMoveScoreType.Quads:
                     messageHelper.ShowFlyMessage(0, game.GetResourceString("GameModel/12PointsForQuads"));
                     break;
-                case ResultMoveScoreType.STRAIGHT:
+                case ResultMoveScoreType.Straight:
                     messageHelper.ShowFlyMessage(0,
                         String.Format(game.GetResourceString("GameModel/StraightScore"), result.Score));
                     break;
-                case ResultMoveScoreType.FIFTEEN:
+                case ResultMoveScoreType.Cards15:
                     playSound = false;
                     break;
-                case ResultMoveScoreType.FOUR_CARD_FLUSH:
+                case ResultMoveScoreType.CardFlush4:
                     messageHelper.ShowFlyMessage(0,
                         String.Format(game.GetResourceString("GameModel/CardFlush4"), result.Score));
                     break;
-                case ResultMoveScoreType.FIVE_CARD_FLUSH:
+                case ResultMoveScoreType.CardFlush5:
                     messageHelper.ShowFlyMessage(0,
                         String.Format(game.GetResourceString("GameModel/CardFlush5"), result.Score));
                     break;
-                case ResultMoveScoreType.FILP_NOBS:
+                case ResultMoveScoreType.HisNobs:
                     messageHelper.ShowFlyMessage(0,
                         String.Format(game.GetResourceString("GameModel/1PointsForHisNobs"), result.Score));
                     break;
-                case ResultMoveScoreType.TWO:
+                case ResultMoveScoreType.Count15:
                     messageHelper.ShowFlyMessage(0, game.GetResourceString("GameModel/2PointsFor15"));
                     break;
                 default:
@@ -2311,24 +2315,24 @@ namespace Cribbage.GameModel
         {
             switch (result.Type)
             {
-                case ResultMoveScoreType.PAIR:
+                case ResultMoveScoreType.Pair:
                     return game.GetResourceString("GameModel/2PointsForDoubles");
-                case ResultMoveScoreType.TRIPLE:
+                case ResultMoveScoreType.Triple:
                     return game.GetResourceString("GameModel/6PointsForTriples");
-                case ResultMoveScoreType.FOUR:
+                case ResultMoveScoreType.Quads:
                     return game.GetResourceString("GameModel/12PointsForQuads");
-                case ResultMoveScoreType.STRAIGHT:
+                case ResultMoveScoreType.Straight:
                     return
                         String.Format(game.GetResourceString("GameModel/StraightScore"), result.Score);
-                case ResultMoveScoreType.TWO:
+                case ResultMoveScoreType.Count15:
                     return
                         String.Format(game.GetResourceString("GameModel/2PointsFor15"), result.Score);
-                case ResultMoveScoreType.FILP_NOBS:
+                case ResultMoveScoreType.HisNobs:
                     return game.GetResourceString("GameModel/1PointsForHisNobs");
-                case ResultMoveScoreType.FOUR_CARD_FLUSH:
+                case ResultMoveScoreType.CardFlush4:
 
                     return game.GetResourceString("GameModel/CardFlush4");
-                case ResultMoveScoreType.FIVE_CARD_FLUSH:
+                case ResultMoveScoreType.CardFlush5:
                     return game.GetResourceString("GameModel/CardFlush5");
                 default:
                     throw new ArgumentOutOfRangeException(nameof(result), result, null);
@@ -2387,7 +2391,7 @@ namespace Cribbage.GameModel
                     if (!(state != GameButtonState.ClickableNormal && state != GameButtonState.ClickableHighlighted
                           && state != GameButtonState.NonClickableNormal && state != GameButtonState.NonClickableHighlighted))
                     {
-                        if (buttonSelected[i] || state == GameButtonState.ClickableHighlighted || state == GameButtonState.NonClickableHighlighted || curKeyboardButton == i)
+                        if (buttonSelected[buttons[i]] || state == GameButtonState.ClickableHighlighted || state == GameButtonState.NonClickableHighlighted || curKeyboardButton == buttons[i])
                         {
                             c = new Color(255, 255, 255, 135);
                         }
@@ -2442,7 +2446,7 @@ namespace Cribbage.GameModel
                         if (!(state != GameButtonState.ClickableNormal && state != GameButtonState.ClickableHighlighted
                               && state != GameButtonState.NonClickableNormal && state != GameButtonState.NonClickableHighlighted))
                         {
-                            if (buttonSelected[j] || state == GameButtonState.ClickableHighlighted || state == GameButtonState.NonClickableHighlighted || curKeyboardButton == j)
+                            if (buttonSelected[buttons[j]] || state == GameButtonState.ClickableHighlighted || state == GameButtonState.NonClickableHighlighted || curKeyboardButton == buttons[j])
                             {
                                 color = new Color(button.CaptionColor, 135);
                             }
@@ -2527,7 +2531,7 @@ namespace Cribbage.GameModel
                     GameViewAnimationState = (GameViewAnimationState)Convert.ToInt32(dict["GameAnimState"]);
                     // A game saved during the discard is restored as waiting for discards, because
                     // the deal animation state cannot be rebuilt.
-                    if (Table.TableState == TableState.InCribMove)
+                    if (Table.TableState == TableState.MoveToCrib)
                     {
                         GameViewAnimationState = GameViewAnimationState.MoveToCrib;
                     }

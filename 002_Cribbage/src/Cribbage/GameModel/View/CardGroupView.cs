@@ -146,7 +146,7 @@ namespace Cribbage.GameModel.View
             }
         }
 
-        public void Resfresh(int overlap, bool animation)
+        public void Resfresh(int overlap, bool animation = true)
         {
             for (int i = 0; i < Cards.Count; i++)
             {

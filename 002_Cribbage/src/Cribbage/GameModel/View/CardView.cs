@@ -131,21 +131,21 @@ namespace Cribbage.GameModel.View
         }
 
         public void Move(Vector2 vector, float duration, float delay = 0,
-            Action onComplete = null)
+            Action onFinished = null)
         {
             // This replaces the MoveTween reference, so a move still running is no longer tracked.
             MoveTween = Tweener.Move(this, vector, duration);
             MoveTween.SetTweenType(TweenType.EaseOutQuad);
             MoveTween.SetDelay(delay);
-            // MoveTween is cleared before onComplete runs, so the callback can start another move
+            // MoveTween is cleared before onFinished runs, so the callback can start another move
             // and that move stays tracked.
             MoveTween.SetOnComplete(() =>
                 {
                     MoveTween = null;
 
-                    if (onComplete != null)
+                    if (onFinished != null)
                     {
-                        onComplete();
+                        onFinished();
                     }
                 });
 
@@ -177,7 +177,7 @@ namespace Cribbage.GameModel.View
             });
         }
 
-        public void FlipCard(float delay)
+        public void FlipCard(float delay = 0)
         {
             if (!IsFlipped)
             {
@@ -205,7 +205,7 @@ namespace Cribbage.GameModel.View
         }
 
 
-        public void FlipBackCard(float delay)
+        public void FlipBackCard(float delay = 0)
         {
             if (IsFlipped)
             {
