@@ -50,9 +50,9 @@ public class ParticleManager
         batch.Begin();
         var matrix = Matrix.Identity;
         var vector3 = new Vector3(0, 0, 0);
-        // The translation term is zero, so only the draw mode's scale applies. For example, a
-        // scale of (2, 2) doubles every particle position.
-        var t = Matrix.CreateScale(drawMode.Scale.X, drawMode.Scale.Y, 1.0f) * Matrix.CreateTranslation(0 / 2f, 0 / 2f, 0f);
+        // Particle positions are virtual: the draw mode's transform, padding included, takes them
+        // to pixels.
+        var t = drawMode.Transform;
         spriteBatchRenderer.Transformation = t;
         foreach (var item in Particles)
             spriteBatchRenderer.RenderEffect(item.ParticleEffect, ref matrix, ref matrix, ref matrix, ref vector3);

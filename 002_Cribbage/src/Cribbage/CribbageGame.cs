@@ -59,6 +59,8 @@ namespace Cribbage
 
         protected override void OnAssetsLoaded()
         {
+            ParticleManager.Instance.Initialize(graphics, "winanimation", "blowcoins");
+            ParticleManager.Instance.LoadContent(Content);
             if (AppSettingsManager.DraronorSettings.MusicEnabled)
             {
                 var song = AssetHelper.GetSong("songs/background");
