@@ -1,5 +1,6 @@
 using System;
 using Cribbage.Common.GameModel;
+using Cribbage.Common.Util;
 using Cribbage.Screens;
 using Draronor;
 using Microsoft.Xna.Framework;
@@ -37,6 +38,7 @@ namespace Cribbage
             Window.Title = "Cribbage";
             // A new session (SessionCounter) is what the review prompt counts.
             SessionCounter.RegisterNewSessionCallback(count => AppSettingsManager.AppSettings.Sessions++);
+            Components.Add(new VideoAds(this));
         }
 
         /// <summary>

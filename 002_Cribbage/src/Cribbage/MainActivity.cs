@@ -1,5 +1,7 @@
 using Android.App;
 using Android.OS;
+using Cribbage.Common.Properties;
+using Draronor.Billing;
 
 namespace Cribbage
 {
@@ -12,6 +14,11 @@ namespace Cribbage
         public static MainActivity Current { get; private set; }
 
         public CribbageGame Game { get; private set; }
+
+        /// <summary>
+        /// Removing the ads, bought once in the platform's store.
+        /// </summary>
+        public StoreProduct RemoveAdsProduct { get; } = new StoreProduct(StoreProperties.REMOVE_ADS_ID, false);
 
         protected override void OnCreate(Bundle savedInstanceState)
         {

@@ -1,5 +1,10 @@
 using System;
+using Cribbage.Common.Properties;
+using Cribbage.Common.Screens.Dialogs;
+using Cribbage.Common.Screens.Popups;
+using Cribbage.Common.Screens.Singles;
 using Draronor;
+using Draronor.Core;
 using Microsoft.Xna.Framework;
 using MonoStrap.MonoStrap.Extension;
 
@@ -28,6 +33,11 @@ namespace Cribbage.Screens
         DrawMode landscapeDraw = new DrawMode(1600, 960);
         DrawMode portraitDraw = new DrawMode(960, 1600);
 
+        PurchaseDialog purchaseDialog;
+        RewardDialog rewardDialog;
+        StoreScreen storeScreen;
+        LeaderboardDialog leaderboardDialog;
+
         public MainMenuScreen(DraronorGame game)
             : base(game)
         {
@@ -42,6 +52,11 @@ namespace Cribbage.Screens
             InitializeDrawMode(portraitDraw, CreateButtons(new Vector2(480, 760), new Vector2(480, 900), 150,
                 new Vector2(180, 1180), new Vector2(200, 0), 4, new Vector2(-700, 170)));
             keyboardButtonsEnabled = true;
+
+            RegisterChild(purchaseDialog = new PurchaseDialog(game));
+            RegisterChild(rewardDialog = new RewardDialog(game));
+            RegisterChild(storeScreen = new StoreScreen(game));
+            RegisterChild(leaderboardDialog = new LeaderboardDialog(game));
         }
 
         /// <summary>
@@ -114,7 +129,7 @@ namespace Cribbage.Screens
                     // SettingsDialog.
                     break;
                 case LEADERBOARD_BUTTON:
-                    // LeaderboardDialog.
+                    leaderboardDialog.ChildPopIn();
                     break;
                 case ACHIVMENTS_BUTTON:
                     // AchievementsDialog.
@@ -123,15 +138,52 @@ namespace Cribbage.Screens
                     // InstructionsScreen, the rules.
                     break;
                 case CUSTOMIZE_BUTTON:
-                    // The customization of board, background and card back.
+                    storeScreen.Show(ShowType.CARD);
                     break;
                 case FREECOINS_BUTTON:
-                    // PurchaseDialog, coins for purchases and videos.
+                    PlayFreeCoinsVideo();
                     break;
                 case FB_BUTTON:
-                    // The game's page (InHouseProducts.Like).
+                    OpenOurPage();
                     break;
             }
+        }
+
+        /// <summary>
+        /// Coins for the main menu's video; with no video loaded, the coin store instead.
+        /// </summary>
+        void PlayFreeCoinsVideo()
+        {
+            var video = InHouseProducts.MainMenuVideo;
+            if (!video.CanPurchase)
+            {
+                purchaseDialog.ChildFadeIn();
+                return;
+            }
+            video.PurchaseComplete = () => ShowReward(RewardDialog.ShowType.VIDEO, video.Amount);
+            video.Purchase();
+        }
+
+        /// <summary>
+        /// The game's page: the first visit earns the Like reward.
+        /// </summary>
+        void OpenOurPage()
+        {
+            var like = InHouseProducts.Like;
+            if (!like.CanPurchase)
+            {
+                ExternalPage.Open(StoreProperties.FACEBOOK_PAGE_URL);
+                return;
+            }
+            like.PurchaseComplete = () => ShowReward(RewardDialog.ShowType.COINS, like.Amount);
+            like.Purchase();
+        }
+
+        void ShowReward(RewardDialog.ShowType type, int amount)
+        {
+            rewardDialog.Type = type;
+            rewardDialog.Amount = amount;
+            rewardDialog.ChildFadeIn();
         }
 
         /// <summary>

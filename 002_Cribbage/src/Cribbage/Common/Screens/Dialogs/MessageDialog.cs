@@ -1,3 +1,4 @@
+using System;
 using Draronor;
 
 using Microsoft.Xna.Framework;
@@ -14,6 +15,11 @@ namespace Cribbage.Common.Screens.Dialogs
         public readonly int OK_BUTTON = 0;
 
         public string Message;
+
+        /// <summary>
+        /// Runs once when the player closes the dialog with OK; the back key closes it without.
+        /// </summary>
+        public Action Confirmed;
 
         private DrawMode drawMode = new DrawMode(960, 960);
 
@@ -42,6 +48,10 @@ namespace Cribbage.Common.Screens.Dialogs
             base.ButtonSelected(button);
 
             ChildPopOut();
+
+            var confirmed = Confirmed;
+            Confirmed = null;
+            confirmed?.Invoke();
         }
 
         public override void Draw(GameTime gameTime)

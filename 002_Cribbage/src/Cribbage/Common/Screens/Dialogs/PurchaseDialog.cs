@@ -353,11 +353,11 @@ namespace Cribbage.Common.Screens.Dialogs
                     calls.Add(new WrappedTextCall(product.Price, priceRect, FontMode.Center, VerticalAlign.Center, color));
                 }
 
-                // Coin packs use the "00,00" format with invariant culture, so 2500 shows as
-                // "25,00" and 500 as "05,00"; in-house rewards print the plain number.
+                // Coin packs group thousands with invariant culture, so 2500 shows as "2,500" and
+                // 500 as "500"; in-house rewards print the plain number.
                 if (button < PRODUCT_5)
                 {
-                    nameCalls.Add(new WrappedTextCall(product.Amount.ToString("00,00", CultureInfo.InvariantCulture), DrawHelper.CenterRect(buttonRect.Center + amountCoinOffset, 120, 45), FontMode.LeftJustify, VerticalAlign.Center, color));
+                    nameCalls.Add(new WrappedTextCall(product.Amount.ToString("#,0", CultureInfo.InvariantCulture), DrawHelper.CenterRect(buttonRect.Center + amountCoinOffset, 120, 45), FontMode.LeftJustify, VerticalAlign.Center, color));
                 }
                 else
                 {

@@ -1,0 +1,48 @@
+using System;
+using Cribbage;
+
+namespace Draronor.Advertising
+{
+	/// <summary>
+	/// One showing of an ad in a zone (VideoAdZones). The provider finishes it with how it ended,
+	/// from any thread; Deliver hands that on to the caller on the game's thread.
+	/// </summary>
+	public class ShowAdTask
+	{
+		readonly Action<VideoAdResult> onFinished;
+		VideoAdResult? result;
+
+		public ShowAdTask(int zone, Action<VideoAdResult> onFinished)
+		{
+			Zone = zone;
+			this.onFinished = onFinished;
+		}
+
+		public int Zone { get; private set; }
+
+		public void Finish(VideoAdResult result)
+		{
+			lock (this)
+			{
+				if (this.result == null)
+					this.result = result;
+			}
+		}
+
+		/// <summary>
+		/// Hands the result on once it is known; true when it did.
+		/// </summary>
+		public bool Deliver()
+		{
+			VideoAdResult? known;
+			lock (this)
+			{
+				known = result;
+			}
+			if (known == null)
+				return false;
+			onFinished(known.Value);
+			return true;
+		}
+	}
+}
