@@ -266,6 +266,9 @@ namespace Draronor
                 var state = down && !wasDown ? TouchLocationState.Pressed : down ? TouchLocationState.Moved : TouchLocationState.Released;
                 ScreenTouches.Add(new TouchLocation(MOUSE_TOUCH_ID, state, MousePosition));
             }
+            // A platform prompt is modal: the screens under it get no touches.
+            if (Components.OfType<InputDialog>().Any(dialog => dialog.Visible))
+                ScreenTouches.Clear();
         }
 
         void Resize()

@@ -7,7 +7,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using GameCore;
 using Draronor;
-using Draronor.Advertising;
 
 namespace Cribbage.Screens.Dialogs
 {
