@@ -1,5 +1,6 @@
 using System;
 using Cribbage.Common.GameModel;
+using Cribbage.Common.Screens.Dialogs;
 using Cribbage.Screens;
 using Draronor;
 using Microsoft.Xna.Framework;
@@ -51,6 +52,7 @@ namespace Cribbage
         {
             AchievementManager = new AchievmentManager(AppSettingsManager.AppSettings.Achivmentes);
             Use2xCardAssets = GraphicsDevice.Adapter.CurrentDisplayMode.Height > 1000;
+            DailyBonusController.Instance.CheckDailyBonus();
 
             RegisterScreen(LOADING_SCREEN_NAME, new LoadingScreen(this));
             RegisterScreen(MAIN_MENU_SCREEN_NAME, new MainMenuScreen(this));
@@ -71,6 +73,8 @@ namespace Cribbage
             }
 
             StartTransition(MAIN_MENU_SCREEN_NAME);
+            if (DailyBonusController.Instance.CanShow)
+                GetGameModel<DailyDialog>().ChildPopIn();
         }
 
         /// <summary>

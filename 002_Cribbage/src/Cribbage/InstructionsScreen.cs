@@ -4,7 +4,6 @@ using Cribbage.Common.Screens;
 using Cribbage.Common.Screens.Dialogs;
 using Wombat;
 using Microsoft.Xna.Framework;
-using UIState = Cribbage.Common.Screens.UIManager.UIState;
 
 namespace Cribbage
 {

@@ -1,4 +1,6 @@
 using System;
+using Cribbage.Common.Screens.Dialogs;
+using Cribbage.Screens.Dialogs;
 using Draronor;
 using Microsoft.Xna.Framework;
 using MonoStrap.MonoStrap.Extension;
@@ -28,6 +30,9 @@ namespace Cribbage.Screens
         DrawMode landscapeDraw = new DrawMode(1600, 960);
         DrawMode portraitDraw = new DrawMode(960, 1600);
 
+        SettingsDialog settingsDialog;
+        InstructionsScreen instructionsScreen;
+
         public MainMenuScreen(DraronorGame game)
             : base(game)
         {
@@ -42,6 +47,13 @@ namespace Cribbage.Screens
             InitializeDrawMode(portraitDraw, CreateButtons(new Vector2(480, 760), new Vector2(480, 900), 150,
                 new Vector2(180, 1180), new Vector2(200, 0), 4, new Vector2(-700, 170)));
             keyboardButtonsEnabled = true;
+
+            settingsDialog = new SettingsDialog(game);
+            RegisterChild(settingsDialog);
+            instructionsScreen = new InstructionsScreen(game);
+            RegisterChild(instructionsScreen);
+            // Opened at the start when a daily bonus is due.
+            RegisterChild(new DailyDialog(game));
         }
 
         /// <summary>
@@ -111,7 +123,7 @@ namespace Cribbage.Screens
                     // The game screen (GameTheme.GAMEMODEL_SCREEN_NAME) with the saved match.
                     break;
                 case SETTINGS_BUTTON:
-                    // SettingsDialog.
+                    settingsDialog.ChildPopIn();
                     break;
                 case LEADERBOARD_BUTTON:
                     // LeaderboardDialog.
@@ -120,7 +132,7 @@ namespace Cribbage.Screens
                     // AchievementsDialog.
                     break;
                 case INSTRUCTIONS_BUTTON:
-                    // InstructionsScreen, the rules.
+                    instructionsScreen.ChildPopIn();
                     break;
                 case CUSTOMIZE_BUTTON:
                     // The customization of board, background and card back.

@@ -94,7 +94,8 @@ namespace Cribbage.Screens.Dialogs
                
                 // Playback follows the new flag at once. Volume and repeat are set after Play each
                 // time music is turned back on.
-                if(AppSettingsManager.DraronorSettings.MusicEnabled)
+                // Without a sound device (desktop) there is no song: the game stays silent.
+                if(AppSettingsManager.DraronorSettings.MusicEnabled && AssetHelper.GetSong("songs/background") != null)
                 {
                     MediaPlayer.Play(AssetHelper.GetSong("songs/background"));
                     MediaPlayer.Volume = 0.3f;

@@ -136,7 +136,7 @@ namespace Cribbage.Common.Screens.Dialogs
             for (int i = 0; i < drawMode.Buttons.Length - 1; i++)
             {
                 batch.DrawAssetCentered(AssetHelper.GetTexture("dailydialog/record"), new Vector2(480, drawMode.Buttons[i].Center.Y), Color.White);
-                batch.DrawWrappedString(String.Format(game.GetResourceString("DailyDialog/Title"), i + 1), new Rectangle(175, (int)(drawMode.Buttons[i].Center.Y) - 30, 300, 60), FontMode.Center, VerticalAlign.Center, Color.White, false, AssetHelper.GetBMFont("fonts/fradm60light"));
+                batch.DrawWrappedString(String.Format(game.GetResourceString("DailyDialog/Day"), i + 1), new Rectangle(175, (int)(drawMode.Buttons[i].Center.Y) - 30, 300, 60), FontMode.Center, VerticalAlign.Center, Color.White, false, AssetHelper.GetBMFont("fonts/fradm60light"));
             }
 
             DrawAllButtons();
