@@ -131,7 +131,6 @@ namespace Cribbage.Tests
         public void TheDailyBonusPaysEachDayAndFiveHundredOnDaySevenAndStartsAgainAfterAMissedDay()
         {
             var daily = Dialog<DailyDialog>();
-            var reward = Dialog<RewardDialog>();
             var bonus = DailyBonusController.Instance;
             int coins = 0;
             Step(() =>
@@ -144,6 +143,7 @@ namespace Cribbage.Tests
                 daily.ChildPopIn();
             });
             Step(() => daily.ButtonSelected(0));
+            var reward = (RewardDialog)daily.ActiveChild;
             Assert.Equal(coins + 100, App.Currency);
             Assert.True(App.DailyBonusRewarded[0]);
             Assert.True(reward.Visible);

@@ -1,6 +1,7 @@
 using System;
 using Cribbage.Common.GameModel;
 using Cribbage.Common.Screens.Dialogs;
+using Cribbage.Common.Util;
 using Cribbage.Screens;
 using Draronor;
 using Microsoft.Xna.Framework;
@@ -38,6 +39,7 @@ namespace Cribbage
             Window.Title = "Cribbage";
             // A new session (SessionCounter) is what the review prompt counts.
             SessionCounter.RegisterNewSessionCallback(count => AppSettingsManager.AppSettings.Sessions++);
+            Components.Add(new VideoAds(this));
         }
 
         /// <summary>
@@ -61,6 +63,8 @@ namespace Cribbage
 
         protected override void OnAssetsLoaded()
         {
+            ParticleManager.Instance.Initialize(graphics, "winanimation", "blowcoins");
+            ParticleManager.Instance.LoadContent(Content);
             if (AppSettingsManager.DraronorSettings.MusicEnabled)
             {
                 var song = AssetHelper.GetSong("songs/background");

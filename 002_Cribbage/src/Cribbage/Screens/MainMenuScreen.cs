@@ -1,7 +1,11 @@
 using System;
+using Cribbage.Common.Properties;
 using Cribbage.Common.Screens.Dialogs;
+using Cribbage.Common.Screens.Popups;
+using Cribbage.Common.Screens.Singles;
 using Cribbage.Screens.Dialogs;
 using Draronor;
+using Draronor.Core;
 using Microsoft.Xna.Framework;
 using MonoStrap.MonoStrap.Extension;
 
@@ -32,6 +36,10 @@ namespace Cribbage.Screens
 
         SettingsDialog settingsDialog;
         InstructionsScreen instructionsScreen;
+        PurchaseDialog purchaseDialog;
+        RewardDialog rewardDialog;
+        StoreScreen storeScreen;
+        LeaderboardDialog leaderboardDialog;
 
         public MainMenuScreen(DraronorGame game)
             : base(game)
@@ -54,6 +62,10 @@ namespace Cribbage.Screens
             RegisterChild(instructionsScreen);
             // Opened at the start when a daily bonus is due.
             RegisterChild(new DailyDialog(game));
+            RegisterChild(purchaseDialog = new PurchaseDialog(game));
+            RegisterChild(rewardDialog = new RewardDialog(game));
+            RegisterChild(storeScreen = new StoreScreen(game));
+            RegisterChild(leaderboardDialog = new LeaderboardDialog(game));
         }
 
         /// <summary>
@@ -126,7 +138,7 @@ namespace Cribbage.Screens
                     settingsDialog.ChildPopIn();
                     break;
                 case LEADERBOARD_BUTTON:
-                    // LeaderboardDialog.
+                    leaderboardDialog.ChildPopIn();
                     break;
                 case ACHIVMENTS_BUTTON:
                     // AchievementsDialog.
@@ -135,15 +147,52 @@ namespace Cribbage.Screens
                     instructionsScreen.ChildPopIn();
                     break;
                 case CUSTOMIZE_BUTTON:
-                    // The customization of board, background and card back.
+                    storeScreen.Show(ShowType.CARD);
                     break;
                 case FREECOINS_BUTTON:
-                    // PurchaseDialog, coins for purchases and videos.
+                    PlayFreeCoinsVideo();
                     break;
                 case FB_BUTTON:
-                    // The game's page (InHouseProducts.Like).
+                    OpenOurPage();
                     break;
             }
+        }
+
+        /// <summary>
+        /// Coins for the main menu's video; with no video loaded, the coin store instead.
+        /// </summary>
+        void PlayFreeCoinsVideo()
+        {
+            var video = InHouseProducts.MainMenuVideo;
+            if (!video.CanPurchase)
+            {
+                purchaseDialog.ChildFadeIn();
+                return;
+            }
+            video.PurchaseComplete = () => ShowReward(RewardDialog.ShowType.VIDEO, video.Amount);
+            video.Purchase();
+        }
+
+        /// <summary>
+        /// The game's page: the first visit earns the Like reward.
+        /// </summary>
+        void OpenOurPage()
+        {
+            var like = InHouseProducts.Like;
+            if (!like.CanPurchase)
+            {
+                ExternalPage.Open(StoreProperties.FACEBOOK_PAGE_URL);
+                return;
+            }
+            like.PurchaseComplete = () => ShowReward(RewardDialog.ShowType.COINS, like.Amount);
+            like.Purchase();
+        }
+
+        void ShowReward(RewardDialog.ShowType type, int amount)
+        {
+            rewardDialog.Type = type;
+            rewardDialog.Amount = amount;
+            rewardDialog.ChildFadeIn();
         }
 
         /// <summary>
