@@ -7,7 +7,10 @@ using Cribbage.Common.Screens.Dialogs;
 using Cribbage.Screens;
 using Cribbage.Screens.Dialogs;
 using Draronor;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Media;
+using MonoStrap.MonoStrap.UI;
 using Xunit;
 
 namespace Cribbage.Tests
@@ -215,6 +218,76 @@ namespace Cribbage.Tests
             Step(() => instructions.OnBackButton());
             Assert.False(instructions.Visible);
             Assert.False(view.Single().Visible);
+        }
+
+        [Fact]
+        public void AnUnlockedAchievementPaysItsRewardOnceAndTheCoinsButtonOpensTheStore()
+        {
+            var achievements = Dialog<AchievementsDialog>();
+            // As after a restore from the cloud: the settings are new objects.
+            fixture.Run(() => AppSettingsManager.LoadSettings());
+            var manager = CribbageGame.AchievementManager;
+            Assert.Same(App.Achivmentes, manager.Achivements);
+            int coins = 0;
+            Step(() =>
+            {
+                // The first win is the only reward to claim.
+                foreach (var achievement in manager.Achivements)
+                    achievement.IsClaimed = achievement.IsUnlocked;
+                var first = manager.GetAchievement(AchievementType.WinFirst);
+                first.IsUnlocked = first.IsClaimed = false;
+                Assert.True(manager.CheckWinAchivement(AchievementType.WinFirst, 1));
+                Dialog<MainMenuScreen>().ButtonSelected(MainMenuScreen.ACHIVMENTS_BUTTON);
+            });
+            Assert.True(achievements.Visible);
+            Assert.Equal(13, manager.Achivements.Count);
+
+            Step(() =>
+            {
+                coins = App.Currency;
+                // Claimable rows come first.
+                achievements.ButtonSelected(0);
+                achievements.ButtonSelected(0);
+            });
+            Assert.Equal(coins + 100, App.Currency);
+            Assert.True(manager.GetAchievement(AchievementType.WinFirst).IsClaimed);
+            Assert.Contains("<Currency>" + App.Currency + "<", Saved("appsettings.xml"));
+
+            Step(() => achievements.ButtonSelected(achievements.VIRTUAL_CURRENCY));
+            Assert.IsType<PurchaseDialog>(achievements.ActiveChild);
+            Step(() => achievements.ActiveChild.OnBackButton());
+            Step(() => achievements.OnBackButton());
+            Assert.False(achievements.Visible);
+        }
+
+        static TouchCollection Touch(TouchLocationState state, float y)
+        {
+            return new TouchCollection(new[] { new TouchLocation(7, state, new Vector2(890, y)) });
+        }
+
+        [Fact]
+        public void TheSliderThumbAndTheDraggedListFollowTheFinger()
+        {
+            // Track 200..400 around Center 300.
+            var slider = new SliderButton(new Vector2(890, 300), "achivments/scrollbackground", size: 200);
+            slider.Update(Touch(TouchLocationState.Pressed, 250), true);
+            slider.Update(Touch(TouchLocationState.Moved, 260), true);
+            Assert.Equal(0.3f, slider.GetPercent(), 3);
+            slider.Update(Touch(TouchLocationState.Moved, 270), true);
+            slider.Update(Touch(TouchLocationState.Released, 270), false);
+            Assert.Equal(0.35f, slider.GetPercent(), 3);
+
+            // Dragging the list up by 40 pixels moves the thumb down by 40 at sensitivity 1; a new
+            // press moves nothing.
+            slider.Sensitive = 1;
+            foreach (var drag in new[] { 600f, 500f })
+            {
+                slider.UpdateTouchMove(Touch(TouchLocationState.Pressed, drag));
+                slider.UpdateTouchMove(Touch(TouchLocationState.Moved, drag - 10));
+                slider.UpdateTouchMove(Touch(TouchLocationState.Moved, drag - 40));
+                slider.UpdateTouchMove(Touch(TouchLocationState.Released, drag - 40));
+            }
+            Assert.Equal(0.75f, slider.GetPercent(), 3);
         }
 
         [Fact]

@@ -23,9 +23,23 @@ namespace Cribbage
         public static string RANK_NAME = "cribbage_total_score";
 
         static string background;
+        static AchievmentManager achievementManager;
 
         public static CribbageGame Current { get; private set; }
-        public static AchievmentManager AchievementManager { get; private set; }
+        /// <summary>
+        /// Over the settings' list; settings restored from the cloud bring a new one.
+        /// </summary>
+        public static AchievmentManager AchievementManager
+        {
+            get
+            {
+                var list = AppSettingsManager.AppSettings.Achivmentes;
+                if (achievementManager == null || achievementManager.Achivements != list)
+                    achievementManager = new AchievmentManager(list);
+                return achievementManager;
+            }
+        }
+
         public static GameTheme CurrentTheme { get; private set; }
         /// <summary>
         /// Cards are drawn from the double-size sheets on large displays.
@@ -52,7 +66,6 @@ namespace Cribbage
 
         protected override void CreateScreens()
         {
-            AchievementManager = new AchievmentManager(AppSettingsManager.AppSettings.Achivmentes);
             Use2xCardAssets = GraphicsDevice.Adapter.CurrentDisplayMode.Height > 1000;
             DailyBonusController.Instance.CheckDailyBonus();
 

@@ -36,6 +36,7 @@ namespace Cribbage.Screens
 
         SettingsDialog settingsDialog;
         InstructionsScreen instructionsScreen;
+        AchievementsDialog achievementsDialog;
         PurchaseDialog purchaseDialog;
         RewardDialog rewardDialog;
         StoreScreen storeScreen;
@@ -60,6 +61,8 @@ namespace Cribbage.Screens
             RegisterChild(settingsDialog);
             instructionsScreen = new InstructionsScreen(game);
             RegisterChild(instructionsScreen);
+            achievementsDialog = new AchievementsDialog(game);
+            RegisterChild(achievementsDialog);
             // Opened at the start when a daily bonus is due.
             RegisterChild(new DailyDialog(game));
             RegisterChild(purchaseDialog = new PurchaseDialog(game));
@@ -141,7 +144,7 @@ namespace Cribbage.Screens
                     leaderboardDialog.ChildPopIn();
                     break;
                 case ACHIVMENTS_BUTTON:
-                    // AchievementsDialog.
+                    achievementsDialog.ChildPopIn();
                     break;
                 case INSTRUCTIONS_BUTTON:
                     instructionsScreen.ChildPopIn();

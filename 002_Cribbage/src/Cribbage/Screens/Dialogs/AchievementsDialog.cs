@@ -391,31 +391,31 @@ namespace Cribbage.Screens.Dialogs
         {
             switch (achievementType)
             {
-                case AchievementType.Collect1000:
+                case AchievementType.Got1000Score:
                     return game.GetResourceString("Achievements/Get1000");
-                case AchievementType.Collect10000:
+                case AchievementType.Got10000Score:
                     return game.GetResourceString("Achievements/Get10000");
-                case AchievementType.Collect100000:
+                case AchievementType.Got100000Score:
                     return game.GetResourceString("Achievements/Get100000");
-                case AchievementType.Single10:
+                case AchievementType.Score10InSingle:
                     return game.GetResourceString("Achievements/10Single");
-                case AchievementType.Single20:
+                case AchievementType.Score20InSingle:
                     return game.GetResourceString("Achievements/20Single");
-                case AchievementType.Single30:
+                case AchievementType.Score30InSingle:
                     return game.GetResourceString("Achievements/30Single");
-                case AchievementType.Flush:
+                case AchievementType.ScoreFlush:
                     return game.GetResourceString("Achievements/Flush");
-                case AchievementType.Straight:
+                case AchievementType.Score5Straight:
                     return game.GetResourceString("Achievements/Straight");
-                case AchievementType.FourKings:
+                case AchievementType.ScoreFourOfKind:
                     return game.GetResourceString("Achievements/4Kings");
                 case AchievementType.WinFirst:
                     return game.GetResourceString("Achievements/WinFirst");
-                case AchievementType.Win10Games:
+                case AchievementType.Win10:
                     return game.GetResourceString("Achievements/Win10");
-                case AchievementType.Win50Games:
+                case AchievementType.Win50:
                     return game.GetResourceString("Achievements/Win50");
-                case AchievementType.WinSkunk:
+                case AchievementType.SkunkWin:
                     return game.GetResourceString("Achievements/SkunkWin");
                 default:
                     throw new ArgumentOutOfRangeException("achievementType", achievementType, null);
@@ -436,31 +436,31 @@ namespace Cribbage.Screens.Dialogs
         {
             switch (achiv.AchievementType)
             {
-                case AchievementType.Collect1000:
+                case AchievementType.Got1000Score:
                     return 100;
-                case AchievementType.Collect10000:
+                case AchievementType.Got10000Score:
                     return 200;
-                case AchievementType.Collect100000:
+                case AchievementType.Got100000Score:
                     return 500;
-                case AchievementType.Single10:
+                case AchievementType.Score10InSingle:
                     return 100;
-                case AchievementType.Single20:
+                case AchievementType.Score20InSingle:
                     return 200;
-                case AchievementType.Single30:
+                case AchievementType.Score30InSingle:
                     return 300;
-                case AchievementType.Flush:
+                case AchievementType.ScoreFlush:
                     return 100;
-                case AchievementType.Straight:
+                case AchievementType.Score5Straight:
                     return 100;
-                case AchievementType.FourKings:
+                case AchievementType.ScoreFourOfKind:
                     return 100;
                 case AchievementType.WinFirst:
                     return 100;
-                case AchievementType.Win10Games:
+                case AchievementType.Win10:
                     return 100;
-                case AchievementType.Win50Games:
+                case AchievementType.Win50:
                     return 200;
-                case AchievementType.WinSkunk:
+                case AchievementType.SkunkWin:
                     return 100;
                 default:
                     throw new ArgumentOutOfRangeException();

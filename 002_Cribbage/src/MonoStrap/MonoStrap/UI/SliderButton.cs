@@ -79,10 +79,8 @@ namespace MonoStrap.MonoStrap.UI
                 {
                     if (touch.State == TouchLocationState.Moved)
                     {
-                        currentOffset = Center - touch.Position - currentOffset;
-                        // A Moved touch only sets IsMoving. The thumb position is recomputed only
-                        // for Pressed and Released states.
-                        update = false;
+                        // The thumb follows the finger while it moves.
+                        currentOffset = touch.Position - Center;
                         IsMoving = true;
                     }
                     else if (touch.State == TouchLocationState.Pressed)
@@ -135,23 +133,23 @@ namespace MonoStrap.MonoStrap.UI
 				{
 					if (touch.State == TouchLocationState.Moved)
 					{
+                        // Relative drag: the offset is the distance since the last recorded
+                        // position, scaled by Sensitive, so 100 pixels moves the thumb 2 pixels
+                        // at 0.02.
+                        currentOffset = startTouchPos - touch.Position;
                         startTouchPos = touch.Position;
-
-                        update = false;
 						IsMoving = true;
 					}
 					else if (touch.State == TouchLocationState.Pressed)
 					{
-                        // Relative drag: the offset is the distance since the last recorded
-                        // position. On a vertical slider it is scaled by Sensitive, so 100 pixels
-                        // moves the thumb 2 pixels at 0.02.
-                        currentOffset = startTouchPos - touch.Position;
+                        // A new drag starts where the finger goes down.
                         startTouchPos = touch.Position;
-						
+                        update = false;
 					}
 					else if (touch.State == TouchLocationState.Released)
 					{
 						IsMoving = false;
+						update = false;
 					}
 					
 					if (update)
@@ -163,7 +161,7 @@ namespace MonoStrap.MonoStrap.UI
                         }
                         else
                         {
-                            currentSliderPos = Center + new Vector2(currentOffset.X, 0);
+                            currentSliderPos = currentSliderPos + new Vector2(currentOffset.X, 0) * Sensitive;
                             currentSliderPos.X = MathHelper.Clamp(currentSliderPos.X, Center.X - Size / 2f, Center.X + Size / 2f);
                         }
 					}
