@@ -1,5 +1,9 @@
 using Android.App;
 using Android.OS;
+using Draronor;
+using Draronor.PushNotifications;
+using Microsoft.Xna.Framework;
+using Wombat;
 
 namespace Cribbage
 {
@@ -9,6 +13,8 @@ namespace Cribbage
     /// </summary>
     public class MainActivity : Activity
     {
+        const string WOMBAT_KEY = "YOUR_WOMBAT_KEY";
+
         public static MainActivity Current { get; private set; }
 
         public CribbageGame Game { get; private set; }
@@ -18,6 +24,29 @@ namespace Cribbage
             base.OnCreate(savedInstanceState);
             Current = this;
             Game = new CribbageGame();
+            StartCrossPromotion();
+        }
+
+        /// <summary>
+        /// Wombat's session (popups, promos, the A/B test) on the server of WombatLib.ServerAddressSetting,
+        /// and the push notification the app was opened from, if any.
+        /// </summary>
+        void StartCrossPromotion()
+        {
+            Draronor.PushNotifications.Game.Activity = this;
+            WombatInitializer.PrepareForInitialization()
+                .SetApplicationKeyGooglePlayServerProduction(WOMBAT_KEY)
+                .SetApplicationKeyGooglePlayServerDebugAndStaging(WOMBAT_KEY)
+                .SetSupportedOrientations(DisplayOrientation.LandscapeLeft | DisplayOrientation.LandscapeRight | DisplayOrientation.Portrait)
+                .SetLoadAdsPopup()
+                .SetLoadAdsPromoGrid()
+                .SetAndroidActivity(this)
+                .SetHandlerNewSessionStarted(sessionId => DraronorEventLogger.LogAsync("Wombat", "session " + sessionId, false))
+                .SetHandlerMediationLoaded(adProviderIds => DraronorEventLogger.LogAsync("Wombat", "ad providers " + string.Join(",", adProviderIds), false))
+                .EnableABTests(ABTestHelper.GetABTestId())
+                .SetHandlerAbTestLoadedLoaded(ABTestHelper.OnAbTestDataLoaded)
+                .FinishInitialization();
+            PushNotificationController.Initialize(this, Intent);
         }
 
         protected override void OnPause()

@@ -7,5 +7,10 @@ namespace Android
         {
             public const int StatePressed = 16842919;
         }
+
+        public sealed class Drawable
+        {
+            public const int SymDefAppIcon = 17301651;
+        }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using Draronor;
 using Microsoft.Xna.Framework;
 using MonoStrap.MonoStrap.Extension;
+using WombatUIHelpers;
 
 namespace Cribbage.Screens
 {
@@ -21,12 +22,14 @@ namespace Cribbage.Screens
             INSTRUCTIONS_BUTTON = 6,
             CUSTOMIZE_BUTTON = 7,
             FREECOINS_BUTTON = 8,
-            FB_BUTTON = 9;
+            FB_BUTTON = 9,
+            PROMO_BUTTON = 10;
 
         const string FONT = "fonts/aller60menu";
 
         DrawMode landscapeDraw = new DrawMode(1600, 960);
         DrawMode portraitDraw = new DrawMode(960, 1600);
+        AdCrossPromoDialogUI crossPromoDialog;
 
         public MainMenuScreen(DraronorGame game)
             : base(game)
@@ -38,20 +41,22 @@ namespace Cribbage.Screens
             base.Initialize();
 
             InitializeDrawMode(landscapeDraw, CreateButtons(new Vector2(800, 470), new Vector2(800, 610), 150,
-                new Vector2(260, 820), new Vector2(170, 0)));
+                new Vector2(260, 820), new Vector2(170, 0), new Vector2(1300, 540)));
             InitializeDrawMode(portraitDraw, CreateButtons(new Vector2(480, 760), new Vector2(480, 900), 150,
-                new Vector2(180, 1180), new Vector2(200, 0), 4, new Vector2(-700, 170)));
+                new Vector2(180, 1180), new Vector2(200, 0), new Vector2(780, 1350), 4, new Vector2(-700, 170)));
             keyboardButtonsEnabled = true;
+            RegisterChild(crossPromoDialog = new AdCrossPromoDialogUI(game));
         }
 
         /// <summary>
         /// The big buttons stacked from play, the small ones in rows from rowStart, step apart, with
-        /// perRow in a row and rowStep from one row to the next.
+        /// perRow in a row and rowStep from one row to the next; the cross-promo grid at promoGrid.
         /// </summary>
-        GameButton[] CreateButtons(Vector2 play, Vector2 second, float gap, Vector2 rowStart, Vector2 step,
+        GameButton[] CreateButtons(Vector2 play, Vector2 second, float gap, Vector2 rowStart, Vector2 step, Vector2 promoGrid,
             int perRow = 7, Vector2 rowStep = default(Vector2))
         {
-            var buttons = new GameButton[10];
+            var buttons = new GameButton[11];
+            buttons[PROMO_BUTTON] = new GameButton(promoGrid, AdCrossPromoDialogUI.CommonAssets.GridButtonDefault, scale: 0.75f);
             buttons[PLAY_BUTTON] = new GameButton(play, "mainmenu/play", game.GetResourceString("MainMenu/Play"), FONT);
             buttons[RESUME_BUTTON] = new GameButton(play, "mainmenu/resume", game.GetResourceString("MainMenu/Resume"), FONT);
             buttons[NEWGAME_BUTTON] = new GameButton(second, "mainmenu/newgame", game.GetResourceString("MainMenu/NewGame"), FONT);
@@ -131,6 +136,9 @@ namespace Cribbage.Screens
                 case FB_BUTTON:
                     // The game's page (InHouseProducts.Like).
                     break;
+                case PROMO_BUTTON:
+                    crossPromoDialog.ChildPopIn();
+                    break;
             }
         }
 
@@ -159,6 +167,7 @@ namespace Cribbage.Screens
                 (landscape ? new Vector2(1470, 905) : new Vector2(480, 1530)).SnapToBottomDrawMode(DrawMode), Color.White);
 
             DrawAllButtons();
+            crossPromoDialog.DrawGridButton(DrawMode.Buttons[PROMO_BUTTON], AdCrossPromoDialogUI.CommonAssets.GridButtonGlow, gameTime);
         }
     }
 }

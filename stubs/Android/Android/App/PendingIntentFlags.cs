@@ -1,0 +1,13 @@
+// Stand-in for Android's PendingIntentFlags values.
+using System;
+
+namespace Android.App
+{
+    [Flags]
+    public enum PendingIntentFlags
+    {
+        UpdateCurrent = 134217728,
+        OneShot = 1073741824,
+        Immutable = 67108864,
+    }
+}
