@@ -2,12 +2,16 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using Android.App;
 using Cribbage;
 using Cribbage.Screens;
 using Draronor;
+using Firebase.Messaging;
+using PromoServer;
+using Wombat;
 using Xunit;
 
 namespace Cribbage.Tests
@@ -15,7 +19,8 @@ namespace Cribbage.Tests
     /// <summary>
     /// One game for the tests, started as Program starts it (MainActivity through its life-cycle)
     /// with its settings in a folder of its own, and run frame by frame on the thread that owns its
-    /// window until the main menu shows.
+    /// window until the main menu shows. Wombat talks to the cross-promo server replacement, started on
+    /// a free port; before the start a push message came, and the game is opened from its notification.
     /// </summary>
     public sealed class GameFixture : IDisposable
     {
@@ -26,6 +31,13 @@ namespace Cribbage.Tests
         public readonly List<string> ScreensSeen = new List<string>();
         public readonly List<float> PercentsSeen = new List<float>();
         public MainActivity Activity;
+        public readonly CrossPromoServer Server = new CrossPromoServer();
+        public static readonly Dictionary<string, string> PushMessage = new Dictionary<string, string>
+        {
+            { "lorvivioId", "7" }, { "lorvivioTitle", "New game" }, { "lorvivioBody", "Try our new solitaire" },
+            { "lorvivioPromoId", "301" }, { "lorvivioPromoEnbl", "true" }, { "lorvivioClickAction", "market://details?id=com.example.solitaire" },
+        };
+        public Notification OpeningNotification;
 
         public GameFixture()
         {
@@ -36,9 +48,14 @@ namespace Cribbage.Tests
             }) { IsBackground = true }.Start();
 
             AppSettingsManager.SettingsFolder = SettingsFolder;
+            Android.Content.Context.DataFolder = Path.Combine(SettingsFolder, "data");
+            Server.Start(CrossPromoServer.FindFreePort());
+            Environment.SetEnvironmentVariable(WombatLib.ServerAddressSetting, Server.BaseAddress);
+            new CribbageFirebaseMessagingReceiver().OnMessageReceived(new RemoteMessage(PushMessage));
+            OpeningNotification = NotificationManager.FromContext(Application.Context).Posted.Last();
             Run(() =>
             {
-                Activity = new MainActivity();
+                Activity = new MainActivity { Intent = OpeningNotification.ContentIntent.Intent };
                 instrumentation.CallActivityOnCreate(Activity, null);
                 instrumentation.CallActivityOnResume(Activity);
                 MainMenuScreen menu = null;
@@ -108,6 +125,7 @@ namespace Cribbage.Tests
                 instrumentation.CallActivityOnDestroy(Activity);
             });
             work.CompleteAdding();
+            Server.Stop();
             Directory.Delete(SettingsFolder, true);
         }
     }

@@ -49,6 +49,7 @@ namespace WombatUIHelpers
         readonly Vector2 _imageOffsetLandscape, _imageOffsetPortrait;
         readonly float _imageWidthLandscape, _imageWidthPortrait;
         readonly string _backgroundLandscape, _backgroundPortrait;
+        readonly float _backgroundScale;
         readonly string _adButtonTexture;
         readonly string _font;
         readonly float _installTextScale;
@@ -74,9 +75,9 @@ namespace WombatUIHelpers
         /// and its width; the backgrounds and their scale; the install button's texture, the font,
         /// the share of the button its text fills and (without a rect in the button data) its
         /// half-size as a share of the image; whether the arrows hide at the first and last page; the
-        /// homepage link's centre and text height per orientation (0 hides it), its text, colour,
-        /// underline offset from the text's bottom and underline colour; the text shown while no
-        /// promo image is ready, its colour and height.
+        /// homepage link's centre (from the background's top left corner) and text height per
+        /// orientation (0 hides it), its text, colour, underline offset from the text's bottom and
+        /// underline colour; the text shown while no promo image is ready, its colour and height.
         /// </summary>
         public AdCrossPromoDialogBase(DraronorGame game,
             GameButton leftButtonLandscape, GameButton rightButtonLandscape, GameButton closeButtonLandscape,
@@ -100,6 +101,7 @@ namespace WombatUIHelpers
             _imageWidthPortrait = imageWidthPortrait;
             _backgroundLandscape = backgroundLandscape;
             _backgroundPortrait = backgroundPortrait;
+            _backgroundScale = backgroundScale;
             _adButtonTexture = adButtonTexture;
             _font = font;
             _installTextScale = installTextScale;
@@ -307,7 +309,9 @@ namespace WombatUIHelpers
             {
                 bool landscape = _imageMode == ImageMode.Landscape;
                 float height = landscape ? _homepageTextHeightLandscape : _homepageTextHeightPortrait;
-                Vector2 centre = landscape ? _homepagePositionLandscape : _homepagePositionPortrait;
+                Texture2D background = AssetHelper.GetTexture(_dialogBackgroundTextureCurrent);
+                Vector2 corner = _dialogBackgroundTexturePosition - (background == null ? Vector2.Zero : new Vector2(background.Width, background.Height) * _backgroundScale * 0.5f);
+                Vector2 centre = corner + (landscape ? _homepagePositionLandscape : _homepagePositionPortrait);
                 BMFont font = AssetHelper.GetBMFont(_font);
                 float width = font == null || height <= 0 ? 0 : font.MeasureWidth(_homepageText) * height / font.LineHeight;
                 return new Rectangle((int)(centre.X - width / 2), (int)(centre.Y - height / 2), (int)width, (int)height);

@@ -247,6 +247,7 @@ namespace WombatUIHelpers
             catch (Exception)
             {
                 // something wrong with this popup image; mark it as broke so it doesn't keep trying to be displayed
+                _textureOfPromoImageFromWeb = null;
                 WombatPopupLib.InvalidatePopupImage(popup);
             }
         }

@@ -12,7 +12,7 @@ namespace WombatUIHelpers
     {
         const string DIALOG_BACKGROUND_TEXTURE = "ads_popup/popup_dialog";
 
-        const float DIALOG_BACKGROUND_TEXTURE_SCALE = 1.1f;
+        const float DIALOG_BACKGROUND_TEXTURE_SCALE = 1.0f;
         /// <summary>
         /// The backend image is scaled to 160 pixels wide, centred just above the dialog centre.
         /// </summary>
@@ -49,8 +49,8 @@ namespace WombatUIHelpers
 
         public override void DrawPopup(GameTime gameTime)
         {
-            // The background is drawn centred at its natural size here, while the base class uses
-            // the 1.1 scale for tap bounds.
+            // The background is drawn centred at its natural size here, the size the base class
+            // uses for tap bounds.
             batch.DrawAssetCentered(AssetHelper.GetTexture(DIALOG_BACKGROUND_TEXTURE), DIALOG_BACKGROUND_TEXTURE_POSITION, Color.White);
             batch.DrawWrappedString(
                 TextTitle, 
