@@ -105,11 +105,11 @@ namespace Cribbage.Common.Screens.Dialogs
             // Rank currently at the top of the view, saved before the update in case the loaded
             // window shifts. With TopIndex 10, 25 records and the slider at 0.5 this gives 10 + 20
             // * 0.5 = 20.
-            float rank = _helper.TopIndex + (_helper.Records.Count - 5) * slider.GetPercent();
+            float rank = _helper.TopIndex + Math.Max(_helper.Records.Count - 5, 0) * slider.GetPercent();
 
             // After new records arrive, a find-me jump resets the slider; otherwise the slider is
-            // re-placed so the same rank stays in view even though TopIndex and the record count
-            // changed.
+            // re-placed so the same rank stays in view, as far as the list reaches, even though
+            // TopIndex and the record count changed.
             if (_helper.Update())
             {
                 if (_findMe)
@@ -119,7 +119,7 @@ namespace Cribbage.Common.Screens.Dialogs
                 }
                 else
                 {
-                    slider.SetPercentValue((rank - _helper.TopIndex) / (_helper.Records.Count - 5));
+                    slider.SetPercentValue(_helper.Records.Count > 5 ? MathHelper.Clamp((rank - _helper.TopIndex) / (_helper.Records.Count - 5), 0, 1) : 0);
                 }
             }
 
@@ -240,7 +240,7 @@ namespace Cribbage.Common.Screens.Dialogs
         {
             // Pixel scroll offset: the slider spans every row beyond the first five. With 25
             // records and the slider at 0.5 this gives 20 * 70 * 0.5 = 700.
-            int recordOffset = (int)((_helper.Records.Count - 5) * RECORD_HEIGHT * slider.GetPercent());
+            int recordOffset = (int)(Math.Max(_helper.Records.Count - 5, 0) * RECORD_HEIGHT * slider.GetPercent());
             int y = 240;
 
             batch.DrawWrappedString(game.GetResourceString("Leaderboard/Name"), new Rectangle(250, 140, 250, 50), FontMode.LeftJustify, VerticalAlign.Center, new Color(238, 219, 213), false, AssetHelper.GetBMFont("fonts/fradm40white"));

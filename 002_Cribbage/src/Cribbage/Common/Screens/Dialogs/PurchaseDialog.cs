@@ -353,16 +353,7 @@ namespace Cribbage.Common.Screens.Dialogs
                     calls.Add(new WrappedTextCall(product.Price, priceRect, FontMode.Center, VerticalAlign.Center, color));
                 }
 
-                // Coin packs group thousands with invariant culture, so 2500 shows as "2,500" and
-                // 500 as "500"; in-house rewards print the plain number.
-                if (button < PRODUCT_5)
-                {
-                    nameCalls.Add(new WrappedTextCall(product.Amount.ToString("#,0", CultureInfo.InvariantCulture), DrawHelper.CenterRect(buttonRect.Center + amountCoinOffset, 120, 45), FontMode.LeftJustify, VerticalAlign.Center, color));
-                }
-                else
-                {
-                    nameCalls.Add(new WrappedTextCall(product.Amount.ToString(), DrawHelper.CenterRect(buttonRect.Center + amountCoinOffset, 120, 45), FontMode.LeftJustify, VerticalAlign.Center, color));
-                }
+                nameCalls.Add(new WrappedTextCall(AmountText(button, product.Amount), DrawHelper.CenterRect(buttonRect.Center + amountCoinOffset, 120, 45), FontMode.LeftJustify, VerticalAlign.Center, color));
             }
 
             // Text is collected first and drawn in two batches after all icons so it stays on top.
@@ -370,6 +361,15 @@ namespace Cribbage.Common.Screens.Dialogs
             batch.DrawWrappedString(AssetHelper.GetBMFont("fonts/fradm60light"), nameCalls.ToArray());
         }
 
+
+        /// <summary>
+        /// Coin packs group thousands with invariant culture, so 2500 shows as "2,500" and 500 as
+        /// "500"; in-house rewards print the plain number.
+        /// </summary>
+        internal static string AmountText(int button, int amount)
+        {
+            return button < PRODUCT_5 ? amount.ToString("#,0", CultureInfo.InvariantCulture) : amount.ToString();
+        }
 
         private void UpdateLayout()
         {

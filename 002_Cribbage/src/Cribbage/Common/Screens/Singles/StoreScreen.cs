@@ -15,11 +15,11 @@ namespace Cribbage.Common.Screens.Singles
     /// </summary>
     public class StoreScreen : DraronorGameComponent
     {
-        const int CLOSE_BUTTON = 0;
-        const int FIRST_TAB = 1;
-        const int COINS_BUTTON = 4;
-        const int FIRST_ITEM = 5;
-        const int ITEM_COUNT = 9;
+        public const int CLOSE_BUTTON = 0;
+        public const int FIRST_TAB = 1;
+        public const int COINS_BUTTON = 4;
+        public const int FIRST_ITEM = 5;
+        public const int ITEM_COUNT = 9;
 
         // By ShowType: CARD, BACKGROUND, BOARD.
         static readonly string[] PREVIEWS = { "customization/backcard", "customization/background", "customization/board" };
@@ -198,6 +198,7 @@ namespace Cribbage.Common.Screens.Singles
             base.Draw(gameTime);
 
             bool landscape = DrawMode == landscapeDrawMode;
+            batch.DrawWholeGameScreenRectangle(game, DrawMode, Color.Black * 0.85f);
             batch.Draw(AssetHelper.GetTexture("customization/overlay"),
                 landscape ? new Rectangle(50, 150, 1500, 760) : new Rectangle(30, 200, 900, 1360), Color.White);
 
