@@ -110,6 +110,30 @@ namespace Cribbage.Tests
             Assert.Equal(coins, Settings.Currency);
             Assert.Equal(StoreProperties.SMALL_AMOUNT, Assert.IsType<RewardDialog>(dialog.ActiveChild).Amount);
             Assert.Contains("<Currency>" + coins + "</Currency>", File.ReadAllText(Path.Combine(fixture.SettingsFolder, "appsettings.xml")));
+
+            // Removing the ads is bought once and then kept.
+            var removeAds = fixture.Activity.RemoveAdsProduct;
+            fixture.Run(() => removeAds.Purchase(() => { }));
+            Assert.False(removeAds.Purchased);
+            AppStore.MarkNextPurchasePaid(StoreProperties.REMOVE_ADS_ID);
+            fixture.Run(() => removeAds.Purchase(() => { }));
+            Assert.True(removeAds.Purchased);
+        }
+
+        [Fact]
+        public void TheNewsletterPaysOnceTheMessageIsConfirmed()
+        {
+            var dialog = OpenPurchaseDialog();
+            int coins = Settings.Currency;
+
+            Press(dialog, PurchaseDialog.PRODUCT_6);
+            var message = Assert.IsType<MessageDialog>(dialog.ActiveChild);
+            Assert.Equal(coins, Settings.Currency);
+
+            Press(message, message.OK_BUTTON, () => dialog.ActiveChild is RewardDialog && !Transitioning(Menu));
+            Assert.Equal(coins + StoreProperties.NEWSLETTER_REWARD, Settings.Currency);
+            Assert.Equal(StoreProperties.NEWSLETTER_URL, Context.StartedIntents.Last().Data.ToString());
+            Assert.True(Settings.SubscribeNewsletterAlready);
         }
 
         [Fact]
