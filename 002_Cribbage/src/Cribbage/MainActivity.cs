@@ -1,6 +1,8 @@
 using Android.App;
 using Android.OS;
+using Cribbage.Common.Properties;
 using Draronor;
+using Draronor.Billing;
 using Draronor.PushNotifications;
 using Microsoft.Xna.Framework;
 using Wombat;
@@ -18,6 +20,11 @@ namespace Cribbage
         public static MainActivity Current { get; private set; }
 
         public CribbageGame Game { get; private set; }
+
+        /// <summary>
+        /// Removing the ads, bought once in the platform's store.
+        /// </summary>
+        public StoreProduct RemoveAdsProduct { get; } = new StoreProduct(StoreProperties.REMOVE_ADS_ID, false);
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
