@@ -1,8 +1,8 @@
 using Android.App;
 using Android.OS;
 using Cribbage.Common.Properties;
-using Draronor.Billing;
 using Draronor;
+using Draronor.Billing;
 using Draronor.PushNotifications;
 using Microsoft.Xna.Framework;
 using Wombat;
