@@ -87,18 +87,18 @@ namespace Cribbage.Tests
         public void TheAvatarDialogPicksAnAvatarAndRenamesByTheNameRules()
         {
             var settings = Dialog<SettingsDialog>();
-            var avatar = Dialog<AvatarDialog>();
-            var prompt = fixture.Game.Components.OfType<InputDialog>().First();
             Step(() => Dialog<MainMenuScreen>().ButtonSelected(MainMenuScreen.SETTINGS_BUTTON));
             Step(() => settings.ButtonSelected(settings.AVATAR_BUTTON));
+            var avatar = (AvatarDialog)settings.ActiveChild;
             Assert.True(avatar.Visible);
             string oldName = AppSettingsManager.DraronorSettings.PlayerName;
+            InputDialog prompt = null;
 
             Step(() =>
             {
                 avatar.ButtonSelected(avatar.AVATAR_BUTTON_3);
                 avatar.ButtonSelected(avatar.NAME_BUTTON);
-                Assert.True(prompt.Visible);
+                prompt = fixture.Game.Components.OfType<InputDialog>().Single(dialog => dialog.Visible);
                 Assert.Equal(oldName, prompt.GetInputValue(0));
                 // Typing replaces nothing: the old name is there to edit.
                 foreach (var c in oldName)
@@ -185,7 +185,6 @@ namespace Cribbage.Tests
         public void TheRulesShowWithTheVersionAndTheTutorialPagesToTheEnd()
         {
             var instructions = Dialog<InstructionsScreen>();
-            var tutorial = Dialog<TutorialDialog>();
             var view = fixture.Game.Components.OfType<WebView>();
             Step(() => Dialog<MainMenuScreen>().ButtonSelected(MainMenuScreen.INSTRUCTIONS_BUTTON));
             Assert.True(instructions.Visible);
@@ -198,6 +197,7 @@ namespace Cribbage.Tests
             Assert.Equal((int)(120 * instructions.DrawMode.Scale.X), view.Single().Left);
 
             Step(() => instructions.ButtonSelected(1));
+            var tutorial = (TutorialDialog)instructions.ActiveChild;
             Assert.True(tutorial.Visible);
             Assert.False(view.Single().Visible);
             Step(() =>
