@@ -100,7 +100,7 @@ namespace Cribbage.Tests
                 avatar.ButtonSelected(avatar.NAME_BUTTON);
                 prompt = fixture.Game.Components.OfType<InputDialog>().Single(dialog => dialog.Visible);
                 Assert.Equal(oldName, prompt.GetInputValue(0));
-                // Typing replaces nothing: the old name is there to edit.
+                // The prompt starts from the saved name.
                 foreach (var c in oldName)
                     prompt.Type('\b');
                 foreach (var c in "  Zo\u00eb, the|Great;Player  ")
