@@ -1,6 +1,7 @@
 using Android.App;
 using Android.OS;
 using Cribbage.Common.Properties;
+using Cribbage.Common.Util;
 using Draronor;
 using Draronor.Billing;
 using Draronor.PushNotifications;
@@ -49,7 +50,7 @@ namespace Cribbage
                 .SetLoadAdsPromoGrid()
                 .SetAndroidActivity(this)
                 .SetHandlerNewSessionStarted(sessionId => DraronorEventLogger.LogAsync("Wombat", "session " + sessionId, false))
-                .SetHandlerMediationLoaded(adProviderIds => DraronorEventLogger.LogAsync("Wombat", "ad providers " + string.Join(",", adProviderIds), false))
+                .SetHandlerMediationLoaded(VideoAds.UseProviders)
                 .EnableABTests(ABTestHelper.GetABTestId())
                 .SetHandlerAbTestLoadedLoaded(ABTestHelper.OnAbTestDataLoaded)
                 .FinishInitialization();

@@ -20,7 +20,7 @@ namespace Cribbage.Common.Util
         static readonly int[] ZONES = { VideoAdZones.Purchase, VideoAdZones.EndGame, VideoAdZones.MainMenu };
         static VideoAds current;
 
-        readonly Dictionary<int, AdZone> zones = new Dictionary<int, AdZone>();
+        Dictionary<int, AdZone> zones;
         readonly List<ShowAdTask> showing = new List<ShowAdTask>();
 
         public VideoAds(Game game)
@@ -32,10 +32,12 @@ namespace Cribbage.Common.Util
 
         /// <summary>
         /// Loads from these providers (ids as the backend's ad mediation names them), in this order,
-        /// in place of the ones before.
+        /// in place of the ones before. The new zones replace the old ones at once, so the backend's
+        /// answer may arrive on any thread.
         /// </summary>
         public static void UseProviders(string[] providerIds)
         {
+            var zones = new Dictionary<int, AdZone>();
             foreach (var zone in ZONES)
             {
                 var adZone = new VideoAdZone();
@@ -43,8 +45,9 @@ namespace Cribbage.Common.Util
                 {
                     adZone.RegisterProvider(new NetworkVideoAdProvider(id, zone.ToString()));
                 }
-                current.zones[zone] = adZone;
+                zones[zone] = adZone;
             }
+            current.zones = zones;
         }
 
         public static bool IsAvailable(int zone)
