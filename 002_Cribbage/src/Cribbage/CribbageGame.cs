@@ -1,5 +1,6 @@
 using System;
 using Cribbage.Common.GameModel;
+using Cribbage.Common.Screens.Dialogs;
 using Cribbage.Common.Util;
 using Cribbage.Screens;
 using Draronor;
@@ -22,9 +23,23 @@ namespace Cribbage
         public static string RANK_NAME = "cribbage_total_score";
 
         static string background;
+        static AchievmentManager achievementManager;
 
         public static CribbageGame Current { get; private set; }
-        public static AchievmentManager AchievementManager { get; private set; }
+        /// <summary>
+        /// Over the settings' list; settings restored from the cloud bring a new one.
+        /// </summary>
+        public static AchievmentManager AchievementManager
+        {
+            get
+            {
+                var list = AppSettingsManager.AppSettings.Achivmentes;
+                if (achievementManager == null || achievementManager.Achivements != list)
+                    achievementManager = new AchievmentManager(list);
+                return achievementManager;
+            }
+        }
+
         public static GameTheme CurrentTheme { get; private set; }
         /// <summary>
         /// Cards are drawn from the double-size sheets on large displays.
@@ -51,8 +66,8 @@ namespace Cribbage
 
         protected override void CreateScreens()
         {
-            AchievementManager = new AchievmentManager(AppSettingsManager.AppSettings.Achivmentes);
             Use2xCardAssets = GraphicsDevice.Adapter.CurrentDisplayMode.Height > 1000;
+            DailyBonusController.Instance.CheckDailyBonus();
 
             RegisterScreen(LOADING_SCREEN_NAME, new LoadingScreen(this));
             RegisterScreen(MAIN_MENU_SCREEN_NAME, new MainMenuScreen(this));
@@ -75,6 +90,8 @@ namespace Cribbage
             }
 
             StartTransition(MAIN_MENU_SCREEN_NAME);
+            if (DailyBonusController.Instance.CanShow)
+                GetGameModel<DailyDialog>().ChildPopIn();
         }
 
         /// <summary>
