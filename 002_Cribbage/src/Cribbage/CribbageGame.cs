@@ -2,6 +2,7 @@ using System;
 using Cribbage.Common.GameModel;
 using Cribbage.Common.Screens.Dialogs;
 using Cribbage.Common.Util;
+using Cribbage.GameModel;
 using Cribbage.Screens;
 using Draronor;
 using Microsoft.Xna.Framework;
@@ -71,6 +72,7 @@ namespace Cribbage
 
             RegisterScreen(LOADING_SCREEN_NAME, new LoadingScreen(this));
             RegisterScreen(MAIN_MENU_SCREEN_NAME, new MainMenuScreen(this));
+            RegisterScreen(GameTheme.GAMEMODEL_SCREEN_NAME, new GameModelUI(this));
             StartTransition(LOADING_SCREEN_NAME);
         }
 
@@ -89,16 +91,27 @@ namespace Cribbage
                 }
             }
 
-            StartTransition(MAIN_MENU_SCREEN_NAME);
+            // A match saved while it was on screen comes back on the game screen.
+            var gameModel = GetGameModel<GameModelUI>();
+            gameModel.LoadSettings(AppSettingsManager.AppSettings.CurrentGameData);
+            StartTransition(AppSettingsManager.AppSettings.StartOnGameScreen && gameModel.GameInProgress
+                ? GameTheme.GAMEMODEL_SCREEN_NAME : MAIN_MENU_SCREEN_NAME);
             if (DailyBonusController.Instance.CanShow)
                 GetGameModel<DailyDialog>().ChildPopIn();
         }
 
         /// <summary>
-        /// Keeps the player's state when the app goes to the background or closes.
+        /// Keeps the player's state and the match when the app goes to the background or closes; the
+        /// match comes back on the game screen at the next start if it was left there.
         /// </summary>
         public void SaveState()
         {
+            var gameModel = GetGameModel<GameModelUI>();
+            if (gameModel.Table != null)
+            {
+                ((IAppSettings)gameModel).SaveSettings(AppSettingsManager.AppSettings.CurrentGameData);
+            }
+            AppSettingsManager.AppSettings.StartOnGameScreen = CurrentScreenName == GameTheme.GAMEMODEL_SCREEN_NAME;
             AppSettingsManager.SaveSettings();
         }
 

@@ -36,6 +36,7 @@ namespace Cribbage.Screens
         DrawMode landscapeDraw = new DrawMode(1600, 960);
         DrawMode portraitDraw = new DrawMode(960, 1600);
         AdCrossPromoDialogUI crossPromoDialog;
+        DifficultyDialog difficultyDialog;
 
         SettingsDialog settingsDialog;
         InstructionsScreen instructionsScreen;
@@ -73,6 +74,7 @@ namespace Cribbage.Screens
             RegisterChild(storeScreen = new StoreScreen(game));
             RegisterChild(leaderboardDialog = new LeaderboardDialog(game));
             RegisterChild(crossPromoDialog = new AdCrossPromoDialogUI(game));
+            RegisterChild(difficultyDialog = new DifficultyDialog(game));
         }
 
         /// <summary>
@@ -137,10 +139,10 @@ namespace Cribbage.Screens
             {
                 case PLAY_BUTTON:
                 case NEWGAME_BUTTON:
-                    // DifficultyDialog: the player picks a level and the match starts.
+                    difficultyDialog.ChildPopIn();
                     break;
                 case RESUME_BUTTON:
-                    // The game screen (GameTheme.GAMEMODEL_SCREEN_NAME) with the saved match.
+                    game.StartTransition(GameTheme.GAMEMODEL_SCREEN_NAME);
                     break;
                 case SETTINGS_BUTTON:
                     settingsDialog.ChildPopIn();

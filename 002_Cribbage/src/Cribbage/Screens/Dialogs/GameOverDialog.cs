@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using Cribbage.Common.Screens.Dialogs;
+using Cribbage.Common.Screens.Popups;
 using Cribbage.GameModel;
 using Draronor;
 using GameCore;
@@ -9,7 +11,8 @@ namespace Cribbage.Screens.Dialogs
 {
     /// <summary>
     /// The summary of a round (EndRoundMode) or of a finished game: the points of each hand, then
-    /// each hand's scoring on its own tab. Closing a round summary starts the next round.
+    /// each hand's scoring on its own tab. Closing a round summary starts the next round; closing the
+    /// game's goes back to the main menu.
     /// </summary>
     public class GameOverDialog : DraronorGameComponent
     {
@@ -31,6 +34,7 @@ namespace Cribbage.Screens.Dialogs
 
         private DrawMode drawMode = new DrawMode(960, 960);
         private HandStatsOverlay overlay;
+        private RewardDialog rewardDialog;
         private int currentTab;
 
         public GameOverDialog(DraronorGame game) : base(game)
@@ -58,6 +62,7 @@ namespace Cribbage.Screens.Dialogs
             }
             InitializeDrawMode(drawMode, buttons);
 
+            RegisterChild(rewardDialog = new RewardDialog(game));
             overlay = new HandStatsOverlay(game, new Rectangle(100, 245, 760, 400), result => GameModel.GetMessageForResult(result));
         }
 
@@ -90,7 +95,10 @@ namespace Cribbage.Screens.Dialogs
         {
             if (button == FREE_BUTTON)
             {
-                return GameModel.CanPlayVideoAdsOnGameOverDialog ? GameButtonState.ClickableNormal : GameButtonState.NonClickableInvisible;
+                // One video a game, offered while one is loaded.
+                if (!GameModel.CanPlayVideoAdsOnGameOverDialog)
+                    return GameButtonState.NonClickableInvisible;
+                return InHouseProducts.GameOverVideo.CanPurchase ? GameButtonState.ClickableNormal : GameButtonState.NonClickableGrey;
             }
             if (button == CHECKBOX_BUTTON)
             {
@@ -114,6 +122,23 @@ namespace Cribbage.Screens.Dialogs
                 {
                     GameModel.StartNewRound();
                 }
+                else
+                {
+                    // The game is over: back to the main menu, as the screen's menu button does.
+                    GameModel.ButtonSelected(0);
+                }
+            }
+            else if (button == FREE_BUTTON)
+            {
+                var video = InHouseProducts.GameOverVideo;
+                video.PurchaseComplete = () =>
+                {
+                    GameModel.CanPlayVideoAdsOnGameOverDialog = false;
+                    rewardDialog.Type = RewardDialog.ShowType.VIDEO;
+                    rewardDialog.Amount = video.Amount;
+                    rewardDialog.ChildFadeIn();
+                };
+                video.Purchase();
             }
             else if (button == CHECKBOX_BUTTON)
             {

@@ -22,5 +22,7 @@ namespace Cribbage.Common.Screens.Popups
         public static readonly VideoProduct PurchaseDialogVideo = new VideoProduct("PurchaseDialogVideo", "purchase/video", StoreProperties.VIDEO_REWARD, VideoAdZones.Purchase);
 
         public static readonly VideoProduct MainMenuVideo = new VideoProduct("MainMenuVideo", "mainmenu/freecoins", StoreProperties.VIDEO_REWARD, VideoAdZones.MainMenu);
+
+        public static readonly VideoProduct GameOverVideo = new VideoProduct("GameOverVideo", "gameover/freebutton", StoreProperties.VIDEO_REWARD, VideoAdZones.EndGame);
     }
 }
