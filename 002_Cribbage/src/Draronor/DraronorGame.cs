@@ -166,9 +166,6 @@ namespace Draronor
         }
 
         /// <summary>
-        /// The text for a key of the string table; the key itself when the table has none.
-        /// </summary>
-        /// <summary>
         /// The score keeper of one leaderboard, made on first use.
         /// </summary>
         public HighScoreManager GetScoreManager(string rankName, bool higherIsBetter)
@@ -180,6 +177,9 @@ namespace Draronor
             return manager;
         }
 
+        /// <summary>
+        /// The text for a key of the string table; the key itself when the table has none.
+        /// </summary>
         public string GetResourceString(string key)
         {
             return key != null && strings.TryGetValue(key, out var text) ? text : key;
