@@ -133,8 +133,6 @@ namespace Cribbage.Screens
         {
             base.ButtonSelected(button);
 
-            // Each button opens its dialog or screen once that is part of the game; until then it
-            // does nothing.
             switch (button)
             {
                 case PLAY_BUTTON:
