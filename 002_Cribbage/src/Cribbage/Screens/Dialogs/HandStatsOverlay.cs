@@ -50,26 +50,12 @@ namespace Cribbage.Screens.Dialogs
             this.describe = describe;
         }
 
-        public ShowMode Mode { get; private set; }
-
-        public Hand Hand { get; private set; }
-
-        /// <summary>
-        /// Row captions and points, top to bottom.
-        /// </summary>
-        public IEnumerable<Tuple<string, int>> Rows
-        {
-            get { return rows; }
-        }
-
         /// <summary>
         /// Fills the list from the top: in the overview one row per hand (cribCaption names the
         /// crib's), in scoring one row per result of the given hand.
         /// </summary>
         public void Show(ShowMode mode, Hand hand, List<MoveResult> player, List<MoveResult> crib, List<MoveResult> oponent, string cribCaption)
         {
-            Mode = mode;
-            Hand = hand;
             rows.Clear();
             scroll = 0;
             if (mode == ShowMode.Overview)
