@@ -12,13 +12,10 @@ namespace Draronor.Advertising
 		readonly Action<VideoAdResult> onFinished;
 		VideoAdResult? result;
 
-		public ShowAdTask(int zone, Action<VideoAdResult> onFinished)
+		public ShowAdTask(Action<VideoAdResult> onFinished)
 		{
-			Zone = zone;
 			this.onFinished = onFinished;
 		}
-
-		public int Zone { get; private set; }
 
 		public void Finish(VideoAdResult result)
 		{

@@ -66,7 +66,7 @@ namespace Cribbage.Common.Util
                 onResult(VideoAdResult.NoAdAvailable);
                 return;
             }
-            var task = new ShowAdTask(zone, onResult);
+            var task = new ShowAdTask(onResult);
             current.showing.Add(task);
             current.zones[zone].Show(task);
         }
