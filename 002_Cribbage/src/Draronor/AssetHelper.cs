@@ -104,15 +104,7 @@ namespace Draronor
         /// </summary>
         static object Get(string name, Type type)
         {
-            if (name == null)
-            {
-                return null;
-            }
-            if (loaded.TryGetValue(name, out var value))
-            {
-                return value;
-            }
-            return Load(name, type);
+            return name == null ? null : Load(name, type);
         }
 
         static object Load(string name, Type type)
