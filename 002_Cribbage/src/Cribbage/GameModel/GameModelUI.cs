@@ -431,7 +431,7 @@ namespace Cribbage.GameModel
                         card.Position = pos;
                     }
                     // After the discard the turned card is shown and shifted right, as
-                    // ShowCribCard placed it.
+                    // SetGameDeck placed it.
                     if (GameViewAnimationState > GameViewAnimationState.MoveToCrib)
                     {
                         cutDeck.Cards.Last().Refresh(cutDeck.Cards.Last().Card.IsFaceDown);
@@ -684,7 +684,7 @@ namespace Cribbage.GameModel
                 case TableState.EndGame:
                     {
 
-                        // The timer runs from the moment the table reaches GameOver; the result is
+                        // The timer runs from the moment the table reaches EndGame; the result is
                         // only handled after at least one second and once animations have settled.
                         gameOverTimer += (float)gameTime.ElapsedGameTime.TotalSeconds;
 
@@ -1396,7 +1396,7 @@ namespace Cribbage.GameModel
                 // always cuts first.
                 var move = AiPlayer.GetStartMove(((CardGroup)HumanPlayer).Cards.First());
                 DoCutMove(move, cutDeck.Cards[move.SourceIndex]);
-                // If the cut did not leave SelectCut (for example a tie), the cut is played again.
+                // If the cut did not leave ChoosePlayer (for example a tie), the cut is played again.
                 if (Table.TableState != TableState.ChoosePlayer)
                 {
                     GameViewAnimationState = GameViewAnimationState.BackCardToCutDeck;
@@ -2198,7 +2198,7 @@ namespace Cribbage.GameModel
                 }
             }
 
-            // TWO is the pegging fifteen here; messages are shown in this fixed order when one
+            // Count15 is the pegging fifteen here; messages are shown in this fixed order when one
             // play scores several ways.
             bool got2 = result.Any(s => s.Type == ResultMoveScoreType.Count15);
             bool got31 = result.Any(s => s.Type == ResultMoveScoreType.Count31);
@@ -2262,8 +2262,8 @@ namespace Cribbage.GameModel
         }
 
         /// <summary>
-        /// Throws ArgumentOutOfRangeException for any result type not listed, such as THIRTY_ONE or
-        /// LAST. A fifteen shows no message and plays no sound.
+        /// Throws ArgumentOutOfRangeException for any result type not listed, such as Count31 or
+        /// AddLastCard. A fifteen shows no message and plays no sound.
         /// </summary>
         public void ShowMessageForSingleResult(MoveResult result)
         {
