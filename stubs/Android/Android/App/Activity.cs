@@ -23,8 +23,6 @@ namespace Android.App
         /// </summary>
         public View ContentView { get; private set; }
 
-        public bool IsFinishing { get; private set; }
-
         protected virtual void OnCreate(Bundle savedInstanceState)
         {
         }
@@ -63,7 +61,6 @@ namespace Android.App
 
         public virtual void Finish()
         {
-            IsFinishing = true;
         }
 
         public void RunOnUiThread(Action action)

@@ -1,5 +1,5 @@
-// Stand-in for Android's AlertDialog: a dialog that keeps its title, view and button; showing it
-// writes its title to the log.
+// Stand-in for Android's AlertDialog: showing it writes its title to the log; nothing appears and no
+// button is pressed.
 using System;
 using Android.Content;
 using Android.Views;
@@ -9,14 +9,6 @@ namespace Android.App
     public class AlertDialog : Java.Lang.Object
     {
         public string Title { get; private set; }
-
-        public bool Cancelable { get; private set; } = true;
-
-        public View View { get; private set; }
-
-        public string PositiveButtonText { get; private set; }
-
-        EventHandler<DialogClickEventArgs> positiveHandler;
 
         public void Show()
         {
@@ -33,7 +25,6 @@ namespace Android.App
 
             public Builder SetCancelable(bool cancelable)
             {
-                dialog.Cancelable = cancelable;
                 return this;
             }
 
@@ -45,14 +36,11 @@ namespace Android.App
 
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler)
             {
-                dialog.PositiveButtonText = text;
-                dialog.positiveHandler = handler;
                 return this;
             }
 
             public Builder SetView(View view)
             {
-                dialog.View = view;
                 return this;
             }
 

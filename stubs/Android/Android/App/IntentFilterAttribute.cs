@@ -8,9 +8,6 @@ namespace Android.App
     {
         public IntentFilterAttribute(string[] actions)
         {
-            Actions = actions;
         }
-
-        public string[] Actions { get; private set; }
     }
 }

@@ -8,10 +8,6 @@ namespace Android.App
     {
         public PendingIntent ContentIntent;
 
-        public string ChannelId { get; private set; }
-
-        public int Icon { get; private set; }
-
         /// <summary>
         /// Stand-in: the title and text shown.
         /// </summary>
@@ -19,20 +15,16 @@ namespace Android.App
 
         public string Text { get; private set; }
 
-        public bool AutoCancel { get; private set; }
-
         public class Builder : Java.Lang.Object
         {
             readonly Notification notification = new Notification();
 
             public Builder(Context context, string channelId)
             {
-                notification.ChannelId = channelId;
             }
 
             public Builder SetSmallIcon(int icon)
             {
-                notification.Icon = icon;
                 return this;
             }
 
@@ -50,7 +42,6 @@ namespace Android.App
 
             public Builder SetAutoCancel(bool autoCancel)
             {
-                notification.AutoCancel = autoCancel;
                 return this;
             }
 

@@ -1,5 +1,5 @@
-// Stand-in for Android's NotificationManager: one per process; it keeps the channels created and
-// the notifications posted (nothing is shown), so the host or a test can read and open them.
+// Stand-in for Android's NotificationManager: one per process; it keeps the notifications posted
+// (nothing is shown), so the host or a test can read and open them.
 using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
@@ -10,7 +10,6 @@ namespace Android.App
     {
         static readonly NotificationManager instance = new NotificationManager();
 
-        readonly Dictionary<string, NotificationChannel> channels = new Dictionary<string, NotificationChannel>();
         readonly List<KeyValuePair<int, Notification>> posted = new List<KeyValuePair<int, Notification>>();
 
         public static NotificationManager FromContext(Context context)
@@ -20,18 +19,6 @@ namespace Android.App
 
         public void CreateNotificationChannel(NotificationChannel channel)
         {
-            lock (channels)
-            {
-                channels[channel.Id] = channel;
-            }
-        }
-
-        public NotificationChannel GetNotificationChannel(string channelId)
-        {
-            lock (channels)
-            {
-                return channels.TryGetValue(channelId, out var channel) ? channel : null;
-            }
         }
 
         /// <summary>

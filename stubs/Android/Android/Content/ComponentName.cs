@@ -7,11 +7,8 @@ namespace Android.Content
     {
         public ComponentName(Context packageContext, Type type)
         {
-            PackageName = packageContext?.PackageName;
             ClassName = type.FullName;
         }
-
-        public string PackageName { get; private set; }
 
         public string ClassName { get; private set; }
     }

@@ -1,15 +1,9 @@
-// Stand-in for Android's dialog button click arguments.
+// Stand-in for Android's dialog button click arguments (no dialog button is pressed here).
 using System;
 
 namespace Android.Content
 {
     public class DialogClickEventArgs : EventArgs
     {
-        public DialogClickEventArgs(int which)
-        {
-            Which = which;
-        }
-
-        public int Which { get; private set; }
     }
 }

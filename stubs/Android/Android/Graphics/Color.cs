@@ -108,16 +108,6 @@ namespace Android.Graphics
             return argb;
         }
 
-        public static bool operator ==(Color a, Color b)
-        {
-            return a.argb == b.argb;
-        }
-
-        public static bool operator !=(Color a, Color b)
-        {
-            return a.argb != b.argb;
-        }
-
         public override string ToString()
         {
             return "#" + ((uint)argb).ToString("X8", CultureInfo.InvariantCulture);

@@ -55,19 +55,14 @@ namespace Android.Views
             get { return Bottom - Top; }
         }
 
-        public ViewGroup Parent { get; internal set; }
-
         public bool IsAttachedToWindow { get; private set; }
 
         public event EventHandler Click;
 
         public event EventHandler<LayoutChangeEventArgs> LayoutChange;
 
-        int backgroundResource;
-
         public void SetBackgroundResource(int resid)
         {
-            backgroundResource = resid;
             Background = null;
         }
 
@@ -135,7 +130,7 @@ namespace Android.Views
             Bottom = b;
             bool changed = l != oldLeft || t != oldTop || r != oldRight || b != oldBottom;
             OnLayout(changed, l, t, r, b);
-            LayoutChange?.Invoke(this, new LayoutChangeEventArgs(this, l, t, r, b, oldLeft, oldTop, oldRight, oldBottom));
+            LayoutChange?.Invoke(this, new LayoutChangeEventArgs(l, t, r, b, oldLeft, oldTop, oldRight, oldBottom));
         }
 
         internal virtual void DispatchAttachedToWindow()
@@ -153,9 +148,8 @@ namespace Android.Views
 
         public class LayoutChangeEventArgs : EventArgs
         {
-            public LayoutChangeEventArgs(View v, int left, int top, int right, int bottom, int oldLeft, int oldTop, int oldRight, int oldBottom)
+            public LayoutChangeEventArgs(int left, int top, int right, int bottom, int oldLeft, int oldTop, int oldRight, int oldBottom)
             {
-                V = v;
                 Left = left;
                 Top = top;
                 Right = right;
@@ -166,7 +160,6 @@ namespace Android.Views
                 OldBottom = oldBottom;
             }
 
-            public View V { get; private set; }
             public int Left { get; private set; }
             public int Top { get; private set; }
             public int Right { get; private set; }

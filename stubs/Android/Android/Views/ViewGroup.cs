@@ -32,7 +32,6 @@ namespace Android.Views
         public void AddView(View child, LayoutParams layoutParams)
         {
             child.LayoutParameters = layoutParams;
-            child.Parent = this;
             children.Add(child);
             if (Width > 0 || Height > 0)
             {
@@ -68,7 +67,6 @@ namespace Android.Views
             {
                 child.DispatchDetachedFromWindow();
             }
-            child.Parent = null;
         }
 
         protected override void OnLayout(bool changed, int left, int top, int right, int bottom)
@@ -134,16 +132,10 @@ namespace Android.Views
 
             public int TopMargin { get; set; }
 
-            public int RightMargin { get; set; }
-
-            public int BottomMargin { get; set; }
-
             public void SetMargins(int left, int top, int right, int bottom)
             {
                 LeftMargin = left;
                 TopMargin = top;
-                RightMargin = right;
-                BottomMargin = bottom;
             }
         }
     }

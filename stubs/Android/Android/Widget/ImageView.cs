@@ -9,8 +9,6 @@ namespace Android.Widget
 {
     public class ImageView : View
     {
-        ScaleType scaleType = ScaleType.FitCenter;
-
         public ImageView(Context context) : base(context)
         {
         }
@@ -32,14 +30,11 @@ namespace Android.Widget
             Drawable = drawable;
         }
 
+        /// <summary>
+        /// Stand-in: FitCenter is the only scale type, and the image matrix always fits the drawable so.
+        /// </summary>
         public void SetScaleType(ScaleType scaleType)
         {
-            this.scaleType = scaleType;
-        }
-
-        public ScaleType GetScaleType()
-        {
-            return scaleType;
         }
 
         public Matrix ImageMatrix

@@ -1,5 +1,4 @@
-// Stand-in for Android's RelativeLayout: a view group whose layout parameters keep their rules.
-using System.Collections.Generic;
+// Stand-in for Android's RelativeLayout: a view group; the rules of its layout parameters are not applied.
 using Android.Content;
 using Android.Views;
 
@@ -13,20 +12,12 @@ namespace Android.Widget
 
         public new class LayoutParams : MarginLayoutParams
         {
-            readonly List<LayoutRules> rules = new List<LayoutRules>();
-
             public LayoutParams(int width, int height) : base(width, height)
             {
             }
 
-            public IList<LayoutRules> Rules
-            {
-                get { return rules; }
-            }
-
             public void AddRule(LayoutRules verb)
             {
-                rules.Add(verb);
             }
         }
     }

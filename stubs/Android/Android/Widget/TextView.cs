@@ -1,4 +1,4 @@
-// Stand-in for Android's TextView: keeps its text, size, colour, gravity and typeface.
+// Stand-in for Android's TextView: keeps its text, size and gravity; colour and typeface are not kept.
 using Android.Content;
 using Android.Graphics;
 using Android.Text;
@@ -20,12 +20,6 @@ namespace Android.Widget
 
         public TextPaint Paint { get; } = new TextPaint();
 
-        public int CurrentTextColor { get; private set; } = Color.Black.ToArgb();
-
-        public Typeface Typeface { get; private set; }
-
-        public TypefaceStyle TypefaceStyle { get; private set; }
-
         public void SetText(int resid)
         {
             Text = Context.Resources.GetString(resid);
@@ -33,13 +27,10 @@ namespace Android.Widget
 
         public void SetTextColor(Color color)
         {
-            CurrentTextColor = color.ToArgb();
         }
 
         public void SetTypeface(Typeface tf, TypefaceStyle style)
         {
-            Typeface = tf;
-            TypefaceStyle = style;
         }
     }
 }

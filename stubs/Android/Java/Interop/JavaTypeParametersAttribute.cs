@@ -1,4 +1,4 @@
-// Stand-in for Java.Interop's JavaTypeParametersAttribute: the Java type parameters of a bound generic type.
+// Stand-in for Java.Interop's JavaTypeParametersAttribute: names the Java type parameters of a bound generic type.
 using System;
 
 namespace Java.Interop
@@ -8,9 +8,6 @@ namespace Java.Interop
     {
         public JavaTypeParametersAttribute(string[] typeParameters)
         {
-            TypeParameters = typeParameters;
         }
-
-        public string[] TypeParameters { get; }
     }
 }

@@ -49,11 +49,6 @@ namespace JavaSdks.Immersion
 
         public VibrationDevice Device { get; } = new VibrationDevice();
 
-        /// <summary>
-        /// Where in the haptic track playback is, in milliseconds: set by seek and by update.
-        /// </summary>
-        public long Position { get; protected set; }
-
         bool IsOpen
         {
             get { return MSDKStatus != SdkStatus.NotInitialized && MSDKStatus != SdkStatus.Disposed; }
@@ -133,11 +128,13 @@ namespace JavaSdks.Immersion
                 Dispose();
         }
 
+        /// <summary>
+        /// Seek and update: a position in the haptic track (in milliseconds) is taken while the SDK is open.
+        /// </summary>
         int Move(long position)
         {
             if (!IsOpen || position < 0)
                 return Invalid;
-            Position = position;
             return Success;
         }
 

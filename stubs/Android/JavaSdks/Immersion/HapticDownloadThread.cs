@@ -26,10 +26,7 @@ namespace JavaSdks.Immersion
 
         public HapticDownloadThread(string url, Handler handler, bool flag, object fileManager)
         {
-            Url = url;
         }
-
-        public string Url { get; }
 
         public bool IsFirstPacketReady()
         {

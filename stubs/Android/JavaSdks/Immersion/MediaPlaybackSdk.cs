@@ -25,8 +25,6 @@ namespace JavaSdks.Immersion
         {
         }
 
-        public string Url { get; private set; }
-
         public override int OpenHaptics(string url)
         {
             if (MDisposed || url == null)
@@ -34,8 +32,6 @@ namespace JavaSdks.Immersion
             var result = Check(url);
             if (result != Success)
                 return result;
-            Url = url;
-            Position = 0;
             return Become(SdkStatus.Initialized);
         }
 

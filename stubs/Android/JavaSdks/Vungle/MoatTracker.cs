@@ -18,13 +18,10 @@ namespace JavaSdks.Vungle
         int position;
         int quartiles;
 
-        MoatTracker(VideoView view, bool enabled)
+        MoatTracker(bool enabled)
         {
-            View = view;
             this.enabled = enabled;
         }
-
-        public VideoView View { get; }
 
         public IReadOnlyList<string> Events
         {
@@ -33,7 +30,7 @@ namespace JavaSdks.Vungle
 
         public static MoatTracker Connect(VideoView view, bool enabled)
         {
-            return new MoatTracker(view, enabled);
+            return new MoatTracker(enabled);
         }
 
         public void Start(int duration)

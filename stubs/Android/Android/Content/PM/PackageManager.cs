@@ -14,7 +14,7 @@ namespace Android.Content.PM
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
             var version = Assembly.GetEntryAssembly()?.GetName().Version ?? new System.Version(1, 0);
-            return new PackageInfo(packageName, version.Major + "." + version.Minor, version.Build < 0 ? 0 : version.Build);
+            return new PackageInfo(version.Major + "." + version.Minor, version.Build < 0 ? 0 : version.Build);
         }
     }
 }

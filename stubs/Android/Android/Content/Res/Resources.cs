@@ -23,16 +23,6 @@ namespace Android.Content.Res
             get { return displayMetrics; }
         }
 
-        public string GetResourceEntryName(int id)
-        {
-            return Find(id).Name;
-        }
-
-        public string GetResourceTypeName(int id)
-        {
-            return Find(id).DeclaringType.Name.ToLowerInvariant();
-        }
-
         public string GetString(int id)
         {
             FieldInfo field = Find(id);

@@ -1,13 +1,10 @@
-// Stand-in for Android's ColorDrawable: a plain colour.
+// Stand-in for Android's ColorDrawable: a plain colour; nothing is drawn.
 namespace Android.Graphics.Drawables
 {
     public class ColorDrawable : Drawable
     {
         public ColorDrawable(int color)
         {
-            Color = new Color(color);
         }
-
-        public Color Color { get; private set; }
     }
 }

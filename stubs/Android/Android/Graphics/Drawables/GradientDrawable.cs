@@ -1,5 +1,5 @@
 // Stand-in for Android's GradientDrawable: a shape filled with a colour gradient and outlined by a
-// stroke; it keeps its colours, shape, corner radius and stroke.
+// stroke; it keeps its colours and its stroke's colour (nothing is drawn).
 namespace Android.Graphics.Drawables
 {
     public class GradientDrawable : Drawable
@@ -8,17 +8,8 @@ namespace Android.Graphics.Drawables
 
         public GradientDrawable(Orientation orientation, int[] colors)
         {
-            GradientOrientation = orientation;
             this.colors = colors;
         }
-
-        public Orientation GradientOrientation { get; private set; }
-
-        public ShapeType Shape { get; private set; }
-
-        public float CornerRadius { get; private set; }
-
-        public int StrokeWidth { get; private set; }
 
         public Color StrokeColor { get; private set; }
 
@@ -29,17 +20,14 @@ namespace Android.Graphics.Drawables
 
         public void SetShape(ShapeType shape)
         {
-            Shape = shape;
         }
 
         public void SetCornerRadius(float radius)
         {
-            CornerRadius = radius;
         }
 
         public void SetStroke(int width, Color color)
         {
-            StrokeWidth = width;
             StrokeColor = color;
         }
 

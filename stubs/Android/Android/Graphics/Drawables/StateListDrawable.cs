@@ -14,11 +14,6 @@ namespace Android.Graphics.Drawables
             drawables.Add(drawable);
         }
 
-        public int StateCount
-        {
-            get { return drawables.Count; }
-        }
-
         public int[] GetStateSet(int index)
         {
             return stateSets[index];

@@ -1,5 +1,5 @@
 // Stand-in for Android's TransitionDrawable: two layers that cross-fade from the first to the
-// second; it keeps its layers and whether the fade has started.
+// second; it keeps its layers (nothing is drawn, so nothing fades).
 namespace Android.Graphics.Drawables
 {
     public class TransitionDrawable : Drawable
@@ -21,11 +21,8 @@ namespace Android.Graphics.Drawables
             return layers[index];
         }
 
-        public int TransitionDurationMillis { get; private set; } = -1;
-
         public void StartTransition(int durationMillis)
         {
-            TransitionDurationMillis = durationMillis;
         }
 
         public override int IntrinsicWidth

@@ -3,11 +3,5 @@ namespace Com.Amazon.Device.Ads
 {
     public class AdError : Java.Lang.Object
     {
-        public AdError(string message)
-        {
-            Message = message;
-        }
-
-        public string Message { get; private set; }
     }
 }

@@ -11,10 +11,7 @@ namespace Com.Amazon.Device.Ads
 
         public AdLayout(Activity activity, AdSize adSize) : base(activity)
         {
-            AdSize = adSize;
         }
-
-        public AdSize AdSize { get; private set; }
 
         public bool IsDestroyed { get; private set; }
 
@@ -29,7 +26,7 @@ namespace Com.Amazon.Device.Ads
             {
                 return false;
             }
-            listener?.OnAdFailedToLoad(this, new AdError("No ad network is reachable"));
+            listener?.OnAdFailedToLoad(this, new AdError());
             return true;
         }
 
