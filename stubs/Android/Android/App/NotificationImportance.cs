@@ -4,9 +4,6 @@ namespace Android.App
     public enum NotificationImportance
     {
         None = 0,
-        Min = 1,
-        Low = 2,
-        Default = 3,
-        High = 4,
+        Default = 3
     }
 }

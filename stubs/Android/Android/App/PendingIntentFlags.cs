@@ -6,7 +6,6 @@ namespace Android.App
     [Flags]
     public enum PendingIntentFlags
     {
-        UpdateCurrent = 134217728,
         OneShot = 1073741824,
         Immutable = 67108864,
     }

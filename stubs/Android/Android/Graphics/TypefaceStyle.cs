@@ -4,8 +4,6 @@ namespace Android.Graphics
     public enum TypefaceStyle
     {
         Normal = 0,
-        Bold = 1,
-        Italic = 2,
-        BoldItalic = 3
+        Bold = 1
     }
 }

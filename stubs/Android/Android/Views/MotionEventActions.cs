@@ -4,8 +4,6 @@ namespace Android.Views
     public enum MotionEventActions
     {
         Down = 0,
-        Up = 1,
-        Move = 2,
-        Cancel = 3
+        Up = 1
     }
 }

@@ -33,10 +33,7 @@ namespace Android.Graphics.Drawables
 
         public enum Orientation
         {
-            TopBottom,
-            BottomTop,
-            LeftRight,
-            RightLeft
+            TopBottom
         }
     }
 }
