@@ -17,16 +17,6 @@ namespace System.Json
             }
         }
 
-        public override JsonType JsonType
-        {
-            get { return JsonType.Array; }
-        }
-
-        public override int Count
-        {
-            get { return items.Count; }
-        }
-
         public override JsonValue this[int index]
         {
             get { return items[index]; }

@@ -21,16 +21,6 @@ namespace System.Json
             }
         }
 
-        public override JsonType JsonType
-        {
-            get { return JsonType.Object; }
-        }
-
-        public override int Count
-        {
-            get { return keys.Count; }
-        }
-
         public override JsonValue this[string key]
         {
             get { return values[key]; }

@@ -12,18 +12,6 @@ namespace System.Json
 
         internal object Value { get; private set; }
 
-        public override JsonType JsonType
-        {
-            get
-            {
-                if (Value is string)
-                {
-                    return JsonType.String;
-                }
-                return Value is bool ? JsonType.Boolean : JsonType.Number;
-            }
-        }
-
         internal override void WriteTo(Utf8JsonWriter writer)
         {
             if (Value is string s)

@@ -11,13 +11,6 @@ namespace System.Json
 {
     public abstract class JsonValue : IEnumerable
     {
-        public abstract JsonType JsonType { get; }
-
-        public virtual int Count
-        {
-            get { throw new InvalidOperationException("This JsonValue is not a collection"); }
-        }
-
         public virtual JsonValue this[string key]
         {
             get { throw new InvalidOperationException("This JsonValue is not an object"); }
@@ -130,7 +123,7 @@ namespace System.Json
                 var primitive = this as JsonPrimitive;
                 if (primitive == null)
                 {
-                    throw new InvalidCastException("Not a JSON primitive: " + JsonType);
+                    throw new InvalidCastException("Not a JSON primitive: " + GetType().Name);
                 }
                 return primitive.Value;
             }
