@@ -51,7 +51,6 @@ namespace Wombat
 
         public static Activity AppActivity { get; private set; }
         public static bool IsDebugModeEnabled { get; private set; }
-        public static bool LoadBannerAds { get; private set; }
         public static bool LoadCrossPromoAds { get; private set; } = true;
         public static bool LoadPopupAds { get; private set; }
         public static bool DoesGameSupportPortraitMode { get; private set; } = true;
@@ -81,7 +80,6 @@ namespace Wombat
         {
             AppActivity = activity;
             IsDebugModeEnabled = isDebugBuild;
-            LoadBannerAds = loadBanner;
             LoadCrossPromoAds = loadCrossPromo;
             LoadPopupAds = loadPopup;
             DoesGameSupportPortraitMode = supportsPortrait;
