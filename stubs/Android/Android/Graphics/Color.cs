@@ -47,11 +47,6 @@ namespace Android.Graphics
             return argb;
         }
 
-        public static Color Black
-        {
-            get { return new Color(unchecked((int)0xFF000000)); }
-        }
-
         public static Color White
         {
             get { return new Color(unchecked((int)0xFFFFFFFF)); }
