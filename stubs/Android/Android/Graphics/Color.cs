@@ -47,11 +47,6 @@ namespace Android.Graphics
             return argb;
         }
 
-        public static Color Black
-        {
-            get { return new Color(unchecked((int)0xFF000000)); }
-        }
-
         public static Color White
         {
             get { return new Color(unchecked((int)0xFFFFFFFF)); }
@@ -106,16 +101,6 @@ namespace Android.Graphics
         public override int GetHashCode()
         {
             return argb;
-        }
-
-        public static bool operator ==(Color a, Color b)
-        {
-            return a.argb == b.argb;
-        }
-
-        public static bool operator !=(Color a, Color b)
-        {
-            return a.argb != b.argb;
         }
 
         public override string ToString()
