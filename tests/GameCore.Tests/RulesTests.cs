@@ -146,6 +146,21 @@ namespace GameCore.Tests
             Assert.Equal(score, table.Players[0].TotalScore);
         }
 
+        [Fact]
+        public void Pegging_PointsThatReach121_EndTheGame()
+        {
+            var table = NewTable();
+            table.TableCards.Cards = C("5C");
+            table.Players[0].Cards = C("KD AC");
+            table.Players[1].Cards = C("AS");
+            table.Players[0].TotalScore = 119;
+
+            table.ExacuteMoveToTable(Play(table, 0, 0));
+
+            Assert.Equal(TableState.EndGame, table.TableState);
+            Assert.Same(table.Players[0], table.WinGamePlayer);
+        }
+
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
@@ -239,6 +254,19 @@ namespace GameCore.Tests
             var ai = (AIPlayer)table.Players[1];
             GiveStartHand(ai, "5C 5D 5H JS 2C 9D");
 
+            // Medium draws its two discards from the whole hand.
+            var discarded = new HashSet<Card>();
+            for (int i = 0; difficulty == AIDifficulty.Medium && i < 50; i++)
+            {
+                var hand = ai.Cards.ToList();
+                foreach (var move in ai.GetCribCardMove())
+                {
+                    discarded.Add(hand[move.SourceIndex]);
+                    hand.RemoveAt(move.SourceIndex);
+                }
+            }
+            Assert.Equal(difficulty == AIDifficulty.Medium ? 6 : 0, discarded.Count);
+
             // The AI discards first, to an empty crib.
             foreach (var move in ai.GetCribCardMove())
             {
@@ -257,6 +285,23 @@ namespace GameCore.Tests
             ai.Cards = C("KH QH JH 6C");
 
             Assert.Equal(3, ai.GetMoveToTable().SourceIndex);
+
+            // Medium and hard peg the ten that makes fifteen, whatever follows it in the hand.
+            table.TableCards.Cards = C("5S");
+            ai.Cards = C("TH 2C 3C 4C");
+            for (int i = 0; difficulty != AIDifficulty.Easy && i < 10; i++)
+            {
+                Assert.Equal(0, ai.GetMoveToTable().SourceIndex);
+            }
+        }
+
+        [Fact]
+        public void CardGroupHash_IgnoresOrder()
+        {
+            var deck = DeckGenerator.GenerateDeck();
+            var reversed = new CardGroup(Enumerable.Reverse(deck.Cards).ToList());
+
+            Assert.Equal(deck.GetHashCode(), reversed.GetHashCode());
         }
 
         [Fact]

@@ -82,15 +82,17 @@ namespace GameCore
                     }
                     case AIDifficulty.Medium:
                     {
-                        int toCrib1 = random.Next(0, table.Crib.Cards.Count);
-                        int toCrib2 = random.Next(0, table.Crib.Cards.Count);
+                        int toCrib1 = random.Next(0, Cards.Count);
+                        int toCrib2 = random.Next(0, Cards.Count);
 
-                        // The loop exits only when both draws are equal, so the two moves name the
-                        // same position, and the range is the crib's count, not the hand's.
-                        while (toCrib1 != toCrib2)
+                        // Two different hand cards; the second index drops by one when it lies
+                        // above the first, as removing the first card shifts it down.
+                        while (toCrib1 == toCrib2)
                         {
-                            toCrib2 = random.Next(0, table.Crib.Cards.Count);
+                            toCrib2 = random.Next(0, Cards.Count);
                         }
+                        if (toCrib2 > toCrib1)
+                            toCrib2--;
 
                         var l = new List<Move>();
                         l.Add(new Move(PlacmentType.Hand, PlacmentType.Crib, toCrib1, table.Crib.Cards.Count, Index));
@@ -198,10 +200,8 @@ namespace GameCore
                                     maxScore = calcScore;
                                 }
 
-                                // Any candidate that scores nothing overwrites the choice with a
-                                // random allowed move, even one picked after a scoring move was
-                                // found.
-                                if (calcScore == 0)
+                                // Until a candidate scores, the choice is a random allowed move.
+                                if (maxScore == 0)
                                 {
                                     move = AllowedMoves[random.Next(0, AllowedMoves.Count)];
                                 }

@@ -173,8 +173,9 @@ namespace GameCore
 
         public override int GetHashCode()
         {
-            // Summing element hashes makes the hash independent of card order.
-            return Cards.Sum(s => s.GetHashCode());
+            // Summing element hashes makes the hash independent of card order; the sum wraps
+            // instead of throwing.
+            return Cards.Aggregate(0, (sum, s) => unchecked(sum + s.GetHashCode()));
         }
 
         public bool Contains(CardGroup group)

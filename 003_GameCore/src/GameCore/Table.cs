@@ -237,16 +237,15 @@ namespace GameCore
                 StartPlayerIndex = GetPreviousPlayer(CurrentPlayerIndex).Index;
                 CurrentPlayerIndex = StartPlayerIndex;
             }
+            var score = ScoreCalculator.GetScoreFromMoveResults(results);
+            Players[move.PlayerIndex].AddScore(score);
             // Reaching 31 without ending the game moves the state to Got31Scores. CheckGameEnd
-            // runs before this move's points are added below, so these points are not checked
-            // until the next call.
+            // runs after this move's points are added above.
             if (!CheckGameEnd(move.PlayerIndex) && Value >= GameConst.END_ROUND_VALUE)
             {
                 TableState = TableState.Got31Scores;
                 SetNextPlayer();
             }
-            var score = ScoreCalculator.GetScoreFromMoveResults(results);
-            Players[move.PlayerIndex].AddScore(score);
             // If the player before the current one said Go, play returns to that player to lead.
             if (GetPreviousPlayer(CurrentPlayerIndex).PlayerState == PlayerState.Go)
             {
