@@ -1,4 +1,8 @@
 using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Serialization;
 
 namespace Draronor
@@ -23,7 +27,8 @@ namespace Draronor
                     new JsonSerializerSettings
                     {
                         TypeNameHandling = TypeNameHandling.All,
-                        ObjectCreationHandling = ObjectCreationHandling.Replace
+                        ObjectCreationHandling = ObjectCreationHandling.Replace,
+                        SerializationBinder = new SettingsTypesBinder()
                     }
                 );
 
@@ -64,6 +69,36 @@ namespace Draronor
             {
             }
             return null;
+        }
+
+        /// <summary>
+        /// Binds only the types that saved settings hold: the game's own, plain values, and arrays,
+        /// lists and dictionaries of them.
+        /// </summary>
+        private class SettingsTypesBinder : DefaultSerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                var type = base.BindToType(assemblyName, typeName);
+                if (!IsSettingsType(type))
+                    throw new JsonSerializationException("Type not allowed in saved settings: " + typeName);
+                return type;
+            }
+
+            private static bool IsSettingsType(Type type)
+            {
+                if (type.IsArray)
+                    return IsSettingsType(type.GetElementType());
+                if (type.IsGenericType)
+                {
+                    var definition = type.GetGenericTypeDefinition();
+                    return (definition == typeof(List<>) || definition == typeof(Dictionary<,>))
+                        && type.GetGenericArguments().All(IsSettingsType);
+                }
+                return type.IsPrimitive || type == typeof(string) || type == typeof(Guid) || type == typeof(object)
+                    || type.Assembly == typeof(GameSerializationData).Assembly
+                    || type.Assembly == typeof(GameCore.Table).Assembly;
+            }
         }
     }
 }

@@ -29,10 +29,8 @@ namespace Draronor
 
 			float dy = end.Y - start.Y;
 			float dx = end.X - start.X;
-			// dy of zero gives an infinite or NaN slope, so horizontal segments take this path
-			// with no special case.
-			float slope = -(float)dx / dy;
-			Vector2 pointOffset = new Vector2 (1, slope);
+			// The strip runs from start to the side of (dy, -dx), so the offset points the other way.
+			Vector2 pointOffset = new Vector2 (-dy, dx);
 			pointOffset.Normalize ();
 			pointOffset *= width / 2f;
 

@@ -91,9 +91,8 @@ namespace Draronor
 					{
 						if(isScrolling && touchLoc.Id == scrollTouchId)
 						{
-							// Only the Y delta is read, even for horizontal scrollers, so
-							// horizontal dragging follows vertical finger motion.
-							var scrollDelta = scrollLastTouchPos.Y - touchLoc.Position.Y;
+							// The delta is read along the scroller's own axis.
+							var scrollDelta = isVerticalScroll ? scrollLastTouchPos.Y - touchLoc.Position.Y : scrollLastTouchPos.X - touchLoc.Position.X;
 							// Low-pass velocity: each frame closes half the gap to the instant
 							// speed. It divides by frame time, so a zero elapsed time would give
 							// infinity.

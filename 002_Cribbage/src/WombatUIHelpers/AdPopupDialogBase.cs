@@ -120,7 +120,7 @@ namespace WombatUIHelpers
 
         public virtual void OnPopupVisibleChanged(object sender, EventArgs args)
         {
-            base.OnVisibleChanged(sender, args);
+
         }
 
         /// <summary>
@@ -241,7 +241,8 @@ namespace WombatUIHelpers
             try
             {
                 // The image is decoded from bytes already held by the popup result, so no download
-                // happens here.
+                // happens here. The last popup's texture is released first.
+                _textureOfPromoImageFromWeb?.Dispose();
                 _textureOfPromoImageFromWeb = Texture2D.FromStream(game.GraphicsDevice, new System.IO.MemoryStream(popup.imageBytes));
             }
             catch (Exception)

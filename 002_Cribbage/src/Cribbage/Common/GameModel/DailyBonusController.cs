@@ -50,12 +50,15 @@ namespace Cribbage.Common.GameModel
             {
                 AppSettings.LastLoginDate = today;
                 // After Reset the index is -1, so the first consecutive day gives 0, the first
-                // REWARDS slot; six more days reach 6, the 500 reward.
+                // REWARDS slot; six more days reach 6, the 500 reward, and the day after starts
+                // again at 0.
                 AppSettings.DailyBonusIndex++;
                 CanShow = true;
-                if(AppSettings.DailyBonusIndex > DAYS_COUNT)
+                if(AppSettings.DailyBonusIndex >= DAYS_COUNT)
                 {
                     Reset();
+                    AppSettings.DailyBonusIndex = 0;
+                    CanShow = true;
                 }
 
                 return AppSettings.DailyBonusIndex;

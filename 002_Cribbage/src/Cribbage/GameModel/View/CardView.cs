@@ -82,9 +82,10 @@ namespace Cribbage.GameModel.View
                 if(CribbageGame.Use2xCardAssets)
                 {
                     Name = "cards/back_hi";
-                    // With backIndex 4, x = 298 * 1 = 298 and y = 396 * 2 = 792.
-                    SourceRectangle = new Rectangle(298 * (backIndex / 3),
-                        396 * (backIndex / 2),
+                    // Backs sit in a grid 3 cells wide: with backIndex 4, x = 298 * 1 = 298 and
+                    // y = 396 * 1 = 396.
+                    SourceRectangle = new Rectangle(298 * (backIndex % 3),
+                        396 * (backIndex / 3),
                         298, 396);
                     // The origin is the centre of the 298 x 396 cell, so scaling and flipping
                     // happen around the middle. Scale .5 keeps the 2x art at the same on-screen
@@ -97,8 +98,8 @@ namespace Cribbage.GameModel.View
                     var width = 149;
                     var height = 198;
                     Name = "cards/back_low";
-                    SourceRectangle = new Rectangle(width * (backIndex / 3),
-                        height * (backIndex / 2),
+                    SourceRectangle = new Rectangle(width * (backIndex % 3),
+                        height * (backIndex / 3),
                         width, height);
                     Origin = new Vector2(width / 2f, height / 2f);
                     Scale = new Vector2(1);
@@ -191,11 +192,14 @@ namespace Cribbage.GameModel.View
                 FlipTween.SetOnComplete(() =>
                 {
                     FlipTween = Tweener.Scale(this, new Vector2(width, Scale.Y), .2f);
+                    // FlipTween is cleared once the card has widened again, so AnimationsDone
+                    // stays false until then.
+                    FlipTween.SetOnComplete(() =>
+                    {
+                        FlipTween = null;
+                    });
 
                     IsFlipped = true;
-                    // FlipTween is set to null straight after the expand tween starts, so
-                    // AnimationsDone can report true while the card is still widening.
-                    FlipTween = null;
 
                     SourceRectangle = new Rectangle(Card.Rank.Index * CardWidth,
                                  Card.Suit.Index * CardHeight,
@@ -215,9 +219,12 @@ namespace Cribbage.GameModel.View
                 FlipTween.SetOnComplete(() =>
                 {
                     FlipTween = Tweener.Scale(this, new Vector2(width, Scale.Y), .2f);
+                    FlipTween.SetOnComplete(() =>
+                    {
+                        FlipTween = null;
+                    });
 
                     IsFlipped = false;
-                    FlipTween = null;
 
                     var backIndex = GameTheme.BACK_CARD_MAP[AppSettingsManager.AppSettings.SelectedBackCardIndex];
 

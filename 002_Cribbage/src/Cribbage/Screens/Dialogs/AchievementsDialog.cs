@@ -116,6 +116,7 @@ namespace Cribbage.Screens.Dialogs
                     DrawMode.Buttons[i].ButtonTex = "achivments/locked";
                     DrawMode.Buttons[i].Caption = game.GetResourceString("Achievements/Locked");
                     DrawMode.Buttons[i].TextRectangle = new Rectangle(5, 60, 148, 30);
+                    DrawMode.Buttons[i].OrigCenter = new Vector2(745, 294 + i * RECORD_SPACE);
                 }
                 else if (achiv.IsUnlocked && achiv.IsClaimed == true)
                 {
@@ -123,8 +124,8 @@ namespace Cribbage.Screens.Dialogs
                     DrawMode.Buttons[i].Center = DrawMode.Buttons[i].OrigCenter;
                     DrawMode.Buttons[i].Caption = game.GetResourceString("Achievements/Claimed");
                     DrawMode.Buttons[i].TextRectangle = new Rectangle(5, 5, 148, 92);
-                    // Claimed rows keep x = 745. Claimable rows use 732 so the wider claim texture
-                    // lines up. Y spacing is 294 + i*125, e.g. row 2 sits at 544.
+                    // Claimed and locked rows keep x = 745. Claimable rows use 732 so the wider
+                    // claim texture lines up. Y spacing is 294 + i*125, e.g. row 2 sits at 544.
                     DrawMode.Buttons[i].OrigCenter = new Vector2(745, 294 + i * RECORD_SPACE);
                 }
                 else
@@ -190,10 +191,10 @@ namespace Cribbage.Screens.Dialogs
                         // and swaps the row to the claimed look in the same frame.
                         ClaimAchivment(achiv);
                         RefreshButtons();
-                        // Coins burst from 75 px left of the currency counter's current center,
-                        // snapped to the right edge of the draw mode, so the effect follows the
-                        // counter's on-screen position.
-                        ParticleManager.Instance.TriggerEffectInstance(new Vector2(DrawMode.Buttons[VIRTUAL_CURRENCY].Center.X - 75, DrawMode.Buttons[VIRTUAL_CURRENCY].OrigCenter.Y).SnapToRightDrawMode(DrawMode), "blowcoins", 0.05f);
+                        // Coins burst from 75 px left of the currency counter's laid-out center,
+                        // snapped to the right edge of the draw mode as Draw snaps the counter, so
+                        // the effect follows the counter's on-screen position.
+                        ParticleManager.Instance.TriggerEffectInstance(new Vector2(DrawMode.Buttons[VIRTUAL_CURRENCY].OrigCenter.X - 75, DrawMode.Buttons[VIRTUAL_CURRENCY].OrigCenter.Y).SnapToRightDrawMode(DrawMode), "blowcoins", 0.05f);
                     }
                 }
             }

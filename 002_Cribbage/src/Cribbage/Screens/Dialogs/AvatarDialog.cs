@@ -54,8 +54,8 @@ namespace Cribbage.Screens.Dialogs
                 // Cleanup and filtering
                 if (newName != null)
                 {
-                    // Remove invalid and space characters at front and end
-                    newName = newName.Trim().Replace(",", "").Replace("|", "").Replace(";", "").Replace("\n", "");
+                    // Remove invalid characters
+                    newName = newName.Replace(",", "").Replace("|", "").Replace(";", "").Replace("\n", "");
 
                     // Remove emoji and other characters
                     StringBuilder builder = new StringBuilder();
@@ -66,7 +66,8 @@ namespace Cribbage.Screens.Dialogs
                         if (newName[i] < 128)
                             builder.Append(newName[i]);
                     }
-                    newName = builder.ToString();
+                    // Spaces at front and end are trimmed once the removed characters are gone.
+                    newName = builder.ToString().Trim();
                     
                     // Truncate names longer than our limit
                     if (newName.Length > 12)

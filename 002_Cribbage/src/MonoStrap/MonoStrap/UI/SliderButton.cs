@@ -213,8 +213,12 @@ namespace MonoStrap.MonoStrap.UI
 
         public void SetPercentValue(float percent)
         {
-            // Sets only Y and does not clamp, so percent should be between 0 and 1.
-            currentSliderPos.Y = Center.Y - Size / 2f + (Size * percent);
+            // Sets only the slider's own axis and does not clamp, so percent should be between 0
+            // and 1.
+            if (IsVertical)
+                currentSliderPos.Y = Center.Y - Size / 2f + (Size * percent);
+            else
+                currentSliderPos.X = Center.X - Size / 2f + (Size * percent);
         }
 
         public void SetValue(int min, int max, int value)
