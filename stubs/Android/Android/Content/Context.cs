@@ -129,5 +129,25 @@ namespace Android.Content
                 }
             }
         }
+
+        /// <summary>
+        /// Stand-in: nothing broadcasts by itself; the host (or a test) sends a system broadcast, such
+        /// as the screen turning off, to the receivers registered here for its action.
+        /// </summary>
+        public void SendBroadcast(Intent intent)
+        {
+            List<KeyValuePair<BroadcastReceiver, IntentFilter>> registered;
+            lock (receivers)
+            {
+                registered = new List<KeyValuePair<BroadcastReceiver, IntentFilter>>(receivers);
+            }
+            foreach (var pair in registered)
+            {
+                if (pair.Value.HasAction(intent.Action))
+                {
+                    pair.Key.OnReceive(this, intent);
+                }
+            }
+        }
     }
 }

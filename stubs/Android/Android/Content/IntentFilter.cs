@@ -1,14 +1,25 @@
-// Stand-in for Android's IntentFilter: the actions a receiver listens to (no broadcast is sent here).
+// Stand-in for Android's IntentFilter: the actions a receiver listens to.
+using System.Collections.Generic;
+
 namespace Android.Content
 {
     public class IntentFilter : Java.Lang.Object
     {
+        readonly List<string> actions = new List<string>();
+
         public IntentFilter(string action)
         {
+            actions.Add(action);
         }
 
         public void AddAction(string action)
         {
+            actions.Add(action);
+        }
+
+        public bool HasAction(string action)
+        {
+            return actions.Contains(action);
         }
     }
 }

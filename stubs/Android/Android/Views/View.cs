@@ -146,6 +146,14 @@ namespace Android.Views
             IsAttachedToWindow = false;
         }
 
+        /// <summary>
+        /// Stand-in: the window's visibility changes only when the host (or a test) says so.
+        /// </summary>
+        public virtual void DispatchWindowVisibilityChanged(ViewStates visibility)
+        {
+            OnWindowVisibilityChanged(visibility);
+        }
+
         public class LayoutChangeEventArgs : EventArgs
         {
             public LayoutChangeEventArgs(int left, int top, int right, int bottom, int oldLeft, int oldTop, int oldRight, int oldBottom)

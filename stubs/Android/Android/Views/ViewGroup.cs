@@ -106,6 +106,15 @@ namespace Android.Views
             base.DispatchDetachedFromWindow();
         }
 
+        public override void DispatchWindowVisibilityChanged(ViewStates visibility)
+        {
+            base.DispatchWindowVisibilityChanged(visibility);
+            foreach (View child in children.ToArray())
+            {
+                child.DispatchWindowVisibilityChanged(visibility);
+            }
+        }
+
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
