@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Android.App;
 using Android.Content;
@@ -162,6 +163,27 @@ namespace Wombat.Tests
             Assert.Equal("market://details?id=com.example.solitaire", Context.StartedIntents.Last().Data.ToString());
             WombatServerFixture.WaitUntil(() => fixture.Server.Received("click").Any(r => r["ad"] == "10"));
             Assert.DoesNotContain(fixture.Server.Received("session"), r => string.IsNullOrEmpty(r["appkey"]));
+        }
+
+        [Fact]
+        public void AdViewShownAgainAfterBeingHiddenPausesItsRequestsWhileTheScreenIsOff()
+        {
+            var host = new Activity();
+            var banner = new WombatAdView(host) { WombatAdType = WombatAdType.Web250x125 };
+            string type = ((int)WombatAdType.Web250x125).ToString();
+            Func<int> requests = () => fixture.Server.Received("adrequest").Count(r => r["type"] == type);
+            host.SetContentView(banner);
+            WombatServerFixture.WaitUntil(() => requests() == 1);
+
+            banner.DispatchWindowVisibilityChanged(ViewStates.Invisible);
+            banner.DispatchWindowVisibilityChanged(ViewStates.Visible);
+            WombatServerFixture.WaitUntil(() => requests() == 2);
+
+            // Screen off stops the requests; unlocking starts them again with a request at once.
+            Application.Context.SendBroadcast(new Intent { Action = Intent.ActionScreenOff });
+            Application.Context.SendBroadcast(new Intent { Action = Intent.ActionUserPresent });
+            WombatServerFixture.WaitUntil(() => requests() == 3);
+            banner.DispatchWindowVisibilityChanged(ViewStates.Gone);
         }
     }
 }

@@ -116,8 +116,8 @@ namespace WombatXamarin
         }
 
         /// <summary>
-        /// Visible resumes requests. Gone also destroys both child ad views. Any other state only
-        /// pauses, keeping the views for reuse.
+        /// Visible resumes requests and listens to the screen again. Gone also destroys both child
+        /// ad views. Any other state only pauses, keeping the views for reuse.
         /// </summary>
         protected override void OnWindowVisibilityChanged(ViewStates visibility)
         {
@@ -125,6 +125,7 @@ namespace WombatXamarin
             if (visibility == ViewStates.Visible)
             {
                 StartAdRequests();
+                RegisterScreenStateBroadcastReceiver();
             }
             else if (visibility == ViewStates.Gone)
             {
