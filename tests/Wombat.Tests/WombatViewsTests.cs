@@ -75,6 +75,23 @@ namespace Wombat.Tests
         }
 
         [Fact]
+        public void PromoTileMovedToAnotherParentStillShowsTheTopPromo()
+        {
+            var tile = new WombatPromoView(fixture.Host);
+            var first = new RelativeLayout(fixture.Host);
+            var second = new RelativeLayout(fixture.Host);
+            var root = new LinearLayout(fixture.Host);
+            root.AddView(first, new ViewGroup.LayoutParams(200, 200));
+            root.AddView(second, new ViewGroup.LayoutParams(200, 200));
+            first.AddView(tile, new RelativeLayout.LayoutParams(200, 200));
+            fixture.Host.SetContentView(root);
+
+            first.RemoveView(tile);
+            second.AddView(tile, new RelativeLayout.LayoutParams(200, 200));
+            Assert.Equal(200, ((BitmapDrawable)Child<ImageView>(tile)?.Drawable)?.Bitmap.Width);
+        }
+
+        [Fact]
         public void PromoActivityPagesThePromosLogsViewsAndOpensTheStoreFromTheInstallButton()
         {
             WombatPromoActivity activity = StartPromoActivity(102);

@@ -51,9 +51,9 @@ namespace WombatXamarin
         {
             base.OnAttachedToWindow();
 
-            // Built only on the first attach. A later reattach skips this block because
-            // gridImageView is still set, even though detach removed every child.
-            if (gridImageView == null)
+            // Built on the first attach, and again on a reattach, since detach removed every
+            // child and stopped listening for promo updates.
+            if (gridImageView == null || ChildCount == 0)
             {
                 gridImageView = new ImageView(parentActivity);
                 topPromo = WombatPromoLib.GetTopPromoResult();
