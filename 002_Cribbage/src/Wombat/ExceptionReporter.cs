@@ -38,9 +38,8 @@ namespace Wombat
 
             if (WombatLib.ErrorReportingState.RethrowExceptionToOS)
             {
-                // "throw e" resets the stack trace of e. The full trace was already captured in
-                // the report above.
-                throw e;
+                // Rethrown with the stack trace e was thrown with.
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e).Throw();
             }
         }
 
