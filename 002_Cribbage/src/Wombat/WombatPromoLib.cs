@@ -725,7 +725,7 @@ namespace Wombat
                 // Rounding each share can make the total miss 100. The fallback after the loop
                 // catches any target left over.
                 target -= (int)Math.Round(Math.Exp(((double)-promo.priority) / 10) / totalExp * 100);
-                if (target <= 0)
+                if (target < 0)
                 {
                     return promo;
                 }
