@@ -56,7 +56,8 @@ namespace Wombat
         /// </summary>
         static List<PromoResult> deleteablePromos = new List<PromoResult>();
 
-        static System.Random rand = new System.Random();
+        // Thread-safe: the log tasks draw from it on pool threads while callers draw too.
+        static System.Random rand = System.Random.Shared;
 
         /// <summary>
         /// Raised once for each promo that becomes ready. It runs on whatever thread the processing
