@@ -108,7 +108,7 @@ namespace Wombat.Tests
             // The data's rect [240, 290, 160, 50] on the 640x360 image, fitted to the 1280x720 screen.
             var place = (RelativeLayout.LayoutParams)button.LayoutParameters;
             Assert.Equal(new[] { 480, 580, 320, 100 }, new[] { place.LeftMargin, place.TopMargin, place.Width, place.Height });
-            WombatServerFixture.WaitUntil(() => Logged("view", "101") && Logged("view", "102"));
+            WombatServerFixture.WaitUntil(() => Logged("view", "102"));
 
             rightArrow.PerformClick();
             Assert.Equal(2, Pager(activity).CurrentItem);
@@ -121,7 +121,7 @@ namespace Wombat.Tests
             Button install = Child<Button>(CurrentPage(activity));
             Assert.Equal("Play Solitaire", install.Text);
             install.PerformClick();
-            WombatServerFixture.WaitUntil(() => Logged("click", "101") && fixture.Server.Received("click").Any(r => r["promo"] == "101"));
+            WombatServerFixture.WaitUntil(() => Logged("view", "101") && Logged("click", "101") && fixture.Server.Received("click").Any(r => r["promo"] == "101"));
             Assert.Equal("market://details?id=com.example.solitaire", Context.StartedIntents.Last().Data.ToString());
         }
 

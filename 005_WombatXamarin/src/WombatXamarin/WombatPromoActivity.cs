@@ -115,9 +115,9 @@ namespace WombatXamarin
             // Log view
             if (promoCache != null && promoCache.Count > 0)
             {
-                // PageSelected does not fire for the initial page, so the first promo's view is
-                // logged here by hand.
-                WombatPromoLib.LogPromoView(promoCache[0]);
+                // PageSelected does not fire for the initial page, so the view of the promo shown
+                // first, the requested one or else the first, is logged here by hand.
+                WombatPromoLib.LogPromoView(promoCache.FirstOrDefault(p => p.id == Intent.GetLongExtra(EXTRA_PROMO_ID, -1)) ?? promoCache[0]);
             }
 
             // Try to set to desired promo
@@ -127,8 +127,8 @@ namespace WombatXamarin
                 PromoResult initialPromo = promoCache.FirstOrDefault(p => p.id == Intent.GetLongExtra(EXTRA_PROMO_ID, -1));
                 if (initialPromo != null)
                 {
-                    // Jumping without animation raises PageSelected, which logs a view of that
-                    // promo too.
+                    // Jumping without animation raises PageSelected, whose view of that promo
+                    // LogPromoView skips, as it was logged above.
                     viewPager.SetCurrentItem(promoCache.IndexOf(initialPromo), false);
                 }
             }
