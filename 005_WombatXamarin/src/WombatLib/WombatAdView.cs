@@ -324,10 +324,23 @@ namespace WombatXamarin
                 // Set before the download starts, so a network-ad failure during the download does
                 // not start a second load.
                 showingWombat = true;
-                Bitmap bm;
-                using (var webRequest = await WebRequest.Create(adData.ImageUrl).GetResponseAsync())
-                using (var stream = webRequest.GetResponseStream())
-                    bm = await BitmapFactory.DecodeStreamAsync(stream);
+                Bitmap bm = null;
+                try
+                {
+                    using (var webRequest = await WebRequest.Create(adData.ImageUrl).GetResponseAsync())
+                    using (var stream = webRequest.GetResponseStream())
+                        bm = await BitmapFactory.DecodeStreamAsync(stream);
+                }
+                catch (Exception)
+                {
+                }
+                // A failed download or decode clears the flag, so a later response or network-ad
+                // failure tries again.
+                if (bm == null)
+                {
+                    showingWombat = false;
+                    return;
+                }
 
                 Bitmap img1 = Bitmap.CreateBitmap(bm.Width, bm.Height / 2, bm.GetConfig());
                 var bc1 = new Canvas(img1);
