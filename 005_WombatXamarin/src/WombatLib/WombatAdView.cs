@@ -356,6 +356,11 @@ namespace WombatXamarin
 
                 ((Activity)this.Context).RunOnUiThread(() =>
                 {
+                    // A hideWombat during the download leaves this stale image unshown.
+                    if (!showingWombat)
+                    {
+                        return;
+                    }
                     if (wombatImageView == null)
                     {
                         wombatImageView = new ImageView(parentActivity);
