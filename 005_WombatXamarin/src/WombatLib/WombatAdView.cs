@@ -47,6 +47,8 @@ namespace WombatXamarin
 
         private AdData adData;
         private System.Timers.Timer adRequestTimer = null;
+        // Kept so it is not collected before it fires; disposed when the next house ad replaces it.
+        private System.Threading.Timer transitionTimer;
         private Activity parentActivity;
         private ImageView wombatImageView;
         private AdLayout amazonAdView;
@@ -376,7 +378,8 @@ namespace WombatXamarin
                     wombatImageView.SetImageDrawable(anim);
 
                     //Animate the Imageview after 15 seconds
-                    new System.Threading.Timer((a) =>
+                    transitionTimer?.Dispose();
+                    transitionTimer = new System.Threading.Timer((a) =>
                     {
                         ((Activity)this.Context).RunOnUiThread(() =>
                         {
