@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Android.App;
 using Android.Content;
@@ -74,6 +75,23 @@ namespace Wombat.Tests
         }
 
         [Fact]
+        public void PromoTileMovedToAnotherParentStillShowsTheTopPromo()
+        {
+            var tile = new WombatPromoView(fixture.Host);
+            var first = new RelativeLayout(fixture.Host);
+            var second = new RelativeLayout(fixture.Host);
+            var root = new LinearLayout(fixture.Host);
+            root.AddView(first, new ViewGroup.LayoutParams(200, 200));
+            root.AddView(second, new ViewGroup.LayoutParams(200, 200));
+            first.AddView(tile, new RelativeLayout.LayoutParams(200, 200));
+            fixture.Host.SetContentView(root);
+
+            first.RemoveView(tile);
+            second.AddView(tile, new RelativeLayout.LayoutParams(200, 200));
+            Assert.Equal(200, ((BitmapDrawable)Child<ImageView>(tile)?.Drawable)?.Bitmap.Width);
+        }
+
+        [Fact]
         public void PromoActivityPagesThePromosLogsViewsAndOpensTheStoreFromTheInstallButton()
         {
             WombatPromoActivity activity = StartPromoActivity(102);
@@ -90,7 +108,7 @@ namespace Wombat.Tests
             // The data's rect [240, 290, 160, 50] on the 640x360 image, fitted to the 1280x720 screen.
             var place = (RelativeLayout.LayoutParams)button.LayoutParameters;
             Assert.Equal(new[] { 480, 580, 320, 100 }, new[] { place.LeftMargin, place.TopMargin, place.Width, place.Height });
-            WombatServerFixture.WaitUntil(() => Logged("view", "101") && Logged("view", "102"));
+            WombatServerFixture.WaitUntil(() => Logged("view", "102"));
 
             rightArrow.PerformClick();
             Assert.Equal(2, Pager(activity).CurrentItem);
@@ -103,7 +121,7 @@ namespace Wombat.Tests
             Button install = Child<Button>(CurrentPage(activity));
             Assert.Equal("Play Solitaire", install.Text);
             install.PerformClick();
-            WombatServerFixture.WaitUntil(() => Logged("click", "101") && fixture.Server.Received("click").Any(r => r["promo"] == "101"));
+            WombatServerFixture.WaitUntil(() => Logged("view", "101") && Logged("click", "101") && fixture.Server.Received("click").Any(r => r["promo"] == "101"));
             Assert.Equal("market://details?id=com.example.solitaire", Context.StartedIntents.Last().Data.ToString());
         }
 
@@ -162,6 +180,27 @@ namespace Wombat.Tests
             Assert.Equal("market://details?id=com.example.solitaire", Context.StartedIntents.Last().Data.ToString());
             WombatServerFixture.WaitUntil(() => fixture.Server.Received("click").Any(r => r["ad"] == "10"));
             Assert.DoesNotContain(fixture.Server.Received("session"), r => string.IsNullOrEmpty(r["appkey"]));
+        }
+
+        [Fact]
+        public void AdViewShownAgainAfterBeingHiddenPausesItsRequestsWhileTheScreenIsOff()
+        {
+            var host = new Activity();
+            var banner = new WombatAdView(host) { WombatAdType = WombatAdType.Web250x125 };
+            string type = ((int)WombatAdType.Web250x125).ToString();
+            Func<int> requests = () => fixture.Server.Received("adrequest").Count(r => r["type"] == type);
+            host.SetContentView(banner);
+            WombatServerFixture.WaitUntil(() => requests() == 1);
+
+            banner.DispatchWindowVisibilityChanged(ViewStates.Invisible);
+            banner.DispatchWindowVisibilityChanged(ViewStates.Visible);
+            WombatServerFixture.WaitUntil(() => requests() == 2);
+
+            // Screen off stops the requests; unlocking starts them again with a request at once.
+            Application.Context.SendBroadcast(new Intent { Action = Intent.ActionScreenOff });
+            Application.Context.SendBroadcast(new Intent { Action = Intent.ActionUserPresent });
+            WombatServerFixture.WaitUntil(() => requests() == 3);
+            banner.DispatchWindowVisibilityChanged(ViewStates.Gone);
         }
     }
 }

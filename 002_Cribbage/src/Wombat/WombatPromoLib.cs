@@ -56,7 +56,8 @@ namespace Wombat
         /// </summary>
         static List<PromoResult> deleteablePromos = new List<PromoResult>();
 
-        static System.Random rand = new System.Random();
+        // Thread-safe: the log tasks draw from it on pool threads while callers draw too.
+        static System.Random rand = System.Random.Shared;
 
         /// <summary>
         /// Raised once for each promo that becomes ready. It runs on whatever thread the processing
@@ -725,7 +726,7 @@ namespace Wombat
                 // Rounding each share can make the total miss 100. The fallback after the loop
                 // catches any target left over.
                 target -= (int)Math.Round(Math.Exp(((double)-promo.priority) / 10) / totalExp * 100);
-                if (target <= 0)
+                if (target < 0)
                 {
                     return promo;
                 }

@@ -47,6 +47,8 @@ namespace WombatXamarin
 
         private AdData adData;
         private System.Timers.Timer adRequestTimer = null;
+        // Kept so it is not collected before it fires; disposed when the next house ad replaces it.
+        private System.Threading.Timer transitionTimer;
         private Activity parentActivity;
         private ImageView wombatImageView;
         private AdLayout amazonAdView;
@@ -116,8 +118,8 @@ namespace WombatXamarin
         }
 
         /// <summary>
-        /// Visible resumes requests. Gone also destroys both child ad views. Any other state only
-        /// pauses, keeping the views for reuse.
+        /// Visible resumes requests and listens to the screen again. Gone also destroys both child
+        /// ad views. Any other state only pauses, keeping the views for reuse.
         /// </summary>
         protected override void OnWindowVisibilityChanged(ViewStates visibility)
         {
@@ -125,6 +127,7 @@ namespace WombatXamarin
             if (visibility == ViewStates.Visible)
             {
                 StartAdRequests();
+                RegisterScreenStateBroadcastReceiver();
             }
             else if (visibility == ViewStates.Gone)
             {
@@ -323,10 +326,23 @@ namespace WombatXamarin
                 // Set before the download starts, so a network-ad failure during the download does
                 // not start a second load.
                 showingWombat = true;
-                Bitmap bm;
-                using (var webRequest = await WebRequest.Create(adData.ImageUrl).GetResponseAsync())
-                using (var stream = webRequest.GetResponseStream())
-                    bm = await BitmapFactory.DecodeStreamAsync(stream);
+                Bitmap bm = null;
+                try
+                {
+                    using (var webRequest = await WebRequest.Create(adData.ImageUrl).GetResponseAsync())
+                    using (var stream = webRequest.GetResponseStream())
+                        bm = await BitmapFactory.DecodeStreamAsync(stream);
+                }
+                catch (Exception)
+                {
+                }
+                // A failed download or decode clears the flag, so a later response or network-ad
+                // failure tries again.
+                if (bm == null)
+                {
+                    showingWombat = false;
+                    return;
+                }
 
                 Bitmap img1 = Bitmap.CreateBitmap(bm.Width, bm.Height / 2, bm.GetConfig());
                 var bc1 = new Canvas(img1);
@@ -342,6 +358,11 @@ namespace WombatXamarin
 
                 ((Activity)this.Context).RunOnUiThread(() =>
                 {
+                    // A hideWombat during the download leaves this stale image unshown.
+                    if (!showingWombat)
+                    {
+                        return;
+                    }
                     if (wombatImageView == null)
                     {
                         wombatImageView = new ImageView(parentActivity);
@@ -357,7 +378,8 @@ namespace WombatXamarin
                     wombatImageView.SetImageDrawable(anim);
 
                     //Animate the Imageview after 15 seconds
-                    new System.Threading.Timer((a) =>
+                    transitionTimer?.Dispose();
+                    transitionTimer = new System.Threading.Timer((a) =>
                     {
                         ((Activity)this.Context).RunOnUiThread(() =>
                         {
