@@ -112,19 +112,20 @@ namespace WombatXamarin
             // Set as content view
             SetContentView(layout);
 
+            // Unlike the check below, this runs without a null check on promoCache. With no
+            // matching extra the id is -1, nothing matches, and the pager stays on page 0.
+            PromoResult initialPromo = promoCache.FirstOrDefault(p => p.id == Intent.GetLongExtra(EXTRA_PROMO_ID, -1));
+
             // Log view
             if (promoCache != null && promoCache.Count > 0)
             {
                 // PageSelected does not fire for the initial page, so the view of the promo shown
                 // first, the requested one or else the first, is logged here by hand.
-                WombatPromoLib.LogPromoView(promoCache.FirstOrDefault(p => p.id == Intent.GetLongExtra(EXTRA_PROMO_ID, -1)) ?? promoCache[0]);
+                WombatPromoLib.LogPromoView(initialPromo ?? promoCache[0]);
             }
 
             // Try to set to desired promo
             {
-                // Unlike the check above, this runs without a null check on promoCache. With no
-                // matching extra the id is -1, nothing matches, and the pager stays on page 0.
-                PromoResult initialPromo = promoCache.FirstOrDefault(p => p.id == Intent.GetLongExtra(EXTRA_PROMO_ID, -1));
                 if (initialPromo != null)
                 {
                     // Jumping without animation raises PageSelected, whose view of that promo
