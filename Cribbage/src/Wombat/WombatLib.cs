@@ -13,7 +13,7 @@ namespace Wombat
     /// <summary>
     /// The members the game calls: the start with its options and handlers, the session's state,
     /// the server's addresses, store links, push notifications and the platform's log and alerts.
-    /// The session, house-ad and experiment core is in 005's WombatLib.cs.
+    /// The session, house-ad and experiment core is in WombatXamarin's WombatLib.cs.
     /// </summary>
     public static partial class WombatLib
     {
