@@ -24,7 +24,6 @@ namespace JavaSdks.Immersion
         const string Version = "v2.0.68.4";
 
         // The binding names these opaque static ints; they are declared so that its lookups find them, and hold
-
         // no behaviour.
 
         public static int B044604460446ццц;

@@ -16,7 +16,6 @@ namespace JavaSdks.Immersion
         public const int HeaderLength = 23;
 
         // The binding names these opaque static ints; they are declared so that its lookups find them, and hold
-
         // no behaviour.
 
         public static int B042104210421С04210421;

@@ -42,7 +42,6 @@ namespace JavaSdks.Immersion
         };
 
         // The binding names these opaque static ints; they are declared so that its lookups find them, and hold
-
         // no behaviour.
 
         public static int B04170417ЗЗЗЗ;
