@@ -25,10 +25,10 @@ namespace AdsExample
             tracker.Stop();
             Console.WriteLine("Tracker " + MoatTracker.VungleId + " ran through a 30 s video");
 
-            var port = new TcpListener(IPAddress.Loopback, 0);
-            port.Start();
-            var site = "http://localhost:" + ((IPEndPoint)port.LocalEndpoint).Port + "/";
-            port.Stop();
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var site = "http://localhost:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
+            listener.Stop();
             var server = new HttpListener();
             server.Prefixes.Add(site);
             server.Start();
@@ -36,9 +36,9 @@ namespace AdsExample
             {
                 for (int i = 0; i < 2; i++)
                 {
-                    var request = server.GetContext();
-                    request.Response.StatusCode = request.Request.RawUrl == "/impression" ? 204 : 404;
-                    request.Response.Close();
+                    var context = server.GetContext();
+                    context.Response.StatusCode = context.Request.RawUrl == "/impression" ? 204 : 404;
+                    context.Response.Close();
                 }
             }).Start();
             var failed = new VungleAnalytics(new VungleApiClient()).Ping(new[] { site + "impression", site + "unknown" });
