@@ -72,13 +72,13 @@ namespace GameCore
             {
                 case AIDifficulty.Easy:
                     {
-                        var l = new List<Move>();
+                        var moves = new List<Move>();
                         // Both moves use source index 0 because applying the first move removes
                         // hand card 0 and shifts the old card 1 down to index 0.
-                        l.Add(new Move(PlacmentType.Hand, PlacmentType.Crib, 0, table.Crib.Cards.Count, Index));
-                        l.Add(new Move(PlacmentType.Hand, PlacmentType.Crib, 1, table.Crib.Cards.Count, Index));
+                        moves.Add(new Move(PlacmentType.Hand, PlacmentType.Crib, 0, table.Crib.Cards.Count, Index));
+                        moves.Add(new Move(PlacmentType.Hand, PlacmentType.Crib, 1, table.Crib.Cards.Count, Index));
 
-                        return l;
+                        return moves;
                     }
                     case AIDifficulty.Medium:
                     {
@@ -94,17 +94,17 @@ namespace GameCore
                         if (toCrib2 > toCrib1)
                             toCrib2--;
 
-                        var l = new List<Move>();
-                        l.Add(new Move(PlacmentType.Hand, PlacmentType.Crib, toCrib1, table.Crib.Cards.Count, Index));
-                        l.Add(new Move(PlacmentType.Hand, PlacmentType.Crib, toCrib2, table.Crib.Cards.Count + 1, Index));
+                        var moves = new List<Move>();
+                        moves.Add(new Move(PlacmentType.Hand, PlacmentType.Crib, toCrib1, table.Crib.Cards.Count, Index));
+                        moves.Add(new Move(PlacmentType.Hand, PlacmentType.Crib, toCrib2, table.Crib.Cards.Count + 1, Index));
 
-                        return l;
+                        return moves;
                     }
                     case AIDifficulty.Hard:
                     {
                         // Вычисление лучшего набора карт для на руках из 4 карт
                         var deck = DeckGenerator.GenerateDeck().Cards.Where(card => !Cards.Contains(card)).ToList();
-                        int bestRank = 0;
+                        int bestScore = 0;
                         CardGroup bestGroup = null;
 
                         for (int i = 0; i < deck.Count; i++)
@@ -112,16 +112,16 @@ namespace GameCore
                             // Each candidate is a 4-card subset of a clone of the hand, so adding
                             // the cut card to the best subset leaves the player's own cards
                             // untouched.
-                            foreach(var sc0 in ScoreCalculator.Combinations(CardGroup.Clone(this).Cards.ToArray(), 0, 4))
+                            foreach(var subset in ScoreCalculator.Combinations(CardGroup.Clone(this).Cards.ToArray(), 0, 4))
                             {
-                                int rank = scoreCalculator.GetScoreFromMoveResults(scoreCalculator.CountShowCards(sc0, deck[i], false));
+                                int score = scoreCalculator.GetScoreFromMoveResults(scoreCalculator.CountShowCards(subset, deck[i], false));
                                 // Only a strictly higher score replaces the best, so a tie keeps
                                 // the earlier subset; if nothing scores above zero, bestGroup
                                 // stays null and the lookup below throws.
-                                if (rank > bestRank)
+                                if (score > bestScore)
                                 {
-                                    bestRank = rank;
-                                    bestGroup = sc0;
+                                    bestScore = score;
+                                    bestGroup = subset;
                                     // The stored subset gets the cut card added, making it 5
                                     // cards; this extra card is absent from the hand, so the
                                     // filter below is unaffected.
@@ -130,7 +130,7 @@ namespace GameCore
                             }
                         }
 
-                        var ToCrib = new List<Card>();
+                        var toCrib = new List<Card>();
 
                         // 2-х худших карты к прикупу
                         foreach (var card in Cards)
@@ -138,23 +138,23 @@ namespace GameCore
                             // Hand cards missing from the best subset go to the crib; with a
                             // 6-card hand exactly two remain.
                             if (!bestGroup.Cards.Any(s => s.Rank == card.Rank && s.Suit == card.Suit))
-                                ToCrib.Add(card);
+                                toCrib.Add(card);
                         }
 
-                        int moveFrom = Cards.IndexOf(ToCrib[0]);
-                        int moveTo = Cards.IndexOf(ToCrib[1]);
+                        int firstIndex = Cards.IndexOf(toCrib[0]);
+                        int secondIndex = Cards.IndexOf(toCrib[1]);
 
                         // Removing the first card shifts every later card down one, so a second
                         // index above the first drops by one: hand indices 1 and 4 become moves
                         // from 1 and then 3.
-                        if (moveTo > moveFrom)
-                            moveTo--;
+                        if (secondIndex > firstIndex)
+                            secondIndex--;
 
-                        var l = new List<Move>();
-                        l.Add(new Move(PlacmentType.Hand, PlacmentType.Crib, moveFrom, table.Crib.Cards.Count, Index));
-                        l.Add(new Move(PlacmentType.Hand, PlacmentType.Crib, moveTo, table.Crib.Cards.Count + 1, Index));
+                        var moves = new List<Move>();
+                        moves.Add(new Move(PlacmentType.Hand, PlacmentType.Crib, firstIndex, table.Crib.Cards.Count, Index));
+                        moves.Add(new Move(PlacmentType.Hand, PlacmentType.Crib, secondIndex, table.Crib.Cards.Count + 1, Index));
 
-                        return l;
+                        return moves;
                     }
             }
 
@@ -191,8 +191,8 @@ namespace GameCore
                                 var tableClone = CardGroup.Clone(table.TableCards);
                                 tableClone.AddCard(Cards[m.SourceIndex]);
 
-                                var rece = scoreCalculator.CountTableCards(tableClone);
-                                int calcScore = scoreCalculator.GetScoreFromMoveResults(rece);
+                                var results = scoreCalculator.CountTableCards(tableClone);
+                                int calcScore = scoreCalculator.GetScoreFromMoveResults(results);
 
                                 if (calcScore > maxScore)
                                 {
@@ -221,8 +221,8 @@ namespace GameCore
                                 var tableClone = CardGroup.Clone(table.TableCards);
                                 tableClone.AddCard(Cards[m.SourceIndex]);
 
-                                var rece = scoreCalculator.CountTableCards(tableClone);
-                                int calcScore = scoreCalculator.GetScoreFromMoveResults(rece);
+                                var results = scoreCalculator.CountTableCards(tableClone);
+                                int calcScore = scoreCalculator.GetScoreFromMoveResults(results);
 
                                 // Only a strictly higher score wins, so when no move scores the
                                 // first allowed move is kept.
