@@ -112,7 +112,7 @@ namespace GameCore
                             // Each candidate is a 4-card subset of a clone of the hand, so adding
                             // the cut card to the best subset leaves the player's own cards
                             // untouched.
-                            foreach(var subset in ScoreCalculator.Combinations(CardGroup.Clone(this).Cards.ToArray(), 0, 4))
+                            foreach(var subset in ScoreCalculator.Combinations(CardGroup.Clone(this).Cards.ToArray(), 0, GameConst.PLAYER_CARDS_AFTER_CRIB))
                             {
                                 int score = scoreCalculator.GetScoreFromMoveResults(scoreCalculator.CountShowCards(subset, deck[i], false));
                                 // Only a strictly higher score replaces the best, so a tie keeps
