@@ -57,10 +57,10 @@ namespace GameCore
         /// <summary>
         /// Copies rank and suit only, so the copy is face up and not selected.
         /// </summary>
-        public Card(Card clone)
+        public Card(Card source)
         {
-            Rank = clone.Rank;
-            Suit = clone.Suit;
+            Rank = source.Rank;
+            Suit = source.Suit;
         }
 
         public Card(Rank rank, Suit suit)
@@ -153,17 +153,17 @@ namespace GameCore
 
         public static Card GetCardFromString(string serializationContent)
         {
-            var sc = serializationContent.Split(';');
+            var fields = serializationContent.Split(';');
 
             // Indices are looked up in Rank.Ranks and Suit.Suits, so a saved game depends on those
             // lists keeping their order.
-            var cardRank = Rank.Ranks[Convert.ToInt32(sc[0])];
-            var cardSuit = Suit.Suits[Convert.ToInt32(sc[1])];
+            var cardRank = Rank.Ranks[Convert.ToInt32(fields[0])];
+            var cardSuit = Suit.Suits[Convert.ToInt32(fields[1])];
 
             var card = new Card(cardRank, cardSuit);
 
-            card.IsFaceDown = Convert.ToBoolean(sc[2]);
-            card.Selected = Convert.ToBoolean(sc[3]);
+            card.IsFaceDown = Convert.ToBoolean(fields[2]);
+            card.Selected = Convert.ToBoolean(fields[3]);
 
             return card;
         }
