@@ -51,15 +51,15 @@ namespace GameCore
 
         public static Move GetFromString(string content)
         {
-            var sc = content.Split(';');
+            var fields = content.Split(';');
 
             // Enum values are parsed back from their integers, so renumbering PlacmentType breaks
             // saved moves.
-            return new Move((PlacmentType)Convert.ToInt32(sc[0]),
-                            (PlacmentType)Convert.ToInt32(sc[1]),
-                            Convert.ToInt32(sc[2]),
-                            Convert.ToInt32(sc[3]),
-                            Convert.ToInt32(sc[4]));
+            return new Move((PlacmentType)Convert.ToInt32(fields[0]),
+                            (PlacmentType)Convert.ToInt32(fields[1]),
+                            Convert.ToInt32(fields[2]),
+                            Convert.ToInt32(fields[3]),
+                            Convert.ToInt32(fields[4]));
         }
     }
 }
