@@ -44,9 +44,9 @@ namespace GameCore
             // by semicolons; GetFromString reads them back in this order.
             return String.Format("{0};{1};{2};{3};{4}", Convert.ToInt32(Source),
                                 Convert.ToInt32(Target),
-                                Convert.ToInt32(SourceIndex),
-                                Convert.ToInt32(TargetIndex),
-                                Convert.ToInt32(PlayerIndex));
+                                SourceIndex,
+                                TargetIndex,
+                                PlayerIndex);
         }
 
         public static Move GetFromString(string content)
