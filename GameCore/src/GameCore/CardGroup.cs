@@ -189,13 +189,13 @@ namespace GameCore
         /// </summary>
         public static CardGroup Clone(CardGroup toClone)
         {
-            var c = new CardGroup();
+            var clone = new CardGroup();
             foreach (Card card in toClone.Cards)
             {
-                c.AddCard(new Card(card.Rank, card.Suit));
+                clone.AddCard(new Card(card.Rank, card.Suit));
             }
 
-            return c;
+            return clone;
         }        
     }
 }
