@@ -303,21 +303,21 @@ namespace GameCore
 		/// </summary>
 		public List<CardGroup> GetStraights ( Dictionary<int , List<CardGroup>> allCombnations )
 		{
-			var straights5 = allCombnations [5].Where ( IsLastCardsStright ).ToList ();
-			if ( straights5.Count > 0 )
+			var straights = allCombnations [5].Where ( IsLastCardsStright ).ToList ();
+			if ( straights.Count > 0 )
 			{
-				return straights5;
+				return straights;
 			}
 
-			straights5.AddRange ( allCombnations[4].Where (IsLastCardsStright));
-			if ( straights5.Count > 0 )
+			straights.AddRange ( allCombnations[4].Where (IsLastCardsStright));
+			if ( straights.Count > 0 )
 			{
-				return straights5;
+				return straights;
 			}
 
-			straights5.AddRange ( allCombnations [3].Where ( IsLastCardsStright ));
+			straights.AddRange ( allCombnations [3].Where ( IsLastCardsStright ));
 
-			return straights5;
+			return straights;
 		}
 
 		public CardGroup GetStraight ( CardGroup cardsGroup)
@@ -412,20 +412,20 @@ namespace GameCore
 			var cardGroupComb = new List<CardGroup> ();
 			if (combinationLenght == 2)
 			{
-				int num = 0;
+				int groupIndex = 0;
 				for (int i = startingIndex; i < array.Length; i++)
 				{
 					for (int j = i + 1; j < array.Length; j++)
 					{
 						cardGroupComb.Add(new CardGroup());
-						cardGroupComb [num].AddCard(array [i]);
+						cardGroupComb [groupIndex].AddCard(array [i]);
 
-						while (cardGroupComb [num].Cards.Count < combinationLenght) 
+						while (cardGroupComb [groupIndex].Cards.Count < combinationLenght) 
 						{
-							cardGroupComb [num].Cards.Add (array [j]);
+							cardGroupComb [groupIndex].Cards.Add (array [j]);
 						}
 							
-						num++;
+						groupIndex++;
 					}
 				}
 
