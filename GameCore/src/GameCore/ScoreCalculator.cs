@@ -384,15 +384,15 @@ namespace GameCore
 
 
 		/// <summary>
-		/// Maps each size from lowIndex to the card count to every combination of that size. For
-		/// five cards and lowIndex 2 this gives 10, 10, 5 and 1 groups. Fewer cards than lowIndex
+		/// Maps each size from minSize to the card count to every combination of that size. For
+		/// five cards and minSize 2 this gives 10, 10, 5 and 1 groups. Fewer cards than minSize
 		/// gives an empty map.
 		/// </summary>
-		public static Dictionary<int , List<CardGroup>> GetAllCombinations (CardGroup cardGroup , int lowIndex)
+		public static Dictionary<int , List<CardGroup>> GetAllCombinations (CardGroup cardGroup , int minSize)
 		{
 			var combinationsDictionary = new Dictionary<int , List<CardGroup>> (cardGroup.Cards.Count);
 
-			for (int i = lowIndex; i <= cardGroup.Cards.Count; i++) {
+			for (int i = minSize; i <= cardGroup.Cards.Count; i++) {
 				combinationsDictionary.Add (i, new List<CardGroup> ());
 
 				foreach (var group in Combinations(cardGroup.Cards.ToArray(),0 , i).ToList()) {
