@@ -90,13 +90,13 @@ namespace GameCore
 			return resultList;
 		}
 
-		public static string GetStringMoveList (List<MoveResult> moveResult)
+		public static string GetStringMoveList (List<MoveResult> moveResults)
 		{
 			string stringResult = "";
 
-			if (moveResult != null)
+			if (moveResults != null)
 			{
-				foreach (var result in moveResult) 
+				foreach (var result in moveResults) 
 				{
 					// Each move is written as cards x score;type and ends with ','. This means
 					// card text must not contain 'x', ';' or ','.
@@ -126,11 +126,11 @@ namespace GameCore
 				if (!string.IsNullOrEmpty (moveString))
 				{
 					var contents = moveString.Split ('x');
-					var contents2 = contents.Last ().Split (';');
+					var scoreAndType = contents.Last ().Split (';');
 
 					CardGroup group = new CardGroup ( GetCardList (contents [0]));
 
-					MoveResult result = new MoveResult ( Convert.ToInt32( contents2[0]), null, group , (ResultMoveScoreType) Convert.ToInt32(contents2[1]));
+					MoveResult result = new MoveResult ( Convert.ToInt32( scoreAndType[0]), null, group , (ResultMoveScoreType) Convert.ToInt32(scoreAndType[1]));
 
 					moveResultList.Add (result);
 				}
