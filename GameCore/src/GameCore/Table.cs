@@ -54,7 +54,7 @@ namespace GameCore
             TableState = TableState.Init;
         }
 
-        public void StartNewGame(int players)
+        public void StartNewGame(int playerCount)
         {
             Crib = new CardGroup();
             TableCards = new CardGroup();
@@ -63,7 +63,7 @@ namespace GameCore
             Deck = DeckGenerator.GenerateDeck();
             Deck.SetAllFaceDown();
             Deck.Shuffle();
-            for (var i = 0; i < players; i++)
+            for (var i = 0; i < playerCount; i++)
             {
                 Players.Add(new Player { Index = i });
             }
