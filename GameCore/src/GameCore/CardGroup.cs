@@ -158,12 +158,10 @@ namespace GameCore
                                  .All(value => orderedSet[value] - 1 == orderedSet[value - 1]);
             }
 
-            {
-                var set = values.ToList();
+            var set = values.ToList();
 
-                return Enumerable.Range(1, set.Count - 1)
-                                 .All(value => set[value] - 1 == set[value - 1]);
-            }
+            return Enumerable.Range(1, set.Count - 1)
+                             .All(value => set[value] - 1 == set[value - 1]);
         }
 
         public void Sort()
