@@ -158,12 +158,10 @@ namespace GameCore
                                  .All(value => orderedSet[value] - 1 == orderedSet[value - 1]);
             }
 
-            {
-                var set = values.ToList();
+            var set = values.ToList();
 
-                return Enumerable.Range(1, set.Count - 1)
-                                 .All(value => set[value] - 1 == set[value - 1]);
-            }
+            return Enumerable.Range(1, set.Count - 1)
+                             .All(value => set[value] - 1 == set[value - 1]);
         }
 
         public void Sort()
@@ -189,13 +187,13 @@ namespace GameCore
         /// </summary>
         public static CardGroup Clone(CardGroup toClone)
         {
-            var c = new CardGroup();
+            var clone = new CardGroup();
             foreach (Card card in toClone.Cards)
             {
-                c.AddCard(new Card(card.Rank, card.Suit));
+                clone.AddCard(new Card(card.Rank, card.Suit));
             }
 
-            return c;
+            return clone;
         }        
     }
 }

@@ -303,21 +303,21 @@ namespace GameCore
 		/// </summary>
 		public List<CardGroup> GetStraights ( Dictionary<int , List<CardGroup>> allCombnations )
 		{
-			var straights5 = allCombnations [5].Where ( IsLastCardsStright ).ToList ();
-			if ( straights5.Count > 0 )
+			var straights = allCombnations [5].Where ( IsLastCardsStright ).ToList ();
+			if ( straights.Count > 0 )
 			{
-				return straights5;
+				return straights;
 			}
 
-			straights5.AddRange ( allCombnations[4].Where (IsLastCardsStright));
-			if ( straights5.Count > 0 )
+			straights.AddRange ( allCombnations[4].Where (IsLastCardsStright));
+			if ( straights.Count > 0 )
 			{
-				return straights5;
+				return straights;
 			}
 
-			straights5.AddRange ( allCombnations [3].Where ( IsLastCardsStright ));
+			straights.AddRange ( allCombnations [3].Where ( IsLastCardsStright ));
 
-			return straights5;
+			return straights;
 		}
 
 		public CardGroup GetStraight ( CardGroup cardsGroup)
@@ -384,15 +384,15 @@ namespace GameCore
 
 
 		/// <summary>
-		/// Maps each size from lowIndex to the card count to every combination of that size. For
-		/// five cards and lowIndex 2 this gives 10, 10, 5 and 1 groups. Fewer cards than lowIndex
+		/// Maps each size from minSize to the card count to every combination of that size. For
+		/// five cards and minSize 2 this gives 10, 10, 5 and 1 groups. Fewer cards than minSize
 		/// gives an empty map.
 		/// </summary>
-		public static Dictionary<int , List<CardGroup>> GetAllCombinations (CardGroup cardGroup , int lowIndex)
+		public static Dictionary<int , List<CardGroup>> GetAllCombinations (CardGroup cardGroup , int minSize)
 		{
 			var combinationsDictionary = new Dictionary<int , List<CardGroup>> (cardGroup.Cards.Count);
 
-			for (int i = lowIndex; i <= cardGroup.Cards.Count; i++) {
+			for (int i = minSize; i <= cardGroup.Cards.Count; i++) {
 				combinationsDictionary.Add (i, new List<CardGroup> ());
 
 				foreach (var group in Combinations(cardGroup.Cards.ToArray(),0 , i).ToList()) {
@@ -412,20 +412,20 @@ namespace GameCore
 			var cardGroupComb = new List<CardGroup> ();
 			if (combinationLenght == 2)
 			{
-				int num = 0;
+				int groupIndex = 0;
 				for (int i = startingIndex; i < array.Length; i++)
 				{
 					for (int j = i + 1; j < array.Length; j++)
 					{
 						cardGroupComb.Add(new CardGroup());
-						cardGroupComb [num].AddCard(array [i]);
+						cardGroupComb [groupIndex].AddCard(array [i]);
 
-						while (cardGroupComb [num].Cards.Count < combinationLenght) 
+						while (cardGroupComb [groupIndex].Cards.Count < combinationLenght) 
 						{
-							cardGroupComb [num].Cards.Add (array [j]);
+							cardGroupComb [groupIndex].Cards.Add (array [j]);
 						}
 							
-						num++;
+						groupIndex++;
 					}
 				}
 
