@@ -86,7 +86,7 @@ namespace Wombat
             DoesGameSupportLandscapeMode = supportsLandscape;
             WombatLib.abTestId = abTestId;
             applicationKey = appKey;
-            mode = ElbeRexMode.Advertising;
+            mode = WombatMode.Advertising;
             experimentType = null;
             IsSessionReady = false;
             lock (adRequestLock)

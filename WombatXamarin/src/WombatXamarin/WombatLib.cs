@@ -32,7 +32,7 @@ namespace Wombat
         private static List<AdRequestQueueObject> adRequestQueue = new List<AdRequestQueueObject>();
 
         private static WombatState stateData;
-        private static ElbeRexMode mode;
+        private static WombatMode mode;
         private static string applicationKey;
 
         private const int STARTUP_DELAY_MS = 15;
@@ -209,7 +209,7 @@ namespace Wombat
                             }
                         }
 
-                        if (mode == ElbeRexMode.Advertising)
+                        if (mode == WombatMode.Advertising)
                         {
                             List<AdRequestQueueObject> toProcess = null;
                             lock (adRequestLock)
@@ -250,7 +250,7 @@ namespace Wombat
                 // and the invalid id.
                 IsSessionReady = true;
 
-                if (mode == ElbeRexMode.Advertising)
+                if (mode == WombatMode.Advertising)
                 {
                     List<AdRequestQueueObject> toProcess = null;
                     lock (adRequestLock)
@@ -292,7 +292,7 @@ namespace Wombat
             if (WombatLib.applicationKey != applicationKey)
             {
                 WombatLib.applicationKey = applicationKey;
-                WombatLib.mode = ElbeRexMode.Advertising;
+                WombatLib.mode = WombatMode.Advertising;
                 WombatLib.experimentType = experimentStaticType;
                 WombatLib.IsSessionReady = false;
 
@@ -300,7 +300,7 @@ namespace Wombat
             }
         }
 
-        private static void DoInitialize(string applicationKey, ElbeRexMode mode)
+        private static void DoInitialize(string applicationKey, WombatMode mode)
         {
             InitWombatThread();
             

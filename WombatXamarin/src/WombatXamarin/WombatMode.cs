@@ -3,7 +3,7 @@ namespace WombatXamarin
     /// <summary>
     /// Explicit values are set. Keep them stable.
     /// </summary>
-    public enum ElbeRexMode
+    public enum WombatMode
     {
         SessionTracking = 0,
         Advertising = 1,
