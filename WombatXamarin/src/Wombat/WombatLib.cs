@@ -82,7 +82,7 @@ namespace Wombat
                 sb.Append("type="); sb.Append(((int)type).ToString(System.Globalization.CultureInfo.InvariantCulture)); sb.Append("&");
                 sb.Append("nonce="); sb.Append(rand.Next(1000000));
 
-                using (var response = await WebRequest.Create(sb.ToString() as string).GetResponseAsync())
+                using (var response = await WebRequest.Create(sb.ToString()).GetResponseAsync())
                 {
                     using (StreamReader stream = new StreamReader(response.GetResponseStream()))
                     {
@@ -177,7 +177,7 @@ namespace Wombat
                 }
                 sb.Append("&"); sb.Append("nonce="); sb.Append(rand.Next(1000000));
 
-                sessionReq = WebRequest.Create(sb.ToString() as string) as HttpWebRequest;
+                sessionReq = WebRequest.Create(sb.ToString()) as HttpWebRequest;
 
                 using (var response = await sessionReq.GetResponseAsync())
                 {
