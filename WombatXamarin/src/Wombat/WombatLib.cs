@@ -230,7 +230,7 @@ namespace Wombat
                             // receives the error result.
                             foreach (var adRequestQueueObject in toProcess)
                             {
-                                RequestAd(adRequestQueueObject.adDataAction, adRequestQueueObject.customType);
+                                RequestAd(adRequestQueueObject.adDataAction, adRequestQueueObject.adType);
                             }
 
                             if (LoadCrossPromoAds)
@@ -346,12 +346,12 @@ namespace Wombat
         internal class AdRequestQueueObject
         {
             public Action<AdData> adDataAction;
-            public WombatAdType customType;
+            public WombatAdType adType;
 
-            public AdRequestQueueObject(Action<AdData> adDataAction, WombatAdType customType)
+            public AdRequestQueueObject(Action<AdData> adDataAction, WombatAdType adType)
             {
                 this.adDataAction = adDataAction;
-                this.customType = customType;
+                this.adType = adType;
             }
         }
     }
