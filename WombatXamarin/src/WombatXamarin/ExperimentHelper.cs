@@ -21,16 +21,16 @@ namespace WombatXamarin
             // Any reflection error yields only the part built so far.
             try
             {
-                foreach (var name in experimentType.GetRuntimeFields())
+                foreach (var field in experimentType.GetRuntimeFields())
                 {
-                    if (name.IsStatic)
+                    if (field.IsStatic)
                     {
-                        var typeInfoExperimentInfo = name.FieldType.GetTypeInfo();
-                        var Experiment = typeInfoExperimentInfo.GetCustomAttribute<WombatExperimentAttribute>();
+                        var typeInfoExperimentInfo = field.FieldType.GetTypeInfo();
+                        var experiment = typeInfoExperimentInfo.GetCustomAttribute<WombatExperimentAttribute>();
 
-                        if (Experiment != null)
+                        if (experiment != null)
                         {
-                            result += Experiment.ExperimentId +"_";
+                            result += experiment.ExperimentId +"_";
 
                             foreach (var member in typeInfoExperimentInfo.DeclaredMembers)
                             {
@@ -61,18 +61,18 @@ namespace WombatXamarin
             var experimentInfo = new Dictionary<long, FieldInfo>();
             try
             {
-                foreach (var name in experimentType.GetRuntimeFields())
+                foreach (var field in experimentType.GetRuntimeFields())
                 {
-                    if (name.IsStatic)
+                    if (field.IsStatic)
                     {
-                        var typeInfoExperimentInfo = name.FieldType.GetTypeInfo();
+                        var typeInfoExperimentInfo = field.FieldType.GetTypeInfo();
 
                         //if we match the expieriment attribute
-                        var Experiment = typeInfoExperimentInfo.GetCustomAttribute<WombatExperimentAttribute>();
-                        if (Experiment != null)
+                        var experiment = typeInfoExperimentInfo.GetCustomAttribute<WombatExperimentAttribute>();
+                        if (experiment != null)
                         {
                             // If two fields share an ExperimentId, the last one found wins.
-                            experimentInfo[Experiment.ExperimentId] = name;
+                            experimentInfo[experiment.ExperimentId] = field;
                         }
                     }
                 }
