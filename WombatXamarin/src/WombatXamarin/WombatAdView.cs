@@ -344,17 +344,17 @@ namespace WombatXamarin
                     return;
                 }
 
-                Bitmap img1 = Bitmap.CreateBitmap(bm.Width, bm.Height / 2, bm.GetConfig());
-                var bc1 = new Canvas(img1);
-                bc1.DrawBitmap(bm, new Rect(0, 0, bm.Width, bm.Height / 2),
+                Bitmap topFrame = Bitmap.CreateBitmap(bm.Width, bm.Height / 2, bm.GetConfig());
+                var topCanvas = new Canvas(topFrame);
+                topCanvas.DrawBitmap(bm, new Rect(0, 0, bm.Width, bm.Height / 2),
                                     new Rect(0, 0, bm.Width, bm.Height / 2), null);
 
-                Bitmap img2 = Bitmap.CreateBitmap(bm.Width, bm.Height / 2, bm.GetConfig());
-                var bc2 = new Canvas(img2);
-                bc2.DrawBitmap(bm, new Rect(0, bm.Height / 2, bm.Width, bm.Height),
+                Bitmap bottomFrame = Bitmap.CreateBitmap(bm.Width, bm.Height / 2, bm.GetConfig());
+                var bottomCanvas = new Canvas(bottomFrame);
+                bottomCanvas.DrawBitmap(bm, new Rect(0, bm.Height / 2, bm.Width, bm.Height),
                                     new Rect(0, 0, bm.Width, bm.Height / 2), null);
 
-                var anim = new TransitionDrawable(new Drawable[] { new BitmapDrawable(img1), new BitmapDrawable(img2) });
+                var transition = new TransitionDrawable(new Drawable[] { new BitmapDrawable(topFrame), new BitmapDrawable(bottomFrame) });
 
                 ((Activity)this.Context).RunOnUiThread(() =>
                 {
@@ -375,15 +375,15 @@ namespace WombatXamarin
                     if (amazonAdView != null)
                         amazonAdView.Visibility = ViewStates.Gone;
 
-                    wombatImageView.SetImageDrawable(anim);
+                    wombatImageView.SetImageDrawable(transition);
 
                     //Animate the Imageview after 15 seconds
                     transitionTimer?.Dispose();
-                    transitionTimer = new System.Threading.Timer((a) =>
+                    transitionTimer = new System.Threading.Timer((state) =>
                     {
                         ((Activity)this.Context).RunOnUiThread(() =>
                         {
-                            anim.StartTransition(1000);
+                            transition.StartTransition(1000);
                         });
                     }, null, 15000, Timeout.Infinite);
 
