@@ -230,11 +230,11 @@ namespace WombatXamarin
         /// </summary>
         PromoResult GetPromoById(long promoId)
         {
-            foreach (var obj in promoCache)
+            foreach (var promo in promoCache)
             {
-                if (obj.id == promoId)
+                if (promo.id == promoId)
                 {
-                    return obj;
+                    return promo;
                 }
             }
 
@@ -420,11 +420,11 @@ namespace WombatXamarin
 
 
                 // Calculate text size
-                float maxWidth = 10;
+                float sampleTextSize = 10;
                 {
                     float density = button.Context.Resources.DisplayMetrics.Density;
 
-                    button.Paint.TextSize = maxWidth;
+                    button.Paint.TextSize = sampleTextSize;
 
                     Rect textBounds = new Rect();
                     button.Paint.GetTextBounds(button.Text, 0, button.Text.Length, textBounds);
@@ -438,7 +438,7 @@ namespace WombatXamarin
 
                     // The ratios come out in pixels. Dividing by density converts them to the sp
                     // that Button.TextSize expects.
-                    button.TextSize = Java.Lang.Math.Min(maxWidth / ratioX / density, maxWidth / ratioY / density);
+                    button.TextSize = Java.Lang.Math.Min(sampleTextSize / ratioX / density, sampleTextSize / ratioY / density);
                 }
             }
 
@@ -611,9 +611,9 @@ namespace WombatXamarin
                         if (!string.IsNullOrEmpty(promo.clickUrl))
                         {
                             WebClient wc = new WebClient();
-                            if (Uri.TryCreate(promo.clickUrl, UriKind.Absolute, out Uri result))
+                            if (Uri.TryCreate(promo.clickUrl, UriKind.Absolute, out Uri clickUri))
                             {
-                                wc.DownloadStringAsync(result);
+                                wc.DownloadStringAsync(clickUri);
                             }
                         }
 
