@@ -31,7 +31,7 @@ namespace WombatXamarin
         /// Only the first update is applied, and only when no top promo existed at attach time.
         /// Later updates are ignored.
         /// </summary>
-        async void WombatLib_PromosUpdated(PromoResult promo)
+        async void WombatPromoLib_PromosUpdated(PromoResult promo)
         {
             if (topPromo == null)
             {
@@ -76,7 +76,7 @@ namespace WombatXamarin
                 var relativeLayoutParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
                 AddView(gridImageView, relativeLayoutParams);
 
-                WombatPromoLib.PromosUpdated += WombatLib_PromosUpdated;
+                WombatPromoLib.PromosUpdated += WombatPromoLib_PromosUpdated;
             }
         }
 
@@ -88,7 +88,7 @@ namespace WombatXamarin
 
             // Unsubscribing keeps the static event from holding this view and its activity after
             // detach.
-            WombatPromoLib.PromosUpdated -= WombatLib_PromosUpdated;
+            WombatPromoLib.PromosUpdated -= WombatPromoLib_PromosUpdated;
         }
 
         public override bool OnTouchEvent(MotionEvent e)
