@@ -298,7 +298,7 @@ namespace Wombat
         /// <summary>
         /// Deletes all three cached image files of a promo. It does not touch the promo lists.
         /// </summary>
-        static async Task MarkStalePromosForDeletionAsync(PromoResult promo)
+        static async Task UnCachePromoImagesAsync(PromoResult promo)
         {
             await Task.Run(async () =>
             {
@@ -359,7 +359,7 @@ namespace Wombat
                 {
                     // A promo that fails here is not re-queued. Its image files are deleted, and
                     // it disappears from the ready list only after a later reload.
-                    await MarkStalePromosForDeletionAsync(pendingPromo);
+                    await UnCachePromoImagesAsync(pendingPromo);
                     continue;
                 }
 
@@ -368,7 +368,7 @@ namespace Wombat
                     var portraitImageCached = await CachePromoImageAsync(pendingPromo, ImageType.Portrait, downloadImages);
                     if (!portraitImageCached)
                     {
-                        await MarkStalePromosForDeletionAsync(pendingPromo);
+                        await UnCachePromoImagesAsync(pendingPromo);
                         continue;
                     }
                 }
@@ -377,7 +377,7 @@ namespace Wombat
                     var landscapeImageCached = await CachePromoImageAsync(pendingPromo, ImageType.Landscape, downloadImages);
                     if (!landscapeImageCached)
                     {
-                        await MarkStalePromosForDeletionAsync(pendingPromo);
+                        await UnCachePromoImagesAsync(pendingPromo);
                         continue;
                     }
                 }
@@ -442,7 +442,7 @@ namespace Wombat
                         deleteablePromos.RemoveAt(0);
                     }
 
-                    await MarkStalePromosForDeletionAsync(promoToRemove);
+                    await UnCachePromoImagesAsync(promoToRemove);
                 }
             }
         }
@@ -578,8 +578,8 @@ namespace Wombat
         {
             try
             {
-                var gridPromoFile = await GetPromoImageFileAsync(urlString);
-                return await WombatFilePlatformHelpers.DeleteFileIfExists(gridPromoFile);
+                var imageFile = await GetPromoImageFileAsync(urlString);
+                return await WombatFilePlatformHelpers.DeleteFileIfExists(imageFile);
             }
             catch
             {
@@ -686,7 +686,7 @@ namespace Wombat
             {
                 Task.Run(async () =>
                {
-                   await MarkStalePromosForDeletionAsync(result);
+                   await UnCachePromoImagesAsync(result);
                });
             }
         }
