@@ -296,8 +296,7 @@ namespace Wombat
 
             try
             {
-                string fileData = await WombatFilePlatformHelpers.ReadFile(POPUPS_CACHE_DATAFILE);
-                string fileContent = fileData;
+                string fileContent = await WombatFilePlatformHelpers.ReadFile(POPUPS_CACHE_DATAFILE);
                 JsonObject obj = JsonHelpers.ParseToObject(fileContent);
                 PopupResult tmpPopup = null;
 
@@ -352,13 +351,11 @@ namespace Wombat
             {
                 await DownloadAndCachePopupImagesIfNeeded(_cachedPopup);
 
-                bool result = await Task.Run(() => { return true; });
-                return result;
+                return await Task.Run(() => { return true; });
             }
             else
             {
-                bool result = await Task.Run(() => { return false; });
-                return result;
+                return await Task.Run(() => { return false; });
             }
         }
         internal static async Task SavePopupCacheAsync(PopupResult popup)
@@ -497,9 +494,7 @@ namespace Wombat
         {
             Uri url = new Uri(urlString);
 
-            string lastPart = url.Segments[url.Segments.Length - 1];
-
-            return lastPart;
+            return url.Segments[url.Segments.Length - 1];
         }
 
         internal static async Task<Java.IO.File> GetPopupImageFile(string urlString)

@@ -77,8 +77,6 @@ namespace Wombat
         /// </summary>
         internal static async Task RequestPromos()
         {
-            var debug = WombatLib.IsDebugModeEnabled;
-
             try
             {
                 StringBuilder request = new StringBuilder(WombatLib.PROMO_REQUEST_URL);
@@ -486,8 +484,6 @@ namespace Wombat
 
             }
 
-            var debug = WombatLib.IsDebugModeEnabled;
-
             bool result = false;
             try
             {
@@ -590,8 +586,7 @@ namespace Wombat
         internal static string GetPromoImageFileName(string urlString)
         {
             var uri = new Uri(urlString);
-            var fileName = uri.Segments[uri.Segments.Length - 1];
-            return fileName;
+            return uri.Segments[uri.Segments.Length - 1];
         }
 
         /// <summary>
@@ -609,11 +604,8 @@ namespace Wombat
         {
             try
             {
-                var debug = WombatLib.IsDebugModeEnabled;
-
                 var fileName = GetPromoImageFileName(urlString);
-                Java.IO.File inCache = await WombatFilePlatformHelpers.GetAndroidFileOrNullIfNotExisting(fileName);
-                return inCache;
+                return await WombatFilePlatformHelpers.GetAndroidFileOrNullIfNotExisting(fileName);
             }
             catch(Exception e)
             {
