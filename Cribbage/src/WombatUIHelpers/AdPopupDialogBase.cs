@@ -259,7 +259,7 @@ namespace WombatUIHelpers
         /// </summary>
         private Boolean HasClickOnBackgroundHappened() 
         {
-            bool isValidState = false;
+            bool isBackgroundClick = false;
             TouchCollection touches = GetTrueTouchState();
             if (touches.Count > 0 && ActiveChild == null) 
             {
@@ -269,16 +269,16 @@ namespace WombatUIHelpers
 
                     if (touch.State == TouchLocationState.Released) 
                     {
-                        bool isValidClick = false;
+                        bool isButtonClick = false;
                         for (int j = 0; j < DrawMode.Buttons.Length; ++j) 
                         {
                             if (DrawMode.Buttons[j].Contains(touch.Position)) 
                             {
-                                isValidClick = true;
+                                isButtonClick = true;
                             }
                         }
 
-                        if (!isValidClick)
+                        if (!isButtonClick)
                         {
                             var dialogBackgroundTexture = AssetHelper.GetTexture(_dialogBackgroundTexture);
 
@@ -291,7 +291,7 @@ namespace WombatUIHelpers
 
                             if (touch.Position.X >= minX && touch.Position.X <= maxX && touch.Position.Y >= minY && touch.Position.Y <= maxY)
                             {
-                                isValidState = true;
+                                isBackgroundClick = true;
                                 break;
                             }
                         }
@@ -299,7 +299,7 @@ namespace WombatUIHelpers
                     }
                 }
             }
-            return isValidState;
+            return isBackgroundClick;
         }
 
         #endregion private methods
