@@ -77,7 +77,7 @@ namespace WombatUIHelpers
                     // The placeholder is drawn before the images and background, so it only fills
                     // the image area while the backend images are not shown yet.
                     float placeHolderOffsetY = _imageMode == ImageMode.Landscape ? -250f : -400f;
-                    float placeHolderHeight = _imageMode == ImageMode.Landscape ? 612f : 852.00006f;
+                    float placeHolderHeight = _imageMode == ImageMode.Landscape ? 612f : 852f;
                     // The rectangle is horizontally centred on the dialog by subtracting half of
                     // the backend image width.
                     game.Util.DrawRectangle(
