@@ -77,7 +77,7 @@ namespace Wombat
         public static void DoPopupClick(PopupResult popup)
         {
             LogPopupClick(popup);
-            // The view is logged first, then the store for marketId is opened; the log request
+            // The click is logged first, then the store for marketId is opened; the log request
             // does not block the launch.
             WombatLib.DetectAndLaunchStore(popup.marketId);
         }

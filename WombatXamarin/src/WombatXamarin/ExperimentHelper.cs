@@ -4,7 +4,7 @@ using System.Reflection;
 namespace WombatXamarin
 {
     /// <summary>
-    /// WombatExperimentHelper provides static methods on how to construct an experiment opts request
+    /// ExperimentHelper provides static methods on how to construct an experiment opts request
     /// </summary>
     internal static class ExperimentHelper
     {
