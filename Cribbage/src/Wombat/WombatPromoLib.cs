@@ -77,8 +77,6 @@ namespace Wombat
         /// </summary>
         internal static async Task RequestPromos()
         {
-            var debug = WombatLib.IsDebugModeEnabled;
-
             try
             {
                 StringBuilder request = new StringBuilder(WombatLib.PROMO_REQUEST_URL);
@@ -298,7 +296,7 @@ namespace Wombat
         /// <summary>
         /// Deletes all three cached image files of a promo. It does not touch the promo lists.
         /// </summary>
-        static async Task MarkStalePromosForDeletionAsync(PromoResult promo)
+        static async Task UnCachePromoImagesAsync(PromoResult promo)
         {
             await Task.Run(async () =>
             {
@@ -359,7 +357,7 @@ namespace Wombat
                 {
                     // A promo that fails here is not re-queued. Its image files are deleted, and
                     // it disappears from the ready list only after a later reload.
-                    await MarkStalePromosForDeletionAsync(pendingPromo);
+                    await UnCachePromoImagesAsync(pendingPromo);
                     continue;
                 }
 
@@ -368,7 +366,7 @@ namespace Wombat
                     var portraitImageCached = await CachePromoImageAsync(pendingPromo, ImageType.Portrait, downloadImages);
                     if (!portraitImageCached)
                     {
-                        await MarkStalePromosForDeletionAsync(pendingPromo);
+                        await UnCachePromoImagesAsync(pendingPromo);
                         continue;
                     }
                 }
@@ -377,7 +375,7 @@ namespace Wombat
                     var landscapeImageCached = await CachePromoImageAsync(pendingPromo, ImageType.Landscape, downloadImages);
                     if (!landscapeImageCached)
                     {
-                        await MarkStalePromosForDeletionAsync(pendingPromo);
+                        await UnCachePromoImagesAsync(pendingPromo);
                         continue;
                     }
                 }
@@ -442,7 +440,7 @@ namespace Wombat
                         deleteablePromos.RemoveAt(0);
                     }
 
-                    await MarkStalePromosForDeletionAsync(promoToRemove);
+                    await UnCachePromoImagesAsync(promoToRemove);
                 }
             }
         }
@@ -485,8 +483,6 @@ namespace Wombat
                     }
 
             }
-
-            var debug = WombatLib.IsDebugModeEnabled;
 
             bool result = false;
             try
@@ -578,8 +574,8 @@ namespace Wombat
         {
             try
             {
-                var gridPromoFile = await GetPromoImageFileAsync(urlString);
-                return await WombatFilePlatformHelpers.DeleteFileIfExists(gridPromoFile);
+                var imageFile = await GetPromoImageFileAsync(urlString);
+                return await WombatFilePlatformHelpers.DeleteFileIfExists(imageFile);
             }
             catch
             {
@@ -590,8 +586,7 @@ namespace Wombat
         internal static string GetPromoImageFileName(string urlString)
         {
             var uri = new Uri(urlString);
-            var fileName = uri.Segments[uri.Segments.Length - 1];
-            return fileName;
+            return uri.Segments[uri.Segments.Length - 1];
         }
 
         /// <summary>
@@ -609,11 +604,8 @@ namespace Wombat
         {
             try
             {
-                var debug = WombatLib.IsDebugModeEnabled;
-
                 var fileName = GetPromoImageFileName(urlString);
-                Java.IO.File inCache = await WombatFilePlatformHelpers.GetAndroidFileOrNullIfNotExisting(fileName);
-                return inCache;
+                return await WombatFilePlatformHelpers.GetAndroidFileOrNullIfNotExisting(fileName);
             }
             catch(Exception e)
             {
@@ -686,7 +678,7 @@ namespace Wombat
             {
                 Task.Run(async () =>
                {
-                   await MarkStalePromosForDeletionAsync(result);
+                   await UnCachePromoImagesAsync(result);
                });
             }
         }

@@ -32,7 +32,7 @@ namespace Wombat
         private static List<AdRequestQueueObject> adRequestQueue = new List<AdRequestQueueObject>();
 
         private static WombatState stateData;
-        private static ElbeRexMode mode;
+        private static WombatMode mode;
         private static string applicationKey;
 
         private const int STARTUP_DELAY_MS = 15;
@@ -82,7 +82,7 @@ namespace Wombat
                 sb.Append("type="); sb.Append(((int)type).ToString(System.Globalization.CultureInfo.InvariantCulture)); sb.Append("&");
                 sb.Append("nonce="); sb.Append(rand.Next(1000000));
 
-                using (var response = await WebRequest.Create(sb.ToString() as string).GetResponseAsync())
+                using (var response = await WebRequest.Create(sb.ToString()).GetResponseAsync())
                 {
                     using (StreamReader stream = new StreamReader(response.GetResponseStream()))
                     {
@@ -177,7 +177,7 @@ namespace Wombat
                 }
                 sb.Append("&"); sb.Append("nonce="); sb.Append(rand.Next(1000000));
 
-                sessionReq = WebRequest.Create(sb.ToString() as string) as HttpWebRequest;
+                sessionReq = WebRequest.Create(sb.ToString()) as HttpWebRequest;
 
                 using (var response = await sessionReq.GetResponseAsync())
                 {
@@ -209,7 +209,7 @@ namespace Wombat
                             }
                         }
 
-                        if (mode == ElbeRexMode.Advertising)
+                        if (mode == WombatMode.Advertising)
                         {
                             List<AdRequestQueueObject> toProcess = null;
                             lock (adRequestLock)
@@ -230,7 +230,7 @@ namespace Wombat
                             // receives the error result.
                             foreach (var adRequestQueueObject in toProcess)
                             {
-                                RequestAd(adRequestQueueObject.adDataAction, adRequestQueueObject.customType);
+                                RequestAd(adRequestQueueObject.adDataAction, adRequestQueueObject.adType);
                             }
 
                             if (LoadCrossPromoAds)
@@ -250,7 +250,7 @@ namespace Wombat
                 // and the invalid id.
                 IsSessionReady = true;
 
-                if (mode == ElbeRexMode.Advertising)
+                if (mode == WombatMode.Advertising)
                 {
                     List<AdRequestQueueObject> toProcess = null;
                     lock (adRequestLock)
@@ -292,7 +292,7 @@ namespace Wombat
             if (WombatLib.applicationKey != applicationKey)
             {
                 WombatLib.applicationKey = applicationKey;
-                WombatLib.mode = ElbeRexMode.Advertising;
+                WombatLib.mode = WombatMode.Advertising;
                 WombatLib.experimentType = experimentStaticType;
                 WombatLib.IsSessionReady = false;
 
@@ -300,7 +300,7 @@ namespace Wombat
             }
         }
 
-        private static void DoInitialize(string applicationKey, ElbeRexMode mode)
+        private static void DoInitialize(string applicationKey, WombatMode mode)
         {
             InitWombatThread();
             
@@ -346,12 +346,12 @@ namespace Wombat
         internal class AdRequestQueueObject
         {
             public Action<AdData> adDataAction;
-            public WombatAdType customType;
+            public WombatAdType adType;
 
-            public AdRequestQueueObject(Action<AdData> adDataAction, WombatAdType customType)
+            public AdRequestQueueObject(Action<AdData> adDataAction, WombatAdType adType)
             {
                 this.adDataAction = adDataAction;
-                this.customType = customType;
+                this.adType = adType;
             }
         }
     }
