@@ -24,7 +24,7 @@ public class ParticleManager
     {
         spriteBatchRenderer = new SpriteBatchRenderer();
         spriteBatchRenderer.GraphicsDeviceService = graphicsDevice;
-        spriteBatchRenderer.Transformation = Matrix.CreateTranslation(0 / 2f, 0 / 2f, 0f);
+        spriteBatchRenderer.Transformation = Matrix.Identity;
         foreach (var item in particlesNames)
             Particles.Add(new ParticleComponent() { ContentName = item });
     }
@@ -49,13 +49,12 @@ public class ParticleManager
         batch.End();
         batch.Begin();
         var matrix = Matrix.Identity;
-        var vector3 = new Vector3(0, 0, 0);
+        var cameraPosition = new Vector3(0, 0, 0);
         // Particle positions are virtual: the draw mode's transform, padding included, takes them
         // to pixels.
-        var t = drawMode.Transform;
-        spriteBatchRenderer.Transformation = t;
+        spriteBatchRenderer.Transformation = drawMode.Transform;
         foreach (var item in Particles)
-            spriteBatchRenderer.RenderEffect(item.ParticleEffect, ref matrix, ref matrix, ref matrix, ref vector3);
+            spriteBatchRenderer.RenderEffect(item.ParticleEffect, ref matrix, ref matrix, ref matrix, ref cameraPosition);
         batch.RestoreContext();
     }
 
@@ -67,9 +66,9 @@ public class ParticleManager
         {
             // Effect names must be unique, because SingleOrDefault throws when two components
             // match.
-            var p = Particles.SingleOrDefault(s => s.ContentName == name);
+            var component = Particles.SingleOrDefault(s => s.ContentName == name);
             trigger = new Trigger() { Position = position, TriggerTime = 0, SelfTermTime = term };
-            p.ParticleSpawn.Triggers.Add(trigger);
+            component.ParticleSpawn.Triggers.Add(trigger);
         }
         return trigger;
     }
@@ -97,14 +96,14 @@ public class ParticleManager
 
     public static Texture2D NewTexture(GraphicsDevice graphicsDevice, int width, int height)
     {
-        Texture2D pixel = new Texture2D(graphicsDevice, width, height, false, SurfaceFormat.Color);
+        Texture2D texture = new Texture2D(graphicsDevice, width, height, false, SurfaceFormat.Color);
         // Holds one colour per pixel. For example, 4 by 3 gives 12 entries.
         Color[] imageData = new Color[width * height];
         for (int i = 0; i < imageData.Length; i++)
         {
             imageData[i] = Color.White;
         }
-        pixel.SetData(imageData);
-        return pixel;
+        texture.SetData(imageData);
+        return texture;
     }
 }
