@@ -22,7 +22,7 @@ namespace Draronor
 		/// Lets the content overscroll by 100 px at either end before it is hard-clamped.
 		/// </summary>
 		protected const int MIN_SCROLL = -100;
-		protected const int MIN_SCROLL_BAR_HEIGHT = 60;
+		protected const int SCROLL_BAR_MARGIN = 60;
 		protected const int SCROLL_BAR_WIDTH = 10;
 
 
@@ -34,7 +34,7 @@ namespace Draronor
 		protected float maxScrollOffset;
 		protected float scrollVel;
 		protected float scrollMoved;
-		protected float scrollBarDrawIndex;
+		protected float scrollBarLength;
 
 		public ScrollDraronorGameComponent (DraronorGame game)
 			: base(game)
@@ -118,12 +118,12 @@ namespace Draronor
 				scrollTouchId = -1;
 			}
 			scrollOffset -= game.GetScrollWheelDelta() ;
-			updateScrollInfo(gameTime);
+			UpdateScrollInfo(gameTime);
 
 			base.Update (gameTime);
 		}
 
-		protected void updateScrollInfo(GameTime gameTime)
+		protected void UpdateScrollInfo(GameTime gameTime)
 		{
 			if(!isScrolling)
 			{
@@ -159,11 +159,11 @@ namespace Draronor
 			{
 				// Thumb length = visible fraction, clamped to 0.2..1, times the track length less
 				// 120. A 400 px view of 1600 px of content gives 0.25 * 280 = 70.
-				scrollBarDrawIndex = MathHelper.Clamp((float)scrollerRect.Height / (maxScrollOffset + (float)scrollerRect.Height), 0.2f, 1) * (float)(scrollerRect.Height - 2 * MIN_SCROLL_BAR_HEIGHT);
+				scrollBarLength = MathHelper.Clamp((float)scrollerRect.Height / (maxScrollOffset + (float)scrollerRect.Height), 0.2f, 1) * (float)(scrollerRect.Height - 2 * SCROLL_BAR_MARGIN);
 			}
 			else
 			{
-				scrollBarDrawIndex = MathHelper.Clamp((float)scrollerRect.Width / (maxScrollOffset + (float)scrollerRect.Width), 0.2f, 1) * (float)(scrollerRect.Width - 2 * MIN_SCROLL_BAR_HEIGHT);
+				scrollBarLength = MathHelper.Clamp((float)scrollerRect.Width / (maxScrollOffset + (float)scrollerRect.Width), 0.2f, 1) * (float)(scrollerRect.Width - 2 * SCROLL_BAR_MARGIN);
 			}
 		}
 
@@ -174,14 +174,14 @@ namespace Draronor
 				// Math.Max(1, ...) stops a division by zero when the content fits, which pins the
 				// thumb at the start.
 				game.Util.DrawRectangle (batch, new Rectangle (scrollerRect.X + scrollerRect.Width - SCROLL_BAR_WIDTH * 2, 
-					(int)(scrollerRect.Y + SCROLL_BAR_WIDTH + MathHelper.Clamp (scrollOffset, 0, maxScrollOffset) / Math.Max(1, maxScrollOffset) * (scrollerRect.Height - scrollBarDrawIndex - SCROLL_BAR_WIDTH * 2) + 0.5f), 
-					(int)SCROLL_BAR_WIDTH, (int)(scrollBarDrawIndex + 0.5f)), color);
+					(int)(scrollerRect.Y + SCROLL_BAR_WIDTH + MathHelper.Clamp (scrollOffset, 0, maxScrollOffset) / Math.Max(1, maxScrollOffset) * (scrollerRect.Height - scrollBarLength - SCROLL_BAR_WIDTH * 2) + 0.5f), 
+					(int)SCROLL_BAR_WIDTH, (int)(scrollBarLength + 0.5f)), color);
 			}
 			else
 			{
-				game.Util.DrawRectangle (batch, new Rectangle ((int)(scrollerRect.X + MIN_SCROLL_BAR_HEIGHT + MathHelper.Clamp (scrollOffset, 0, maxScrollOffset) / Math.Max(1, maxScrollOffset) * (scrollerRect.Width - scrollBarDrawIndex - 2 * MIN_SCROLL_BAR_HEIGHT) + 0.5f), 
+				game.Util.DrawRectangle (batch, new Rectangle ((int)(scrollerRect.X + SCROLL_BAR_MARGIN + MathHelper.Clamp (scrollOffset, 0, maxScrollOffset) / Math.Max(1, maxScrollOffset) * (scrollerRect.Width - scrollBarLength - 2 * SCROLL_BAR_MARGIN) + 0.5f), 
 						scrollerRect.Y + scrollerRect.Height - SCROLL_BAR_WIDTH * 2, 
-					(int)(scrollBarDrawIndex + 0.5f), (int)SCROLL_BAR_WIDTH), color);
+					(int)(scrollBarLength + 0.5f), (int)SCROLL_BAR_WIDTH), color);
 			}
 		}
 	}
