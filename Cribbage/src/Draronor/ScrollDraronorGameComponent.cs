@@ -159,11 +159,11 @@ namespace Draronor
 			{
 				// Thumb length = visible fraction, clamped to 0.2..1, times the track length less
 				// 120. A 400 px view of 1600 px of content gives 0.25 * 280 = 70.
-				scrollBarLength = MathHelper.Clamp((float)scrollerRect.Height / (maxScrollOffset + (float)scrollerRect.Height), 0.2f, 1) * (float)(scrollerRect.Height - 2 * SCROLL_BAR_MARGIN);
+				scrollBarLength = MathHelper.Clamp(scrollerRect.Height / (maxScrollOffset + scrollerRect.Height), 0.2f, 1) * (scrollerRect.Height - 2 * SCROLL_BAR_MARGIN);
 			}
 			else
 			{
-				scrollBarLength = MathHelper.Clamp((float)scrollerRect.Width / (maxScrollOffset + (float)scrollerRect.Width), 0.2f, 1) * (float)(scrollerRect.Width - 2 * SCROLL_BAR_MARGIN);
+				scrollBarLength = MathHelper.Clamp(scrollerRect.Width / (maxScrollOffset + scrollerRect.Width), 0.2f, 1) * (scrollerRect.Width - 2 * SCROLL_BAR_MARGIN);
 			}
 		}
 
@@ -175,13 +175,13 @@ namespace Draronor
 				// thumb at the start.
 				game.Util.DrawRectangle (batch, new Rectangle (scrollerRect.X + scrollerRect.Width - SCROLL_BAR_WIDTH * 2, 
 					(int)(scrollerRect.Y + SCROLL_BAR_WIDTH + MathHelper.Clamp (scrollOffset, 0, maxScrollOffset) / Math.Max(1, maxScrollOffset) * (scrollerRect.Height - scrollBarLength - SCROLL_BAR_WIDTH * 2) + 0.5f), 
-					(int)SCROLL_BAR_WIDTH, (int)(scrollBarLength + 0.5f)), color);
+					SCROLL_BAR_WIDTH, (int)(scrollBarLength + 0.5f)), color);
 			}
 			else
 			{
 				game.Util.DrawRectangle (batch, new Rectangle ((int)(scrollerRect.X + SCROLL_BAR_MARGIN + MathHelper.Clamp (scrollOffset, 0, maxScrollOffset) / Math.Max(1, maxScrollOffset) * (scrollerRect.Width - scrollBarLength - 2 * SCROLL_BAR_MARGIN) + 0.5f), 
 						scrollerRect.Y + scrollerRect.Height - SCROLL_BAR_WIDTH * 2, 
-					(int)(scrollBarLength + 0.5f), (int)SCROLL_BAR_WIDTH), color);
+					(int)(scrollBarLength + 0.5f), SCROLL_BAR_WIDTH), color);
 			}
 		}
 	}

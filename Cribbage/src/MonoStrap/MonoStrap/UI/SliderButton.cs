@@ -248,7 +248,7 @@ namespace MonoStrap.MonoStrap.UI
         {
             float diff = max - min;
 
-            float value = (float)(min + diff * GetPercent());
+            float value = min + diff * GetPercent();
 
             // The cast truncates toward zero, so 2.5 becomes 2.
             return (int)value;
