@@ -23,7 +23,7 @@ namespace MonoStrap.MonoStrap.UI
         private string OffCaption = null;
 
         public ToggleButton(Vector2 position, String buttonTex, String caption = null, String font = null,
-            Color? captionColor = null, bool captionMultiline = false, String sound = "sounds/button", float scale = 1.0f, int groupID = -1, Rectangle? textRectangle = null, String offTex = null, String onTex = null, String onCaption = "", String offCaption = "") 
+            Color? captionColor = null, bool captionMultiline = false, String sound = BUTTON_SOUND, float scale = 1.0f, int groupID = DEFAULT_GROUP, Rectangle? textRectangle = null, String offTex = null, String onTex = null, String onCaption = "", String offCaption = "") 
             : base(position,buttonTex,caption,font,captionColor,captionMultiline,sound,scale,groupID,textRectangle)
         {
             OnTexture = onTex;
