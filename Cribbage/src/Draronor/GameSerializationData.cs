@@ -56,14 +56,13 @@ namespace Draronor
                 data.DraronorSettings = AppSettingsManager.DraronorSettings;
                 data.AppSettings = AppSettingsManager.AppSettings;
 
-                var res = JsonConvert.SerializeObject(data,
+                return JsonConvert.SerializeObject(data,
                     new JsonSerializerSettings
                     {
                         TypeNameHandling = TypeNameHandling.All,
                         ObjectCreationHandling = ObjectCreationHandling.Replace,
                     }
                 );
-                return res;
             }
             catch
             {

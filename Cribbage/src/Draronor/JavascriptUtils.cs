@@ -19,13 +19,11 @@ namespace Draronor
 				desc = DraronorGame.Instance.GetVersionString() + " | " + Wombat.WombatLib.GetUserID_ValidOnlyAfterSessionStart() + " | wv=" + Wombat.WombatLib.GetWombatBuildVersion();
 			}
 			
-			string html = "if(document != null && document.body != null){" + "var elem = document.getElementById('INSTRUCTIONS_VERSION_TEXT_DIV'); " + 
+			return "if(document != null && document.body != null){" + "var elem = document.getElementById('INSTRUCTIONS_VERSION_TEXT_DIV'); " + 
 				"if(elem != null){elem.parentNode.removeChild(elem);} var elemDiv = document.createElement('div'); " +
 					"elemDiv.style.cssText = '';" + 
 					"elemDiv.innerHTML = \"" + desc + "\"; " + "elemDiv.id='INSTRUCTIONS_VERSION_TEXT_DIV'; " + 
 					"document.body.appendChild(elemDiv);" + "}";
-
-			return html;
 		}
 		
 		/// <summary>
@@ -34,17 +32,14 @@ namespace Draronor
 		/// </summary>
 		public static string EnablePrivacySettingsJSString()
 		{
-			String enablePrivacySettings = "if(document != null && document.body != null){var elem = " + 
+			return "if(document != null && document.body != null){var elem = " + 
 				"document.getElementById('privacySettings'); if(elem != null){ "+
 					"elem.style.cssText = 'visibility:visible';" + "}}";
-			return enablePrivacySettings;
 		}
 
 		public static string GetJavascriptHtmlMirenorPrivacySettingsInjectorCode()
 		{
-			string html = "if(document != null && document.body != null){}";
-
-			return html;
+			return "if(document != null && document.body != null){}";
 		}
 	}
 }

@@ -13,8 +13,7 @@ namespace Draronor
 		{
 			try
 			{
-				MethodInfo m = typeInfo.GetDeclaredMethod(methodName);
-				return m;
+				return typeInfo.GetDeclaredMethod(methodName);
 			}
 			catch
 			{
