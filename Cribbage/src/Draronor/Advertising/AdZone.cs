@@ -129,10 +129,10 @@ namespace Draronor.Advertising
 		private bool IsNextProviderByOrderOfTheSameVendor()
 		{
 			if (_previousProvider == null) return false;
-			string currentProviderId = _previousProvider.BackendAdProviderInfo.ProviderId;
-			string nextProvider = GetNextAdProvierByOrder().BackendAdProviderInfo.ProviderId;
+			string previousProviderId = _previousProvider.BackendAdProviderInfo.ProviderId;
+			string nextProviderId = GetNextAdProvierByOrder().BackendAdProviderInfo.ProviderId;
 
-			return currentProviderId == nextProvider;
+			return previousProviderId == nextProviderId;
 		}
 
 		private AdProvider GetNextAdProvierByOrder()
