@@ -34,13 +34,13 @@ namespace Draronor.Common
 		/// Fisher-Yates: every position swaps with a random index at or below it, giving each
 		/// permutation equal chance.
 		/// </summary>
-		public static void Shuffle<T>(this IList<T> list, Random radom)
+		public static void Shuffle<T>(this IList<T> list, Random random)
 		{
 			int n = list.Count;
 			while (n > 1)
 			{
 				n--;
-				int k = radom.Next(n + 1);
+				int k = random.Next(n + 1);
 				T value = list[k];
 				list[k] = list[n];
 				list[n] = value;
