@@ -32,9 +32,9 @@ namespace MonoStrap.MonoStrap.UI
 							string font = null,
 						    Color? captionColor = null,
 						    bool captionMultiline = false, 
-							string sound = "sounds/button", 
+							string sound = BUTTON_SOUND, 
 							float scale = 1.0f, 
-							int groupID = -1,
+							int groupID = DEFAULT_GROUP,
 							Rectangle? textRectangle = null,
 							int size = 0,
 							int height = 0,
@@ -248,7 +248,7 @@ namespace MonoStrap.MonoStrap.UI
         {
             float diff = max - min;
 
-            float value = (float)(min + diff * GetPercent());
+            float value = min + diff * GetPercent();
 
             // The cast truncates toward zero, so 2.5 becomes 2.
             return (int)value;
