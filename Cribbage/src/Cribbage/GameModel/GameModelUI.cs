@@ -299,9 +299,9 @@ namespace Cribbage.GameModel
             }
             else if (button == CONFIRM_CRIB_BUTTON)
             {
-                var crids = ((CardGroup)HumanPlayer).Cards.Where(s => s.Selected).ToList();
+                var cribCards = ((CardGroup)HumanPlayer).Cards.Where(s => s.Selected).ToList();
 
-                foreach (Card card in crids)
+                foreach (Card card in cribCards)
                 {
                     if (card.Selected)
                     {
@@ -583,9 +583,9 @@ namespace Cribbage.GameModel
                 // Random.Next(0, 30) gives 0 to 29, and TimeSpan(0, 2, x) reads x as seconds. So
                 // the next send is 2:00 to 2:29 from now; for example 17 gives 2 minutes 17
                 // seconds.
-                var minutes = new Random().Next(0, 30);
+                var seconds = new Random().Next(0, 30);
                 ABTestHelper.SendABTestAnalytics();
-                NextAnalyticsSend = DateTime.UtcNow + new TimeSpan(0, 2, minutes);
+                NextAnalyticsSend = DateTime.UtcNow + new TimeSpan(0, 2, seconds);
             }
 
             // While a dialog is open, the game logic, tweens and input below are paused; only
@@ -895,9 +895,9 @@ namespace Cribbage.GameModel
                 {
                     if (showCribIndex < cribResult.Count)
                     {
-                        var listca = playerDecks[Table.PlayerCribIndex].Cards.ToList();
-                        listca.Add(cutDeck.Cards.Last());
-                        ShowScoreCardTiltAnimation(cribResult[showCribIndex], listca);
+                        var cribCards = playerDecks[Table.PlayerCribIndex].Cards.ToList();
+                        cribCards.Add(cutDeck.Cards.Last());
+                        ShowScoreCardTiltAnimation(cribResult[showCribIndex], cribCards);
                         // The AI crib tilts its cards but shows no fly message, the same as the AI
                         // hand.
                         if (IsHumanIndex(Table.PlayerCribIndex))
@@ -916,8 +916,8 @@ namespace Cribbage.GameModel
                 {
                     // Checks both players, human first; true from either means the game is over,
                     // and the round-end flow is skipped.
-                    var endlgame = CheckGameEnd(HumanPlayer.Index) || CheckGameEnd(AiPlayer.Index);
-                    if (!endlgame)
+                    var gameEnded = CheckGameEnd(HumanPlayer.Index) || CheckGameEnd(AiPlayer.Index);
+                    if (!gameEnded)
                     {
                         // The score dialog path opens the dialog after the interstitial. The other
                         // path animates the coins and starts the next round after the
@@ -997,8 +997,8 @@ namespace Cribbage.GameModel
             cutDeck.Draw(batch);
             cribDeck.Draw(batch);
             tableDeck.Draw(batch);
-            foreach (CardGroupView t in playerDecks)
-                t.Draw(batch);
+            foreach (CardGroupView playerDeck in playerDecks)
+                playerDeck.Draw(batch);
 
             // Dims everything drawn so far and redraws only the two selected cards on top, so the
             // choice stands out while the confirm button is shown.
@@ -1084,10 +1084,10 @@ namespace Cribbage.GameModel
         /// </summary>
         private void ControlInput()
         {
-            TouchCollection touchPanelState = GetTrueTouchState();
-            if (touchPanelState.Count > 0)
+            TouchCollection touches = GetTrueTouchState();
+            if (touches.Count > 0)
             {
-                var location = touchPanelState[0];
+                var location = touches[0];
                 TouchLocationState state = location.State;
                 if (state == TouchLocationState.Released)
                 {
@@ -1431,13 +1431,13 @@ namespace Cribbage.GameModel
                 }
                 else if (GameViewAnimationState == GameViewAnimationState.DealCards)
                 {
-                    var temp = cutDeck.Position;
+                    var deckPosition = cutDeck.Position;
                     // A new view is built on Table.Deck because DealCards has changed the model's
                     // deck; the old position is kept so the deal starts from where the deck stands
                     // now.
                     cutDeck = new CardGroupView(this, Table.Deck)
                     {
-                        Position = temp,
+                        Position = deckPosition,
                     };
                     RefreshDeckPositions();
 
@@ -1502,10 +1502,10 @@ namespace Cribbage.GameModel
                     Table.ShowTopDeckCard();
                     // Points the crib owner gets from the turned card (His Heels) are its
                     // RoundScore after ShowTopDeckCard; they count as pegging score.
-                    var gettedPoints = Table.Players[Table.PlayerCribIndex].RoundScore;
-                    AddScore(gettedPoints, IsHumanIndex(Table.PlayerCribIndex));
+                    var heelsPoints = Table.Players[Table.PlayerCribIndex].RoundScore;
+                    AddScore(heelsPoints, IsHumanIndex(Table.PlayerCribIndex));
                     if (IsHumanIndex(Table.PlayerCribIndex))
-                        AppSettingsManager.AppSettings.PeggingScore += gettedPoints;
+                        AppSettingsManager.AppSettings.PeggingScore += heelsPoints;
                     CheckGameEnd(Table.PlayerCribIndex);
                     cutDeck.Cards.Last().FlipCard();
                     // The turned card moves right by the crib overlap spacing; RefreshBoard
@@ -1514,7 +1514,7 @@ namespace Cribbage.GameModel
                         new Vector2(CardGroupView.CARDS_CRIB_OVERLAP_SPACE, 0);
                     GameViewAnimationState = GameViewAnimationState.Play;
 
-                    if (gettedPoints > 0)
+                    if (heelsPoints > 0)
                     {
                         game.SoundsEngine.PlaySoundEffect("sounds/scorenotification");
                         messageHelper.ShowMultiMessage(Table.PlayerCribIndex, "GameModel/2PointForHeels");
@@ -1522,7 +1522,7 @@ namespace Cribbage.GameModel
 
                         if (IsHumanIndex(Table.PlayerCribIndex))
                         {
-                            ShowFlyScore(gettedPoints);
+                            ShowFlyScore(heelsPoints);
                         }
                     }
                     boardController.RefreshPlayersMoves(Table.PlayerCribIndex);
@@ -1530,8 +1530,8 @@ namespace Cribbage.GameModel
             }
             else if (Table.TableState == TableState.Play)
             {
-                bool perfomed = AnimationsDone();
-                if (perfomed)
+                bool animationsDone = AnimationsDone();
+                if (animationsDone)
                 {
 
                     if (GameViewAnimationState == GameViewAnimationState.Play)
@@ -1805,14 +1805,14 @@ namespace Cribbage.GameModel
         protected void DoTableMove(Move move, CardView cardView)
         {
 
-            var facedown = cardView.Card.IsFaceDown;
+            var faceDown = cardView.Card.IsFaceDown;
             var result = DoTableMove(move);
             playerDecks[move.PlayerIndex].Cards.Remove(cardView);
             tableDeck.AddCardView(cardView);
             // The target slot is computed after the card is added, so it takes the last position
             // in the table row.
             Vector2 toPosition = tableDeck.GetOrderPosition(tableDeck.Cards.Count - 1, CardGroupView.CARDS_OVERLAP_SPACE);
-            if (facedown)
+            if (faceDown)
             {
                 cardView.FlipCard(0.2f); ;
             }
@@ -1996,8 +1996,8 @@ namespace Cribbage.GameModel
             var player = Table.Players[playerIndex];
             playerDecks[playerIndex].Cards.Clear();
             playerDecks[playerIndex].CardGroup = player;
-            foreach (CardView t in cribDeck.Cards)
-                playerDecks[playerIndex].Cards.Add(t);
+            foreach (CardView cardView in cribDeck.Cards)
+                playerDecks[playerIndex].Cards.Add(cardView);
             cribDeck.Cards.Clear();
             var cardGroupView = playerDecks[playerIndex];
             for (int i = 0; i < cardGroupView.Cards.Count; i++)
@@ -2167,8 +2167,8 @@ namespace Cribbage.GameModel
             return true;
         }
 
-        /// <param name="resultSore">Current score of hand (not total)</param>
-        public void ShowMoveToTableResultMessage(List<MoveResult> result, int playerIndex, int resultSore)
+        /// <param name="resultScore">Current score of hand (not total)</param>
+        public void ShowMoveToTableResultMessage(List<MoveResult> result, int playerIndex, int resultScore)
         {
             if (HumanMove)
             {
@@ -2200,7 +2200,7 @@ namespace Cribbage.GameModel
 
             // Count15 is the pegging fifteen here; messages are shown in this fixed order when one
             // play scores several ways.
-            bool got2 = result.Any(s => s.Type == ResultMoveScoreType.Count15);
+            bool got15 = result.Any(s => s.Type == ResultMoveScoreType.Count15);
             bool got31 = result.Any(s => s.Type == ResultMoveScoreType.Count31);
             bool gotLast = result.Any(s => s.Type == ResultMoveScoreType.AddLastCard);
             bool gotDouble = result.Any(s => s.Type == ResultMoveScoreType.Pair);
@@ -2209,7 +2209,7 @@ namespace Cribbage.GameModel
             bool gotStraight = result.Any(s => s.Type == ResultMoveScoreType.Straight);
             List<String> messages = new List<string>();
 
-            if (got2)
+            if (got15)
             {
                 messages.Add(game.GetResourceString("GameModel/2PointsFor15"));
 
@@ -2235,8 +2235,8 @@ namespace Cribbage.GameModel
                 messages.Add(game.GetResourceString("GameModel/12PointsForQuads"));
                 if (IsHumanIndex(playerIndex))
                 {
-                    var foldGroup = result.FirstOrDefault(s => s.Type == ResultMoveScoreType.Quads);
-                    CribbageGame.AchievementManager.CheckCardsAchivement(AchievementType.ScoreFourOfKind, ResultMoveScoreType.Quads, foldGroup.ScoreCards.Cards);
+                    var quadsResult = result.FirstOrDefault(s => s.Type == ResultMoveScoreType.Quads);
+                    CribbageGame.AchievementManager.CheckCardsAchivement(AchievementType.ScoreFourOfKind, ResultMoveScoreType.Quads, quadsResult.ScoreCards.Cards);
                 }
             }
 
@@ -2385,7 +2385,7 @@ namespace Cribbage.GameModel
                 // Check the button state.
                 if (state != GameButtonState.NonClickableInvisible && state != GameButtonState.ClickableInvisible)
                 {
-                    Color c = Color.White;
+                    Color captionColor = Color.White;
 
                     // Selected or highlighted captions are drawn in white with some transparency.
                     if (!(state != GameButtonState.ClickableNormal && state != GameButtonState.ClickableHighlighted
@@ -2393,13 +2393,13 @@ namespace Cribbage.GameModel
                     {
                         if (buttonSelected[buttons[i]] || state == GameButtonState.ClickableHighlighted || state == GameButtonState.NonClickableHighlighted || curKeyboardButton == buttons[i])
                         {
-                            c = new Color(255, 255, 255, 135);
+                            captionColor = new Color(255, 255, 255, 135);
                         }
                     }
                     // otherwise draw a gray away shade.  
                     else
                     {
-                        c = new Color(100, 100, 100, 255);
+                        captionColor = new Color(100, 100, 100, 255);
                     }
 
                     // Add text to the list.
@@ -2424,7 +2424,7 @@ namespace Cribbage.GameModel
                             buttonRect,
                             FontMode.Center,
                             VerticalAlign.Center,
-                            c * opacity, button.CaptionMultiline));
+                            captionColor * opacity, button.CaptionMultiline));
                         anymultiline = true;
                     }
                 }
