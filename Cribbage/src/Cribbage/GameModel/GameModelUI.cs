@@ -19,12 +19,9 @@ using Draronor;
 using Draronor.Advertising;
 using Color = Microsoft.Xna.Framework.Color;
 using Math = System.Math;
-using Math2 = System.Math;
 using Rectangle = Microsoft.Xna.Framework.Rectangle;
 using MathHelper = Microsoft.Xna.Framework.MathHelper;
 using Vector2 = Microsoft.Xna.Framework.Vector2;
-using Completion = System.Action;
-using Location = Microsoft.Xna.Framework.Input.Touch.TouchLocation;
 
 namespace Cribbage.GameModel
 {
@@ -299,7 +296,7 @@ namespace Cribbage.GameModel
             }
             else if (button == CONFIRM_CRIB_BUTTON)
             {
-                var cribCards = ((CardGroup)HumanPlayer).Cards.Where(s => s.Selected).ToList();
+                var cribCards = HumanPlayer.Cards.Where(s => s.Selected).ToList();
 
                 foreach (Card card in cribCards)
                 {
@@ -598,7 +595,7 @@ namespace Cribbage.GameModel
             // Eases the displayed currency toward StartRoundCurrency by 10% of the gap each frame
             // and snaps once the gap is below 1. From a gap of 100 it goes 90, 81, 72.9 and so on;
             // it takes about 44 frames to get under 1.
-            if (Math2.Abs(StartRoundCurrency - EMATargetRundCurrency) < 1)
+            if (Math.Abs(StartRoundCurrency - EMATargetRundCurrency) < 1)
             {
                 EMATargetRundCurrency = StartRoundCurrency;
 
@@ -773,7 +770,7 @@ namespace Cribbage.GameModel
         /// from later frames and is reset by StartNewRound. With remove-ads bought, the callback
         /// runs with no ad.
         /// </summary>
-        void ShowInterstitial(Completion onFinished)
+        void ShowInterstitial(Action onFinished)
         {
             if (playedRoundOverAnimation)
             {
@@ -1037,7 +1034,7 @@ namespace Cribbage.GameModel
             // 1.
             if (ActiveChild != null)
             {
-                opacity = (float)(1 - ActiveChild.GetChildTransitionValue());
+                opacity = 1 - ActiveChild.GetChildTransitionValue();
             }
 
             DrawButtonsGroup(opacity, GameButtonState.ClickableNormal, VIRTUAL_CURRENCY);
@@ -1115,7 +1112,7 @@ namespace Cribbage.GameModel
                                         // one is already selected, so a selection can be changed
                                         // during the lift animation. A card that is itself moving
                                         // is ignored.
-                                        if (AnimationsDone() || ((CardGroup)HumanPlayer).Cards.Count(s => s.Selected) > 0)
+                                        if (AnimationsDone() || HumanPlayer.Cards.Count(s => s.Selected) > 0)
                                         {
                                             var cardView = playerDecks[0].GetClickedCard(location.Position);
                                             if (cardView != null && cardView.MoveTween == null)
@@ -1124,7 +1121,7 @@ namespace Cribbage.GameModel
                                                 {
                                                     // At most two cards can be raised. A third tap on an
                                                     // unselected card only repeats the confirm message.
-                                                    if (((CardGroup)HumanPlayer).Cards.Count(s => s.Selected) < 2)
+                                                    if (HumanPlayer.Cards.Count(s => s.Selected) < 2)
                                                     {
                                                         // Selected cards sit 30 units higher; RefreshBoard
                                                         // applies the same offset again after a relayout.
@@ -1394,7 +1391,7 @@ namespace Cribbage.GameModel
             {
                 // The AI chooses its cut card with the human's cut card as input, so the human
                 // always cuts first.
-                var move = AiPlayer.GetStartMove(((CardGroup)HumanPlayer).Cards.First());
+                var move = AiPlayer.GetStartMove(HumanPlayer.Cards.First());
                 DoCutMove(move, cutDeck.Cards[move.SourceIndex]);
                 // If the cut did not leave ChoosePlayer (for example a tie), the cut is played again.
                 if (Table.TableState != TableState.ChoosePlayer)
@@ -1814,7 +1811,7 @@ namespace Cribbage.GameModel
             Vector2 toPosition = tableDeck.GetOrderPosition(tableDeck.Cards.Count - 1, CardGroupView.CARDS_OVERLAP_SPACE);
             if (faceDown)
             {
-                cardView.FlipCard(0.2f); ;
+                cardView.FlipCard(0.2f);
             }
             else
             {
@@ -1919,11 +1916,11 @@ namespace Cribbage.GameModel
             {
                 int scoreOfHand = Table.ScoreCalculator.GetScoreFromMoveResults(playerHandResult);
                 AddScore(scoreOfHand, true);
-                ShowFlyScore((int)scoreOfHand);
+                ShowFlyScore(scoreOfHand);
 
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score10InSingle, (int)scoreOfHand);
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score20InSingle, (int)scoreOfHand);
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score30InSingle, (int)scoreOfHand);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score10InSingle, scoreOfHand);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score20InSingle, scoreOfHand);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score30InSingle, scoreOfHand);
 
                 CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Got1000Score, AppSettingsManager.AppSettings.TotalScore);
                 CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Got10000Score, AppSettingsManager.AppSettings.TotalScore);
@@ -2022,11 +2019,11 @@ namespace Cribbage.GameModel
             {
                 int scoreOfHand = Table.ScoreCalculator.GetScoreFromMoveResults(cribResult);
                 AddScore(scoreOfHand, true);
-                ShowFlyScore((int)scoreOfHand);
+                ShowFlyScore(scoreOfHand);
 
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score10InSingle, (int)scoreOfHand);
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score20InSingle, (int)scoreOfHand);
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score30InSingle, (int)scoreOfHand);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score10InSingle, scoreOfHand);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score20InSingle, scoreOfHand);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score30InSingle, scoreOfHand);
 
                 CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Got1000Score, AppSettingsManager.AppSettings.TotalScore);
                 CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Got10000Score, AppSettingsManager.AppSettings.TotalScore);
