@@ -35,7 +35,7 @@ namespace Cribbage.GameModel
         /// </summary>
         public static int SKUNK_SCORE_WIN = 91;
 
-        public bool HumanMove { get { return Table.CurrentPlayerIndex == 0; } }
+        public bool HumanMove { get { return Table.CurrentPlayerIndex == HUMAN_INDEX; } }
 
         public Player HumanPlayer { get { return Table.Players[HUMAN_INDEX]; } }
 
@@ -252,7 +252,7 @@ namespace Cribbage.GameModel
         #region Helpers
         protected bool IsHumanIndex(int index)
         {
-            return index == 0;
+            return index == HUMAN_INDEX;
         }
         #endregion
 

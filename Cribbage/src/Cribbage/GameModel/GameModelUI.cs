@@ -280,7 +280,7 @@ namespace Cribbage.GameModel
             base.ButtonSelected(button);
             if (button == MENU_BUTTON)
             {
-                game.StartTransition("mainMenu");
+                game.StartTransition(CribbageGame.MAIN_MENU_SCREEN_NAME);
                 CribbageGame.Current.SaveState();
                 RemoveBanners();
             }
@@ -325,10 +325,10 @@ namespace Cribbage.GameModel
             playerDecks = new[] {
                 new PlayerView(this){Position = CardGroupView.LANDSCAPE_PLAYER1_DECK},
                 new PlayerView(this){Position = CardGroupView.LANDSCAPE_PLAYER2_DECK}};
-            playerDecks[0].CardGroup = table.Players[0];
-            playerDecks[0].AddCards(table.Players[0].Cards.ToArray());
-            playerDecks[1].CardGroup = table.Players[1];
-            playerDecks[1].AddCards(table.Players[1].Cards.ToArray());
+            playerDecks[0].CardGroup = table.Players[HUMAN_INDEX];
+            playerDecks[0].AddCards(table.Players[HUMAN_INDEX].Cards.ToArray());
+            playerDecks[1].CardGroup = table.Players[AI_INDEX];
+            playerDecks[1].AddCards(table.Players[AI_INDEX].Cards.ToArray());
             tableDeck = new CardGroupView(this, table.TableCards)
             {
                 Position = CardGroupView.LANDSCAPE_TABLE_DECK,
@@ -492,14 +492,14 @@ namespace Cribbage.GameModel
         {
             if (HumanScore >= GameConst.WINNING_SCORE)
             {
-                if (CheckGameEnd(0))
+                if (CheckGameEnd(HUMAN_INDEX))
                 {
                     return;
                 }
             }
             if (AIScore >= GameConst.WINNING_SCORE)
             {
-                if (CheckGameEnd(1))
+                if (CheckGameEnd(AI_INDEX))
                 {
                     return;
                 }
@@ -512,7 +512,7 @@ namespace Cribbage.GameModel
             {
                 if (GameViewAnimationState == GameViewAnimationState.ShowHand)
                 {
-                    if (Table.PlayerCribIndex == 0)
+                    if (Table.PlayerCribIndex == HUMAN_INDEX)
                     {
                         GameViewAnimationState = GameViewAnimationState.StartCountHand2;
                     }
@@ -524,7 +524,7 @@ namespace Cribbage.GameModel
 
                 else if (GameViewAnimationState == GameViewAnimationState.CountHand1)
                 {
-                    if (Table.PlayerCribIndex == 0)
+                    if (Table.PlayerCribIndex == HUMAN_INDEX)
                     {
                         StartCribCounting();
                     }
@@ -535,7 +535,7 @@ namespace Cribbage.GameModel
                 }
                 else if (GameViewAnimationState == GameViewAnimationState.CountHand2)
                 {
-                    if (Table.PlayerCribIndex == 0)
+                    if (Table.PlayerCribIndex == HUMAN_INDEX)
                     {
                         GameViewAnimationState = GameViewAnimationState.StartCountHand1;
                     }
@@ -921,7 +921,7 @@ namespace Cribbage.GameModel
                         // interstitial.
                         if (AppSettingsManager.AppSettings.ShowScoreDialog)
                         {
-                            gameOverDialog.HumanCrib = Table.PlayerCribIndex == 0;
+                            gameOverDialog.HumanCrib = Table.PlayerCribIndex == HUMAN_INDEX;
                             gameOverDialog.EndRoundMode = true;
                             gameOverDialog.PlayerHand = playerHandResult;
                             gameOverDialog.OponentHand = aiHandResult;
@@ -1181,14 +1181,14 @@ namespace Cribbage.GameModel
                                     // the game end and does not move the count forward.
                                     if (HumanScore >= GameConst.WINNING_SCORE)
                                     {
-                                        if (CheckGameEnd(0))
+                                        if (CheckGameEnd(HUMAN_INDEX))
                                         {
                                             needProcess = false;
                                         }
                                     }
                                     if (AIScore >= GameConst.WINNING_SCORE)
                                     {
-                                        if (CheckGameEnd(1))
+                                        if (CheckGameEnd(AI_INDEX))
                                         {
                                             needProcess = false;
                                         }
@@ -1204,7 +1204,7 @@ namespace Cribbage.GameModel
                                             if (GameViewAnimationState == GameViewAnimationState.CountHand1)
                                             {
                                                 showplayerHandAnimScoreIndex = playerHandResult.Count;
-                                                if (Table.PlayerCribIndex == 0)
+                                                if (Table.PlayerCribIndex == HUMAN_INDEX)
                                                 {
                                                     StartCribCounting();
                                                 }
@@ -1216,7 +1216,7 @@ namespace Cribbage.GameModel
                                             else if (GameViewAnimationState == GameViewAnimationState.CountHand2)
                                             {
                                                 showAIHandAnimScoreIndex = aiHandResult.Count;
-                                                if (Table.PlayerCribIndex == 0)
+                                                if (Table.PlayerCribIndex == HUMAN_INDEX)
                                                 {
                                                     GameViewAnimationState = GameViewAnimationState.StartCountHand1;
                                                 }
@@ -1404,7 +1404,7 @@ namespace Cribbage.GameModel
                 if (GameViewAnimationState == GameViewAnimationState.BackCardToCutDeck)
                 {
                     Table.DealCards();
-                    if (Table.CurrentPlayerIndex == 0)
+                    if (Table.CurrentPlayerIndex == HUMAN_INDEX)
                     {
                         messageHelper.ShowMultiMessage(0, "GameModel/YouWinCut");
                     }
@@ -1633,7 +1633,7 @@ namespace Cribbage.GameModel
                 {
                     if (GameViewAnimationState == GameViewAnimationState.ShowHand)
                     {
-                        if (Table.PlayerCribIndex == 0)
+                        if (Table.PlayerCribIndex == HUMAN_INDEX)
                         {
                             GameViewAnimationState = GameViewAnimationState.StartCountHand2;
                         }
@@ -1645,7 +1645,7 @@ namespace Cribbage.GameModel
 
                     else if (GameViewAnimationState == GameViewAnimationState.CountHand1)
                     {
-                        if (Table.PlayerCribIndex == 0)
+                        if (Table.PlayerCribIndex == HUMAN_INDEX)
                         {
                             StartCribCounting();
                         }
@@ -1659,7 +1659,7 @@ namespace Cribbage.GameModel
                     }
                     else if (GameViewAnimationState == GameViewAnimationState.CountHand2)
                     {
-                        if (Table.PlayerCribIndex == 0)
+                        if (Table.PlayerCribIndex == HUMAN_INDEX)
                         {
                             GameViewAnimationState = GameViewAnimationState.StartCountHand1;
                         }
@@ -1760,7 +1760,7 @@ namespace Cribbage.GameModel
 
             // Human discards turn face down in the crib; AI discards keep their current face
             // state.
-            if (move.PlayerIndex == 0)
+            if (move.PlayerIndex == HUMAN_INDEX)
             {
                 cardView.FlipBackCard();
             }
@@ -1827,8 +1827,8 @@ namespace Cribbage.GameModel
 
             if (Table.TableState != TableState.ShowHand && Table.TableState != TableState.Got31Scores)
             {
-                Table.Players[0].UpdateAllowedMoves(Table);
-                Table.Players[1].UpdateAllowedMoves(Table);
+                Table.Players[HUMAN_INDEX].UpdateAllowedMoves(Table);
+                Table.Players[AI_INDEX].UpdateAllowedMoves(Table);
                 RefreshAllowedPlayerMove();
 
                 if (Table.CurrentPlayer.PlayerState == PlayerState.Go)
@@ -2051,7 +2051,7 @@ namespace Cribbage.GameModel
 
         protected void RefreshAllowedPlayerMove()
         {
-            var moves = Table.Players[0].AllowedMoves;
+            var moves = Table.Players[HUMAN_INDEX].AllowedMoves;
             // palyer can play
             for (int i = 0; i < playerDecks[0].Cards.Count; i++)
             {
@@ -2187,7 +2187,7 @@ namespace Cribbage.GameModel
                 if (Table.TableState == TableState.Play)
                 {
                     if (AiPlayer.PlayerState == PlayerState.Go &&
-                        playerIndex == 0 &&
+                        playerIndex == HUMAN_INDEX &&
                         HumanPlayer.PlayerState == PlayerState.CanMove)
                     {
                         messageHelper.ShowOponentMessage("GameModel/YouHaveGo");
