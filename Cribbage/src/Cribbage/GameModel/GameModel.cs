@@ -191,9 +191,8 @@ namespace Cribbage.GameModel
             {
                 // Human points also add one coin each and persist at once, so a crash mid-round
                 // keeps the earned coins.
-                var scoreVal = (int)score;
-                AppSettingsManager.AppSettings.Currency += scoreVal;
-                AppSettingsManager.AppSettings.TotalScore +=  scoreVal;
+                AppSettingsManager.AppSettings.Currency += score;
+                AppSettingsManager.AppSettings.TotalScore +=  score;
                 HumanScore += score;
                 AppSettingsManager.SaveSettings();
             }
