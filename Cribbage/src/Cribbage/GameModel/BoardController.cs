@@ -35,19 +35,19 @@ namespace Cribbage.GameModel
         public int player1Score2;
         public int player2Score2;
 
-        SpriteNode player11, player12, player21, player22;
+        SpriteNode player1Peg1, player1Peg2, player2Peg1, player2Peg2;
 
-        List<SpriteNode> playerList;
+        List<SpriteNode> pegs;
 
         public BoardController(GameModelUI gameModel)
         {
             this.gameModelUI = gameModel;
 
-            player11 = new SpriteNode("gamemodel/landscape/player1" ) { Position = LANDSCAPE_POS_1[0], Origin = new Vector2(12, 72) };
-            player12 = new SpriteNode("gamemodel/landscape/player1" ) { Position =  LANDSCAPE_POS_1[0], Origin = new Vector2(12, 72) };
-            player21 = new SpriteNode("gamemodel/landscape/player2" ) { Position = LANDSCAPE_POS_2[0], Origin = new Vector2(12, 72) };
-            player22 = new SpriteNode("gamemodel/landscape/player2" ) { Position = LANDSCAPE_POS_2[0], Origin = new Vector2(12, 72) };
-            playerList = new List<SpriteNode>() { player11, player12, player21, player22 };
+            player1Peg1 = new SpriteNode("gamemodel/landscape/player1" ) { Position = LANDSCAPE_POS_1[0], Origin = new Vector2(12, 72) };
+            player1Peg2 = new SpriteNode("gamemodel/landscape/player1" ) { Position =  LANDSCAPE_POS_1[0], Origin = new Vector2(12, 72) };
+            player2Peg1 = new SpriteNode("gamemodel/landscape/player2" ) { Position = LANDSCAPE_POS_2[0], Origin = new Vector2(12, 72) };
+            player2Peg2 = new SpriteNode("gamemodel/landscape/player2" ) { Position = LANDSCAPE_POS_2[0], Origin = new Vector2(12, 72) };
+            pegs = new List<SpriteNode>() { player1Peg1, player1Peg2, player2Peg1, player2Peg2 };
         }
 
         public void Clear()
@@ -59,23 +59,23 @@ namespace Cribbage.GameModel
         {
             // Scores index the position arrays directly; a loaded score outside the array length
             // throws here.
-            player11.Position = gameModelUI.IsLandscape ? LANDSCAPE_POS_1[player1Score1] : PORTRAIT_POS_1[player1Score1];
-            player12.Position = gameModelUI.IsLandscape ? LANDSCAPE_POS_1[player1Score2] : PORTRAIT_POS_1[player1Score2];
-            player21.Position = gameModelUI.IsLandscape ? LANDSCAPE_POS_2[player2Score1] : PORTRAIT_POS_2[player2Score1];
-            player22.Position = gameModelUI.IsLandscape ? LANDSCAPE_POS_2[player2Score2] : PORTRAIT_POS_2[player2Score2];
+            player1Peg1.Position = gameModelUI.IsLandscape ? LANDSCAPE_POS_1[player1Score1] : PORTRAIT_POS_1[player1Score1];
+            player1Peg2.Position = gameModelUI.IsLandscape ? LANDSCAPE_POS_1[player1Score2] : PORTRAIT_POS_1[player1Score2];
+            player2Peg1.Position = gameModelUI.IsLandscape ? LANDSCAPE_POS_2[player2Score1] : PORTRAIT_POS_2[player2Score1];
+            player2Peg2.Position = gameModelUI.IsLandscape ? LANDSCAPE_POS_2[player2Score2] : PORTRAIT_POS_2[player2Score2];
 
             // Pegs are drawn in order of Y so lower ones overlap higher ones; the order is
             // re-sorted whenever positions change.
-            playerList = playerList.OrderBy(s => s.Y).ToList();
+            pegs = pegs.OrderBy(s => s.Y).ToList();
 
-            player12.Scale = player11.Scale = player21.Scale = player22.Scale = new Vector2(0.75f);
+            player1Peg2.Scale = player1Peg1.Scale = player2Peg1.Scale = player2Peg2.Scale = new Vector2(0.75f);
         }
 
         public override void Update(TimeSpan gameTime)
         {
             base.Update(gameTime);
 
-            playerList = playerList.OrderBy(s => s.Y).ToList();
+            pegs = pegs.OrderBy(s => s.Y).ToList();
 
         }
         public override void Draw(DraronorSpriteBatch batch)
@@ -112,10 +112,10 @@ namespace Cribbage.GameModel
 
             // Landscape pegs are drawn upright; portrait keeps whatever rotation the sprites
             // already have.
-            player12.Rotation = player11.Rotation = player21.Rotation = player22.Rotation = MathHelper.ToRadians(0.0f);
-            foreach (var pl in playerList)
+            player1Peg2.Rotation = player1Peg1.Rotation = player2Peg1.Rotation = player2Peg2.Rotation = MathHelper.ToRadians(0.0f);
+            foreach (var peg in pegs)
             {
-                pl.Draw(batch);
+                peg.Draw(batch);
             }
         }
 
@@ -135,9 +135,9 @@ namespace Cribbage.GameModel
                                                 Color.White, 0.55f);
             }
 
-            foreach (var pl in playerList)
+            foreach (var peg in pegs)
             {
-                pl.Draw(batch);
+                peg.Draw(batch);
             }
         }
 
@@ -148,69 +148,69 @@ namespace Cribbage.GameModel
         public void RefreshPlayersMoves(int playerIndex)
         {
             // Scores are clamped to 0..121 so they stay valid indices into the hole arrays.
-            int tmpScore1 = MathHelper.Clamp(gameModelUI.HumanScore, 0, 121);
-            int tmpScore2 = MathHelper.Clamp(gameModelUI.AIScore, 0, 121);
+            int humanScore = MathHelper.Clamp(gameModelUI.HumanScore, 0, GameConst.WINNING_SCORE);
+            int aiScore = MathHelper.Clamp(gameModelUI.AIScore, 0, GameConst.WINNING_SCORE);
 
             // Nothing moves when a peg already sits on the new score, which also prevents
             // re-triggering the same move.
-            if (playerIndex == 0 && tmpScore1 != player1Score1 && tmpScore1 != player1Score2)
+            if (playerIndex == 0 && humanScore != player1Score1 && humanScore != player1Score2)
             {
                 // The rear peg moves: peg 1 jumps when it is behind peg 2; otherwise peg 2 is the
                 // rear one.
-                if (player1Score1 < tmpScore1 && player1Score2 > player1Score1)
+                if (player1Score1 < humanScore && player1Score2 > player1Score1)
                 {
-                    var arr = GetPositions(player1Score1, tmpScore1, gameModelUI.IsLandscape ? LANDSCAPE_POS_1 : PORTRAIT_POS_1);
-                    MoveTo(player11, 0, arr);
+                    var path = GetPositions(player1Score1, humanScore, gameModelUI.IsLandscape ? LANDSCAPE_POS_1 : PORTRAIT_POS_1);
+                    MoveTo(player1Peg1, 0, path);
 
-                    player1Score1 = tmpScore1;
+                    player1Score1 = humanScore;
                     // Each hole takes 0.15 s; the peg grows for the first half of the trip and
                     // shrinks back in the second. Example: 5 holes give 0.75 s total, 0.375 s per
                     // half.
-                    float duration = (float)arr.Length * 0.15f / 2.0f;
-                    var scale = player11.Scale;
-                    Tweener.Scale(player11, scale + new Vector2(0.5f), duration);
-                    Tweener.Scale(player11, scale, duration).SetDelay(duration);
+                    float duration = path.Length * 0.15f / 2.0f;
+                    var scale = player1Peg1.Scale;
+                    Tweener.Scale(player1Peg1, scale + new Vector2(0.5f), duration);
+                    Tweener.Scale(player1Peg1, scale, duration).SetDelay(duration);
                 }
                 else
                 {
-                    var arr = GetPositions(player1Score2, tmpScore1, gameModelUI.IsLandscape ? LANDSCAPE_POS_1 : PORTRAIT_POS_1);
-                    MoveTo(player12, 0, arr);
+                    var path = GetPositions(player1Score2, humanScore, gameModelUI.IsLandscape ? LANDSCAPE_POS_1 : PORTRAIT_POS_1);
+                    MoveTo(player1Peg2, 0, path);
 
-                    player1Score2 = tmpScore1;
-                    float duration = (float)arr.Length * 0.15f / 2.0f;
-                    var scale = player12.Scale;
-                    Tweener.Scale(player12, scale + new Vector2(0.5f), duration);
-                    Tweener.Scale(player12, scale, duration).SetDelay(duration);
+                    player1Score2 = humanScore;
+                    float duration = path.Length * 0.15f / 2.0f;
+                    var scale = player1Peg2.Scale;
+                    Tweener.Scale(player1Peg2, scale + new Vector2(0.5f), duration);
+                    Tweener.Scale(player1Peg2, scale, duration).SetDelay(duration);
                 }
             }
 
-            if (playerIndex == 1 && tmpScore2 != player2Score1 && tmpScore2 != player2Score2)
+            if (playerIndex == 1 && aiScore != player2Score1 && aiScore != player2Score2)
             {
-                if (player2Score1 < tmpScore2 && player2Score2 > player2Score1)
+                if (player2Score1 < aiScore && player2Score2 > player2Score1)
                 {
-                    var arr = GetPositions(player2Score1, tmpScore2, gameModelUI.IsLandscape ? LANDSCAPE_POS_2 : PORTRAIT_POS_2);
-                    MoveTo(player21, 0, arr);
+                    var path = GetPositions(player2Score1, aiScore, gameModelUI.IsLandscape ? LANDSCAPE_POS_2 : PORTRAIT_POS_2);
+                    MoveTo(player2Peg1, 0, path);
 
-                    player2Score1 = tmpScore2;
-                    float duration = (float)arr.Length * 0.15f / 2.0f;
-                    var scale = player21.Scale;
-                    Tweener.Scale(player21, scale + new Vector2(0.5f), duration);
-                    Tweener.Scale(player21, scale, duration).SetDelay(duration);
+                    player2Score1 = aiScore;
+                    float duration = path.Length * 0.15f / 2.0f;
+                    var scale = player2Peg1.Scale;
+                    Tweener.Scale(player2Peg1, scale + new Vector2(0.5f), duration);
+                    Tweener.Scale(player2Peg1, scale, duration).SetDelay(duration);
                 }
                 else
                 {
-                    var arr = GetPositions(player2Score2, tmpScore2, gameModelUI.IsLandscape ? LANDSCAPE_POS_2 : PORTRAIT_POS_2);
-                    MoveTo(player22, 0, arr);
+                    var path = GetPositions(player2Score2, aiScore, gameModelUI.IsLandscape ? LANDSCAPE_POS_2 : PORTRAIT_POS_2);
+                    MoveTo(player2Peg2, 0, path);
 
-                    player2Score2 = tmpScore2;
-                    float duration = (float)arr.Length * 0.15f / 2.0f;
-                    var scale = player22.Scale;
-                    Tweener.Scale(player22, scale + new Vector2(0.5f), duration);
-                    Tweener.Scale(player22, scale, duration).SetDelay(duration);
+                    player2Score2 = aiScore;
+                    float duration = path.Length * 0.15f / 2.0f;
+                    var scale = player2Peg2.Scale;
+                    Tweener.Scale(player2Peg2, scale + new Vector2(0.5f), duration);
+                    Tweener.Scale(player2Peg2, scale, duration).SetDelay(duration);
                 }
             }
 
-            playerList = playerList.OrderBy(s => s.Y).ToList();
+            pegs = pegs.OrderBy(s => s.Y).ToList();
         }
 
         /// <summary>
@@ -219,25 +219,25 @@ namespace Cribbage.GameModel
         /// </summary>
         private Vector2[] GetPositions(int startScore, int endScore, Vector2[] allPositions)
         {
-            var lst = new List<Vector2>();
+            var positions = new List<Vector2>();
             for (int i = startScore; i <= endScore; i++)
             {
-                lst.Add(allPositions[i]);
+                positions.Add(allPositions[i]);
             }
-            return lst.ToArray();
+            return positions.ToArray();
         }
 
         /// <summary>
         /// Chains 0.15 s tweens one hole at a time by recursing from each completion callback until
         /// the waypoints run out.
         /// </summary>
-        private void MoveTo(SpriteNode sprite, int index, params Vector2[] wtps)
+        private void MoveTo(SpriteNode sprite, int index, params Vector2[] waypoints)
         {
-            if (index < wtps.Length)
+            if (index < waypoints.Length)
             {
-                Tweener.Move(sprite, wtps[index], 0.15f).SetOnComplete(() =>
+                Tweener.Move(sprite, waypoints[index], 0.15f).SetOnComplete(() =>
                     {
-                        MoveTo(sprite, index + 1, wtps);
+                        MoveTo(sprite, index + 1, waypoints);
                     });
             }
         }
