@@ -28,11 +28,11 @@ namespace Cribbage.GameModel.View
         /// Trace for the draw in progress. Draw resets it and SetCardName or SetBackName append to
         /// it, so the setters add to whichever draw is running.
         /// </summary>
-        static string currentRec = "";
+        static string currentTrace = "";
         /// <summary>
         /// Counts log sends for the whole process, because it is static and never reset.
         /// </summary>
-        static int numSends = 0;
+        static int sendCount = 0;
 
         public Card Card;
 
@@ -56,7 +56,7 @@ namespace Cribbage.GameModel.View
         public bool AnimationsDone { get { return MoveTween == null && FlipTween == null; } }
         static float time = 0f;
 
-        static Stopwatch sw = new Stopwatch(); 
+        static Stopwatch sendStopwatch = new Stopwatch(); 
 
         public CardView(Card card) : base(string.Empty)
         {
@@ -244,11 +244,11 @@ namespace Cribbage.GameModel.View
         /// </summary>
         public override void Draw(DraronorSpriteBatch batch)
         {
-            currentRec = "<br/> ###";
+            currentTrace = "<br/> ###";
 
             if (IsFlipped)
             {
-                // SetCardName and SetBackName also append their results to currentRec for the log.
+                // SetCardName and SetBackName also append their results to currentTrace for the log.
                 SetCardName();
             }
             else
@@ -256,15 +256,15 @@ namespace Cribbage.GameModel.View
                 SetBackName();
             }
 
-            var tex = AssetHelper.GetTexture(Name);
+            var texture = AssetHelper.GetTexture(Name);
 
-            if(tex == null)
+            if(texture == null)
             {
-                currentRec += " | Tex NULL. ";
+                currentTrace += " | Tex NULL. ";
             }
             else
             {
-                currentRec += "| Tex: " + tex.Bounds + ", " + (tex.Name != null ? tex.Name : "null name") + ", disposed: " + tex.IsDisposed + ", levelCount: " + tex.LevelCount + ", size: " + tex.Width + " x " + tex.Height;
+                currentTrace += "| Tex: " + texture.Bounds + ", " + (texture.Name != null ? texture.Name : "null name") + ", disposed: " + texture.IsDisposed + ", levelCount: " + texture.LevelCount + ", size: " + texture.Width + " x " + texture.Height;
             }
 
             base.Draw(batch);
@@ -277,86 +277,86 @@ namespace Cribbage.GameModel.View
                 key = "NULL Name";
             }
 
-            List<string> records_for_key = null;
+            List<string> keyRecords = null;
             if (records.ContainsKey(key))
             {
-                records_for_key = records[key];
+                keyRecords = records[key];
             }
-            if (records_for_key == null)
+            if (keyRecords == null)
             {
-                records_for_key = new List<string>();
+                keyRecords = new List<string>();
             }
             // Only the first 3 traces per texture are kept. Later draws still update the stopwatch
             // but add nothing.
-            if (records_for_key.Count < 3)
+            if (keyRecords.Count < 3)
             {
-                records_for_key.Add(currentRec);
+                keyRecords.Add(currentTrace);
             }
 
-            records[key] = records_for_key;
+            records[key] = keyRecords;
 
-            if (!sw.IsRunning)
+            if (!sendStopwatch.IsRunning)
             {
-                sw.Start();
+                sendStopwatch.Start();
             }
 
             // The first send happens at least 8 s after the first draw and the next ones at least
             // 8 s apart. There are never more than 3 sends per process.
-            if (sw.ElapsedMilliseconds > 8000 && numSends < 3)
+            if (sendStopwatch.ElapsedMilliseconds > 8000 && sendCount < 3)
             {
-                sw.Restart();
+                sendStopwatch.Restart();
 
-                ++numSends;
+                ++sendCount;
 
-                var sb = new StringBuilder();
-                foreach (var s in records.Keys)
+                var dump = new StringBuilder();
+                foreach (var recordKey in records.Keys)
                 {
-                    sb.Append(" <br/> Key: " + s + ", val: ");
+                    dump.Append(" <br/> Key: " + recordKey + ", val: ");
 
-                    var val = records[s];
-                    if (val == null)
+                    var recordList = records[recordKey];
+                    if (recordList == null)
                     {
-                        sb.Append("Null list");
+                        dump.Append("Null list");
                     }
                     else
                     {
-                        foreach (var v in val)
+                        foreach (var record in recordList)
                         {
-                            sb.Append(" <br/> List item: " + v);
+                            dump.Append(" <br/> List item: " + record);
                         }
                     }
                 }
                 // The last argument is passed as false. The dump covers every key, not just this
                 // card's.
-                DraronorEventLogger.LogAsync("black card bug", sb.ToString(), false);
+                DraronorEventLogger.LogAsync("black card bug", dump.ToString(), false);
             }
         }
 
         public void SetCardName()
         {
             // The multiplier for cell size: 2 on the 2x sheets, 1 otherwise.
-            var high = CribbageGame.Use2xCardAssets ? 2 : 1;
-            var sourceYIncrement = 0;
+            var sizeFactor = CribbageGame.Use2xCardAssets ? 2 : 1;
+            var firstRankOnSheet = 0;
 
-            if (high == 2)
+            if (sizeFactor == 2)
             {
                 // 2x faces are split across three sheets: ranks 0-5, 6-9 and 10 and up.
-                // sourceYIncrement is the first rank on each sheet, so columns restart at 0. Rank
+                // firstRankOnSheet is the first rank on each sheet, so columns restart at 0. Rank
                 // 7 gives column 1, so x = 1 * 150 * 2 = 300.
                 if (Card.Rank.Index < 6)
                 {
                     Name = "cards/cards_0_240a";
-                    sourceYIncrement = 0;
+                    firstRankOnSheet = 0;
                 }
                 else if (Card.Rank.Index < 10)
                 {
                     Name = "cards/cards_0_240b";
-                    sourceYIncrement = 6;
+                    firstRankOnSheet = 6;
                 }
                 else
                 {
                     Name = "cards/cards_0_240c";
-                    sourceYIncrement = 10;
+                    firstRankOnSheet = 10;
                 }
             }
             else
@@ -375,12 +375,12 @@ namespace Cribbage.GameModel.View
                 Origin = new Vector2(75, 100);
             }
 
-            SourceRectangle = new Rectangle((Card.Rank.Index - sourceYIncrement) * CardWidth * high,
-                Card.Suit.Index * CardHeight * high,
-                CardWidth * high,
-                CardHeight * high);
+            SourceRectangle = new Rectangle((Card.Rank.Index - firstRankOnSheet) * CardWidth * sizeFactor,
+                Card.Suit.Index * CardHeight * sizeFactor,
+                CardWidth * sizeFactor,
+                CardHeight * sizeFactor);
 
-            currentRec += "SetCardName | " + (Name != null ? Name : "null") + " - " + Origin.ToString() + " - " + SourceRectangle.ToString() + ". ";
+            currentTrace += "SetCardName | " + (Name != null ? Name : "null") + " - " + Origin.ToString() + " - " + SourceRectangle.ToString() + ". ";
         }
 
         public void SetBackName()
@@ -414,7 +414,7 @@ namespace Cribbage.GameModel.View
                 Origin = new Vector2(74.5f, 99);
             }
 
-            currentRec += "|SetBackName " + (Name != null ? Name : "null") + " - " + Origin.ToString() + " - " + SourceRectangle.ToString() + ". ";
+            currentTrace += "|SetBackName " + (Name != null ? Name : "null") + " - " + Origin.ToString() + " - " + SourceRectangle.ToString() + ". ";
         }
     }
 }
