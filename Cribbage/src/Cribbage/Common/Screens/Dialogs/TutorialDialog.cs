@@ -147,15 +147,15 @@ namespace Cribbage.Common.Screens.Dialogs
         private void DrawRegularPage()
         {
             Rectangle area = new Rectangle(80, 160, 800, 580);
-            List<string> list = Pages[currentPage];
+            List<string> entries = Pages[currentPage];
             // Each entry gets an equal slice of the 580-pixel area; with 6 entries each slot is
             // about 96 pixels. Integer division happens before the float conversion, so the
             // remainder is dropped.
-            float each_height = area.Height / list.Count;
+            float rowHeight = area.Height / entries.Count;
             List<WrappedTextCall> calls = new List<WrappedTextCall>();
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < entries.Count; i++)
             {
-                string text = list[i];
+                string text = entries[i];
                 // An entry is treated as an image asset path when it contains "tutorial/tutorial";
                 // any rules text containing that substring would be loaded as a texture instead of
                 // drawn.
@@ -165,11 +165,11 @@ namespace Cribbage.Common.Screens.Dialogs
                     // Images are centred so their top edge sits at the top of their slot (170 +
                     // slot offset), not centred within the slot; a tall texture can overlap the
                     // next slot.
-                    batch.DrawAssetCentered(texture, new Vector2(480, 170 + texture.Height / 2 + each_height * i), Color.White);
+                    batch.DrawAssetCentered(texture, new Vector2(480, 170 + texture.Height / 2 + rowHeight * i), Color.White);
                 }
                 else
                 {
-                    Rectangle location = new Rectangle(80, (int)(170 + each_height * i), 800, (int)(each_height));
+                    Rectangle location = new Rectangle(80, (int)(170 + rowHeight * i), 800, (int)(rowHeight));
                     calls.Add(new WrappedTextCall(text, location, FontMode.LeftJustify, VerticalAlign.Center, Color.White, true));
                 }
             }
@@ -180,35 +180,35 @@ namespace Cribbage.Common.Screens.Dialogs
         {
             Rectangle area = new Rectangle(80, 280, 800, 440);
 
-            List<string> list = Pages[currentPage];
+            List<string> entries = Pages[currentPage];
             // Row heights are fixed per table so the text lines up with the rows in the table
             // artwork; the second table has more rows and uses a tighter 59-pixel pitch.
-            float each_height = 66;
+            float rowHeight = 66;
             if (currentPage == TABLE_PAGE_2)
-                each_height = 59;
+                rowHeight = 59;
             List<WrappedTextCall> calls = new List<WrappedTextCall>();
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < entries.Count; i++)
             {
-                string text = list[i];
+                string text = entries[i];
                 // The first entry of a table page is a heading drawn above the table; the
                 // remaining entries become rows starting at area.Y, so row i lands at 280 +
-                // each_height * (i - 1).
+                // rowHeight * (i - 1).
                 if (i == 0)
                 {
                     calls.Add(new WrappedTextCall(text, new Rectangle(80, 164, 800, 100), FontMode.LeftJustify, VerticalAlign.Center, Color.White, true));
                 }
                 else
                 {
-                    Rectangle item_location = new Rectangle(80, (int)(area.Y + each_height * (i - 1)), 600, (int)(each_height));
-                    Rectangle description_location = new Rectangle(680, (int)(area.Y + each_height * (i - 1)), 200, (int)(each_height));
+                    Rectangle itemLocation = new Rectangle(80, (int)(area.Y + rowHeight * (i - 1)), 600, (int)(rowHeight));
+                    Rectangle scoreLocation = new Rectangle(680, (int)(area.Y + rowHeight * (i - 1)), 200, (int)(rowHeight));
                     // Table rows must hold exactly one colon, splitting into a left item and a
                     // right-justified score; rows with zero or several colons are silently
                     // skipped.
-                    string[] split = text.Split(':');
-                    if (split.Length == 2)
+                    string[] parts = text.Split(':');
+                    if (parts.Length == 2)
                     {
-                        calls.Add(new WrappedTextCall(split[0].Trim(), item_location, FontMode.LeftJustify, VerticalAlign.Center, Color.White, true));
-                        calls.Add(new WrappedTextCall(split[1].Trim(), description_location, FontMode.RightJustify, VerticalAlign.Center, Color.White, true));
+                        calls.Add(new WrappedTextCall(parts[0].Trim(), itemLocation, FontMode.LeftJustify, VerticalAlign.Center, Color.White, true));
+                        calls.Add(new WrappedTextCall(parts[1].Trim(), scoreLocation, FontMode.RightJustify, VerticalAlign.Center, Color.White, true));
                     }
                 }
             }
