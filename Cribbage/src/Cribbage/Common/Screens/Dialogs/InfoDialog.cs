@@ -192,7 +192,7 @@ namespace Cribbage.Common.Screens.Dialogs
             Rectangle shadowRect = new Rectangle(contentRect.X - borderOffset / 2, contentRect.Y - borderOffset / 2, contentRect.Width + borderOffset, contentRect.Height + borderOffset);
 
 
-            List<string> Rules = Pages[currentPage];
+            List<string> rows = Pages[currentPage];
             float lineHeight = 66F;
 
             // Page 1 has one row more than page 0, so rows are 59 px instead of 66 px to fit the
@@ -204,9 +204,9 @@ namespace Cribbage.Common.Screens.Dialogs
 
             List<WrappedTextCall> calls = new List<WrappedTextCall>();
 
-            for (int i = 0; i < Rules.Count; i++)
+            for (int i = 0; i < rows.Count; i++)
             {
-                string content = Rules[i];
+                string content = rows[i];
 
                 // The first string is the page heading, drawn above the table instead of as a row.
                 if (i == 0)
