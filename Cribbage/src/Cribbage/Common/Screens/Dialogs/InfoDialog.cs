@@ -186,12 +186,6 @@ namespace Cribbage.Common.Screens.Dialogs
             #region Draw Pages
             Rectangle contentRect = new Rectangle(80, 280, 800, 440);
 
-            
-
-            int borderOffset = 30;
-            Rectangle shadowRect = new Rectangle(contentRect.X - borderOffset / 2, contentRect.Y - borderOffset / 2, contentRect.Width + borderOffset, contentRect.Height + borderOffset);
-
-
             List<string> rows = Pages[currentPage];
             float lineHeight = 66F;
 
@@ -224,15 +218,6 @@ namespace Cribbage.Common.Screens.Dialogs
 
                 Rectangle valueRect =
                    new Rectangle(680, (int)(contentRect.Y + lineHeight * (i - 1)), 200, (int)lineHeight);
-
-                int keyHrozontalOffset = 65 + 9*i;
-
-                int keyOffset = 6;
-                Rectangle shadowRect1 = new Rectangle(keyRect.X - keyOffset / 2, keyRect.Y - keyOffset / 2,
-                    keyRect.Width + keyOffset, keyRect.Height + keyOffset);
-
-                Rectangle valueShadowRect = new Rectangle(valueRect.X - keyOffset / 2, valueRect.Y - keyOffset / 2,
-                    valueRect.Width + keyOffset, valueRect.Height + keyOffset);
 
                 // Only strings with exactly one colon are drawn; a line with none or with several
                 // is left out.
