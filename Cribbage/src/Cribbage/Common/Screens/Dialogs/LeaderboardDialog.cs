@@ -136,17 +136,17 @@ namespace Cribbage.Common.Screens.Dialogs
                 Rectangle backgroundRect = new Rectangle(70, 200, 800, 360);
                 bool inside = false;
 
-                TouchCollection touch = GetTrueTouchState();
-                if (touch.Count > 0)
-                    inside = backgroundRect.Contains(new Point((int)touch[0].Position.X, (int)touch[0].Position.Y));
+                TouchCollection touches = GetTrueTouchState();
+                if (touches.Count > 0)
+                    inside = backgroundRect.Contains(new Point((int)touches[0].Position.X, (int)touches[0].Position.Y));
 
                 if (inside)
                 {
-                    slider.UpdateTouchMove(touch);
+                    slider.UpdateTouchMove(touches);
                 }
                 else
                 {
-                    slider.Update(touch, buttonSelected[SLIDER_BUTTON]);
+                    slider.Update(touches, buttonSelected[SLIDER_BUTTON]);
                 }
 
                 slider.Sensitive = 1f;
@@ -215,21 +215,21 @@ namespace Cribbage.Common.Screens.Dialogs
             float pegging = 0;
             if (AppSettingsManager.AppSettings.RoundsPlayed > 0)
             {
-                pegging = (float)AppSettingsManager.AppSettings.PeggingScore / (float)AppSettingsManager.AppSettings.RoundsPlayed;
+                pegging = (float)AppSettingsManager.AppSettings.PeggingScore / AppSettingsManager.AppSettings.RoundsPlayed;
             }
             batch.DrawWrappedString(String.Format("{0:F1}", pegging), new Rectangle(748, 719, 140, 40), FontMode.Center, VerticalAlign.Center, new Color(238, 219, 213), false, AssetHelper.GetBMFont("fonts/fradm40white"));
 
             float hand = 0;
             if (AppSettingsManager.AppSettings.RoundsPlayed > 0)
             {
-                hand = (float)AppSettingsManager.AppSettings.HandScore / (float)AppSettingsManager.AppSettings.RoundsPlayed;
+                hand = (float)AppSettingsManager.AppSettings.HandScore / AppSettingsManager.AppSettings.RoundsPlayed;
             }
             batch.DrawWrappedString(String.Format("{0:F1}", hand), new Rectangle(748, 764, 140, 40), FontMode.Center, VerticalAlign.Center, new Color(238, 219, 213), false, AssetHelper.GetBMFont("fonts/fradm40white"));
 
             float crib = 0;
             if (AppSettingsManager.AppSettings.RoundsPlayed > 0)
             {
-                crib = (float)AppSettingsManager.AppSettings.CribScore / (float)AppSettingsManager.AppSettings.RoundsPlayed;
+                crib = (float)AppSettingsManager.AppSettings.CribScore / AppSettingsManager.AppSettings.RoundsPlayed;
             }
             batch.DrawWrappedString(String.Format("{0:F1}", crib), new Rectangle(748, 809, 140, 40), FontMode.Center, VerticalAlign.Center, new Color(238, 219, 213), false, AssetHelper.GetBMFont("fonts/fradm40white"));
 
