@@ -61,13 +61,13 @@ namespace Cribbage.Screens.Dialogs
 
         private List<GameButton> InitializeAchivmentesButtons()
         {
-            List<GameButton> achivmentButtons = new List<GameButton>();
+            List<GameButton> achievementButtons = new List<GameButton>();
             // One button per row, whatever the real achievement count. RefreshButtons,
             // GetButtonState and Draw index these buttons by the position in sortedAchivments, so
             // there must never be more achievements than ACHIVMENTS_COUNT.
             for (var i = 0; i < ACHIVMENTS_COUNT; i++)
             {
-                achivmentButtons.Add(new GameButton(
+                achievementButtons.Add(new GameButton(
                     new Vector2(745, 294 + i * RECORD_SPACE),
                     "achivments/locked",
                     null,
@@ -79,7 +79,7 @@ namespace Cribbage.Screens.Dialogs
                     -1,
                     new Rectangle(5, 60, 148, 30)));
             }
-            return achivmentButtons;
+            return achievementButtons;
         }
 
         protected override void OnVisibleChanged(object sender, EventArgs args)
@@ -93,7 +93,7 @@ namespace Cribbage.Screens.Dialogs
                 // always belongs to sortedAchivments[i], so this list must be rebuilt before
                 // RefreshButtons runs.
                 sortedAchivments =
-                    CribbageGame.AchievementManager.Achivements.OrderBy(_ => _.IsClaimed).ThenByDescending(_ => _.IsUnlocked).ToList();
+                    CribbageGame.AchievementManager.Achivements.OrderBy(achievement => achievement.IsClaimed).ThenByDescending(achievement => achievement.IsUnlocked).ToList();
 
                 // Scroll goes back to the top each time the dialog opens, so the claimable rows at
                 // the top of the sort are the first ones shown.
@@ -109,16 +109,16 @@ namespace Cribbage.Screens.Dialogs
         {
             for (var i = 0; i < sortedAchivments.Count; i++)
             {
-                var achiv = sortedAchivments[i];
+                var achievement = sortedAchivments[i];
 
-                if (achiv.IsUnlocked == false)
+                if (achievement.IsUnlocked == false)
                 {
                     DrawMode.Buttons[i].ButtonTex = "achivments/locked";
                     DrawMode.Buttons[i].Caption = game.GetResourceString("Achievements/Locked");
                     DrawMode.Buttons[i].TextRectangle = new Rectangle(5, 60, 148, 30);
                     DrawMode.Buttons[i].OrigCenter = new Vector2(745, 294 + i * RECORD_SPACE);
                 }
-                else if (achiv.IsUnlocked && achiv.IsClaimed == true)
+                else if (achievement.IsUnlocked && achievement.IsClaimed == true)
                 {
                     DrawMode.Buttons[i].ButtonTex = "achivments/claimed";
                     DrawMode.Buttons[i].Center = DrawMode.Buttons[i].OrigCenter;
@@ -181,15 +181,15 @@ namespace Cribbage.Screens.Dialogs
                 {
                     // Any index other than close, slider or currency is taken to be an achievement
                     // row, and is used directly as a position in the sorted list.
-                    var achiv = sortedAchivments[button];
+                    var achievement = sortedAchivments[button];
                     // Claiming happens only for an unlocked, unclaimed entry, so repeated taps
                     // cannot add the reward twice. Once IsClaimed is set, GetButtonState also
                     // hides the button.
-                    if (achiv.IsUnlocked && achiv.IsClaimed == false)
+                    if (achievement.IsUnlocked && achievement.IsClaimed == false)
                     {
                         // Order matters here. Claim first, so that RefreshButtons sees IsClaimed
                         // and swaps the row to the claimed look in the same frame.
-                        ClaimAchivment(achiv);
+                        ClaimAchivment(achievement);
                         RefreshButtons();
                         // Coins burst from 75 px left of the currency counter's laid-out center,
                         // snapped to the right edge of the draw mode as Draw snaps the counter, so
@@ -206,20 +206,20 @@ namespace Cribbage.Screens.Dialogs
 
             // A touch inside the list area drags the list directly. Anywhere else, the touch goes
             // to the slider control, so dragging the scroll thumb still works.
-            var slideContains = false;
-            var touch = GetTrueTouchState();
-            if (touch.Count > 0)
+            var touchInList = false;
+            var touches = GetTrueTouchState();
+            if (touches.Count > 0)
             {
                 // Same rectangle as the clipping area in Draw. Keep the two in sync, or drags will
                 // not match what is visible.
-                var slideRect = new Rectangle(49, 225, 826, 696);
-                slideContains = slideRect.Contains(new Point((int)touch[0].Position.X, (int)touch[0].Position.Y));
+                var listArea = new Rectangle(49, 225, 826, 696);
+                touchInList = listArea.Contains(new Point((int)touches[0].Position.X, (int)touches[0].Position.Y));
             }
 
-            if (slideContains)
-                slider.UpdateTouchMove(touch);
+            if (touchInList)
+                slider.UpdateTouchMove(touches);
             else
-                slider.Update(touch, buttonSelected[SLIDER_BUTTON]);
+                slider.Update(touches, buttonSelected[SLIDER_BUTTON]);
 
             slider.Sensitive = 1;
             // Wheel delta is inverted and divided by 10, so a positive wheel delta scrolls the
@@ -230,9 +230,9 @@ namespace Cribbage.Screens.Dialogs
             // Recomputed every frame from the saved settings rather than from sortedAchivments, so
             // the banner tracks the stored state.
             anyUnClaimed = false;
-            foreach (var achivment in AppSettingsManager.AppSettings.Achivmentes)
+            foreach (var achievement in AppSettingsManager.AppSettings.Achivmentes)
             {
-                if (achivment.IsUnlocked && achivment.IsClaimed == false)
+                if (achievement.IsUnlocked && achievement.IsClaimed == false)
                 {
                     anyUnClaimed = true;
                     break;
@@ -264,10 +264,10 @@ namespace Cribbage.Screens.Dialogs
                     new Rectangle(140, 190, 680, 42),
                     FontMode.Center, VerticalAlign.Center, Color.White, false, AssetHelper.GetBMFont("fonts/fradm40white"));
 
-            var slideRect = new Rectangle(49, 225, 826, 696);
+            var listArea = new Rectangle(49, 225, 826, 696);
             // Everything up to StopClipping is cut to the list area, so rows scrolled out of view
             // do not draw over the title or the close button.
-            batch.StartClipping(slideRect);
+            batch.StartClipping(listArea);
             var wrappedTextCalls = new WrappedTextCall[sortedAchivments.Count];
             // Scroll offset is 0 at the top and down to -1000 px at the bottom. For example, 50%
             // slider gives top = -500, and every row and its button is moved by that amount.
@@ -275,8 +275,8 @@ namespace Cribbage.Screens.Dialogs
 
             for (var i = 0; i < sortedAchivments.Count; i++)
             {
-                var achiv = sortedAchivments[i];
-                var reward = GetReward(achiv);
+                var achievement = sortedAchivments[i];
+                var reward = GetReward(achievement);
 
                 // Button centers are rewritten every frame from OrigCenter plus the scroll offset.
                 // Touch hit-testing therefore uses the scrolled position, and OrigCenter must stay
@@ -285,10 +285,10 @@ namespace Cribbage.Screens.Dialogs
 
                 batch.DrawAssetCentered(AssetHelper.GetTexture("achivments/recordoverlay"), new Vector2(460, 294 + i * RECORD_SPACE + top), Color.White);
 
-                if (achiv.IsUnlocked)
+                if (achievement.IsUnlocked)
                 {
                     batch.DrawAssetCentered(AssetHelper.GetTexture("achivments/unlockedbadge"), new Vector2(127, 294 + i * RECORD_SPACE + top), Color.White);
-                    if (achiv.IsClaimed == false)
+                    if (achievement.IsClaimed == false)
                     {
                         var x = (int)DrawMode.Buttons[i].Center.X;
                         var y = (int)DrawMode.Buttons[i].Center.Y;
@@ -302,7 +302,7 @@ namespace Cribbage.Screens.Dialogs
                 {
                     batch.DrawAssetCentered(AssetHelper.GetTexture("achivments/lockedbadge"), new Vector2(127, 294 + i * RECORD_SPACE + top), Color.White);
 
-                    if (achiv.IsClaimed == false)
+                    if (achievement.IsClaimed == false)
                     {
                         var x = (int)DrawMode.Buttons[i].Center.X;
                         var y = (int)DrawMode.Buttons[i].Center.Y;
@@ -316,7 +316,7 @@ namespace Cribbage.Screens.Dialogs
 
                 // Descriptions are collected and drawn in one batched call after the loop, with a
                 // single font, instead of one call per row.
-                wrappedTextCalls[i] = new WrappedTextCall(GetAchivmentDesc(achiv.AchievementType),
+                wrappedTextCalls[i] = new WrappedTextCall(GetAchivmentDesc(achievement.AchievementType),
                     new Rectangle(193, (int)(270 + i * RECORD_SPACE + top), 440, 50), FontMode.LeftJustify, VerticalAlign.Center,
                     new Color(238, 219, 213), false, null);
             }
@@ -328,13 +328,13 @@ namespace Cribbage.Screens.Dialogs
 
             for (var i = 0; i < sortedAchivments.Count; i++)
             {
-                var achiv = sortedAchivments[i];
-                var reward = GetReward(achiv);
+                var achievement = sortedAchivments[i];
+                var reward = GetReward(achievement);
 
 
-                if (achiv.IsUnlocked)
+                if (achievement.IsUnlocked)
                 {
-                    if (achiv.IsClaimed == false)
+                    if (achievement.IsClaimed == false)
                     {
                         var x = (int)DrawMode.Buttons[i].Center.X;
                         var y = (int)DrawMode.Buttons[i].Center.Y;
@@ -423,19 +423,19 @@ namespace Cribbage.Screens.Dialogs
             }
         }
 
-        private void ClaimAchivment(Achievement achiv)
+        private void ClaimAchivment(Achievement achievement)
         {
-            achiv.IsClaimed = true;
+            achievement.IsClaimed = true;
 
             // Reward comes from the same table that Draw shows, so the amount added always matches
             // the number on the button.
-            AppSettingsManager.AppSettings.Currency += GetReward(achiv);
+            AppSettingsManager.AppSettings.Currency += GetReward(achievement);
             GameServicesHelper.Instance.SaveSettings();
         }
 
-        private int GetReward(Achievement achiv)
+        private int GetReward(Achievement achievement)
         {
-            switch (achiv.AchievementType)
+            switch (achievement.AchievementType)
             {
                 case AchievementType.Got1000Score:
                     return 100;
