@@ -287,47 +287,47 @@ namespace Cribbage.Common.Screens.Dialogs
 
         private void DrawButtonsContent()
         {
-            List<WrappedTextCall> calls = new List<WrappedTextCall>();
-            List<WrappedTextCall> nameCalls = new List<WrappedTextCall>();
+            List<WrappedTextCall> priceCalls = new List<WrappedTextCall>();
+            List<WrappedTextCall> amountCalls = new List<WrappedTextCall>();
 
             // Each product key is also its index in DrawMode.Buttons, so the tile rectangle comes
             // from the button list.
             foreach (var button in productButtonMap.Keys)
             {
                 var product = productButtonMap[button];
-                var buttonRect = DrawMode.Buttons[button];
+                var tile = DrawMode.Buttons[button];
 
-                var coinOffset = new Vector2(0,-10);
+                var iconOffset = new Vector2(0,-10);
                 var productIcon = AssetHelper.GetTexture(product.Icon);
                 var coin = AssetHelper.GetTexture("purchase/coint");
 
                 var priceOffset = new Vector2(0, 110);
-                var priceRect = DrawHelper.CenterRect(buttonRect.Center + priceOffset, 162, 65);
+                var priceRect = DrawHelper.CenterRect(tile.Center + priceOffset, 162, 65);
 
-                var amountCoinOffset = new Vector2(30, -120);
-                var amountCoinOffset2 = new Vector2(-75, -120);
+                var amountOffset = new Vector2(30, -120);
+                var coinOffset = new Vector2(-75, -120);
                 float scale = 1F;
 
                 if (DrawMode == portraitDrawMode)
                 {
                     scale = 0.8f;
-                    coinOffset = new Vector2(0, -10);
+                    iconOffset = new Vector2(0, -10);
 
                     productIcon = AssetHelper.GetTexture(product.Icon);
                     coin = AssetHelper.GetTexture("purchase/coint");
 
                     priceOffset = new Vector2(0, 85);
-                    priceRect = DrawHelper.CenterRect(buttonRect.Center + priceOffset, 152, 55);
+                    priceRect = DrawHelper.CenterRect(tile.Center + priceOffset, 152, 55);
 
-                    amountCoinOffset = new Vector2(20, -97);
-                    amountCoinOffset2 = new Vector2(-60, -95);
+                    amountOffset = new Vector2(20, -97);
+                    coinOffset = new Vector2(-60, -95);
 
                     // In portrait the bottom row (Like, newsletter, video) shifts its amount text
                     // 25 px right compared with the coin packs.
                     if (button >= PRODUCT_5)
                     {
-                        amountCoinOffset = new Vector2(45, -97);
-                        amountCoinOffset2 = new Vector2(-35, -95);
+                        amountOffset = new Vector2(45, -97);
+                        coinOffset = new Vector2(-35, -95);
                     }
 
                 }
@@ -340,9 +340,9 @@ namespace Cribbage.Common.Screens.Dialogs
                     color = Color.Gray;
                 }
 
-                DrawHelper.DrawAssetCentered(batch, productIcon, buttonRect.Center + coinOffset, scale, color);
+                DrawHelper.DrawAssetCentered(batch, productIcon, tile.Center + iconOffset, scale, color);
 
-                DrawHelper.DrawAssetCentered(batch, coin, buttonRect.Center + amountCoinOffset2, scale, color);
+                DrawHelper.DrawAssetCentered(batch, coin, tile.Center + coinOffset, scale, color);
 
 
 
@@ -350,15 +350,15 @@ namespace Cribbage.Common.Screens.Dialogs
                 // price text.
                 if (!string.IsNullOrEmpty(product.Price))
                 {
-                    calls.Add(new WrappedTextCall(product.Price, priceRect, FontMode.Center, VerticalAlign.Center, color));
+                    priceCalls.Add(new WrappedTextCall(product.Price, priceRect, FontMode.Center, VerticalAlign.Center, color));
                 }
 
-                nameCalls.Add(new WrappedTextCall(AmountText(button, product.Amount), DrawHelper.CenterRect(buttonRect.Center + amountCoinOffset, 120, 45), FontMode.LeftJustify, VerticalAlign.Center, color));
+                amountCalls.Add(new WrappedTextCall(AmountText(button, product.Amount), DrawHelper.CenterRect(tile.Center + amountOffset, 120, 45), FontMode.LeftJustify, VerticalAlign.Center, color));
             }
 
             // Text is collected first and drawn in two batches after all icons so it stays on top.
-            batch.DrawWrappedString(AssetHelper.GetBMFont("fonts/fradm60light"), calls.ToArray());
-            batch.DrawWrappedString(AssetHelper.GetBMFont("fonts/fradm60light"), nameCalls.ToArray());
+            batch.DrawWrappedString(AssetHelper.GetBMFont("fonts/fradm60light"), priceCalls.ToArray());
+            batch.DrawWrappedString(AssetHelper.GetBMFont("fonts/fradm60light"), amountCalls.ToArray());
         }
 
 
