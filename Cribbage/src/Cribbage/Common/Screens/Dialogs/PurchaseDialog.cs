@@ -111,8 +111,8 @@ namespace Cribbage.Common.Screens.Dialogs
 
             productButtonMap[PRODUCT_1] = StoreProducts.SmallAmount;
             productButtonMap[PRODUCT_2] = StoreProducts.MediumAmount;
-            productButtonMap[PRODUCT_3] = StoreProducts.BigAmount;;
-            productButtonMap[PRODUCT_4] = StoreProducts.HugeAmount;;
+            productButtonMap[PRODUCT_3] = StoreProducts.BigAmount;
+            productButtonMap[PRODUCT_4] = StoreProducts.HugeAmount;
             productButtonMap[PRODUCT_5] = InHouseProducts.Like;
             productButtonMap[PRODUCT_6] = InHouseProducts.Subscribe;
             productButtonMap[PRODUCT_7] = InHouseProducts.PurchaseDialogVideo;
@@ -310,7 +310,7 @@ namespace Cribbage.Common.Screens.Dialogs
 
                 if (DrawMode == portraitDrawMode)
                 {
-                    scale = 0.8f;
+                    scale = portraitScale;
                     iconOffset = new Vector2(0, -10);
 
                     productIcon = AssetHelper.GetTexture(product.Icon);
