@@ -85,22 +85,22 @@ namespace Cribbage
 
         string VersonStringExtension()
         {
-            var verStrAB = " ";
+            var versionLine = " ";
             if(DraronorGame.Instance != null)
             {
-                verStrAB = DraronorGame.Instance.GetVersionString() + " | " + GetABTestString();
-                verStrAB = verStrAB + " | " + WombatLib.GetUserID_ValidOnlyAfterSessionStart();
+                versionLine = DraronorGame.Instance.GetVersionString() + " | " + GetABTestString();
+                versionLine = versionLine + " | " + WombatLib.GetUserID_ValidOnlyAfterSessionStart();
             }
 
 
             // Script that swaps any earlier version div for a new one, so running it twice leaves
-            // one line; verStrAB goes inside double quotes without escaping.
+            // one line; versionLine goes inside double quotes without escaping.
             return "if(document != null && document.body != null){" +
                 "var elem = document.getElementById('INSTRUCTIONS_VERSION_TEXT_DIV'); " +
                 "if(elem != null){elem.parentNode.removeChild(elem);} " +
                 "var elemDiv = document.createElement('div'); " +
                 "elemDiv.style.cssText = '';" +
-                "elemDiv.innerHTML = \"" + verStrAB + "\"; " +
+                "elemDiv.innerHTML = \"" + versionLine + "\"; " +
                     "elemDiv.id='INSTRUCTIONS_VERSION_TEXT_DIV'; " +
                     "document.body.appendChild(elemDiv);}";
         }
