@@ -63,7 +63,7 @@ namespace Cribbage
         internal override void OnBackButton()
         {
             // Back acts exactly like the close button.
-            ButtonSelected(0);
+            ButtonSelected(CLOSE_BUTTON);
         }
 
         public override void OnResize()
@@ -107,9 +107,7 @@ namespace Cribbage
 
         string GetABTestString()
         {
-            string retVal = "";
-
-            return retVal;
+            return "";
         }
 
 
