@@ -96,7 +96,7 @@ namespace Cribbage.Common.Screens.Dialogs
                 rewardDialog.ChildFadeIn();
 
                 // Collecting the seventh day starts the cycle over.
-                if (button == 6)
+                if (button == DailyBonusController.DAYS_COUNT - 1)
                     DailyBonusController.Instance.Reset();
             }
         }
@@ -104,7 +104,7 @@ namespace Cribbage.Common.Screens.Dialogs
         private void RefreshButtons()
         {
             // Seven matches the day buttons; the close button at index 7 keeps its own texture.
-            for (int i = 0; i < 7; i++)
+            for (int i = 0; i < DailyBonusController.DAYS_COUNT; i++)
             {
                 if (!AppSettingsManager.AppSettings.DailyBonusRewarded[i])
                 {
