@@ -27,8 +27,7 @@ namespace Cribbage.Common.GameModel
         }
         public int CheckDailyBonus()
         {
-            var now = DateTime.Now;
-            var today = now.AddDays(0);
+            var today = DateTime.Now;
 
             // No stored login means first run, so start a fresh streak from now and offer nothing
             // today.
