@@ -60,17 +60,17 @@ namespace Cribbage.GameModel
             adHeight *= scale;
 			// Only the top-left corner goes through the full transform; width and height are
 			// scaled separately, so this assumes DrawMode.Transform has no rotation.
-			Vector2 p0 = Vector2.Transform(new Vector2(destinationRect.X, destinationRect.Y), draronorComponent.DrawMode.Transform);
+			Vector2 topLeft = Vector2.Transform(new Vector2(destinationRect.X, destinationRect.Y), draronorComponent.DrawMode.Transform);
 			// Adding 0.5 before the int cast rounds positive values to the nearest pixel.
-			Rectangle rr = new Rectangle((int)(p0.X + 0.5f), (int)(p0.Y + 0.5f), (int)(destinationRect.Width * draronorComponent.DrawMode.Scale.X + 0.5f), (int)(destinationRect.Height * draronorComponent.DrawMode.Scale.Y + 0.5f));
-			if (rr.Width < adWidth || rr.Height < adHeight)
+			Rectangle screenRect = new Rectangle((int)(topLeft.X + 0.5f), (int)(topLeft.Y + 0.5f), (int)(destinationRect.Width * draronorComponent.DrawMode.Scale.X + 0.5f), (int)(destinationRect.Height * draronorComponent.DrawMode.Scale.Y + 0.5f));
+			if (screenRect.Width < adWidth || screenRect.Height < adHeight)
 			{
 				return null;
 			}
-			// Example: rr at (100, 40) sized 500x300 with a 300x250 ad at scale 1 gives (200, 65).
-			Vector2 p = new Vector2(rr.X + (rr.Width - adWidth) / 2, rr.Y + (rr.Height - adHeight) / 2) / scale;
-			p = new Vector2((int)Math.Round(p.X), (int)Math.Round(p.Y));
-			return p;
+			// Example: screenRect at (100, 40) sized 500x300 with a 300x250 ad at scale 1 gives (200, 65).
+			Vector2 location = new Vector2(screenRect.X + (screenRect.Width - adWidth) / 2, screenRect.Y + (screenRect.Height - adHeight) / 2) / scale;
+			location = new Vector2((int)Math.Round(location.X), (int)Math.Round(location.Y));
+			return location;
 		}
         public class AdPlacement
         {
