@@ -34,9 +34,9 @@ namespace Cribbage
         {
             get
             {
-                var list = AppSettingsManager.AppSettings.Achivmentes;
-                if (achievementManager == null || achievementManager.Achivements != list)
-                    achievementManager = new AchievmentManager(list);
+                var achievements = AppSettingsManager.AppSettings.Achivmentes;
+                if (achievementManager == null || achievementManager.Achivements != achievements)
+                    achievementManager = new AchievmentManager(achievements);
                 return achievementManager;
             }
         }
