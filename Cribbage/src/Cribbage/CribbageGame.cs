@@ -109,7 +109,7 @@ namespace Cribbage
             var gameModel = GetGameModel<GameModelUI>();
             if (gameModel.Table != null)
             {
-                ((IAppSettings)gameModel).SaveSettings(AppSettingsManager.AppSettings.CurrentGameData);
+                gameModel.SaveSettings(AppSettingsManager.AppSettings.CurrentGameData);
             }
             AppSettingsManager.AppSettings.StartOnGameScreen = CurrentScreenName == GameTheme.GAMEMODEL_SCREEN_NAME;
             AppSettingsManager.SaveSettings();
