@@ -202,9 +202,9 @@ namespace Cribbage.Common.Screens.Singles
             batch.Draw(AssetHelper.GetTexture("customization/overlay"),
                 landscape ? new Rectangle(50, 150, 1500, 760) : new Rectangle(30, 200, 900, 1360), Color.White);
 
-            var coinsButton = DrawMode.Buttons[COINS_BUTTON].Center;
-            batch.DrawAssetCentered(AssetHelper.GetTexture("gamemodel/coin"), coinsButton - new Vector2(230, 0), Color.White);
-            batch.DrawWrappedString(AppSettingsManager.AppSettings.Currency.ToString(), DrawHelper.CenterRect(coinsButton - new Vector2(110, 0), 170, 50),
+            var coinsCenter = DrawMode.Buttons[COINS_BUTTON].Center;
+            batch.DrawAssetCentered(AssetHelper.GetTexture("gamemodel/coin"), coinsCenter - new Vector2(230, 0), Color.White);
+            batch.DrawWrappedString(AppSettingsManager.AppSettings.Currency.ToString(), DrawHelper.CenterRect(coinsCenter - new Vector2(110, 0), 170, 50),
                 FONT, false, FontMode.Center, Color.White);
 
             for (int i = 0; i < ITEM_COUNT; i++)
