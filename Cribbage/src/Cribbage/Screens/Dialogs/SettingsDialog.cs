@@ -194,10 +194,10 @@ namespace Cribbage.Screens.Dialogs
             Texture2D avatarTex = AssetHelper.GetTexture("avatars/avatar" + AppSettingsManager.AppSettings.AvatarIndex.ToString());
             // The avatar is scaled into a 196 by 196 square centred on the avatar button, whatever
             // the texture's own size.
-            int knobRadius = 98;
-            batch.Draw(avatarTex, new Rectangle((int)(DrawMode.Buttons[AVATAR_BUTTON].Center.X - knobRadius),
-                (int)(DrawMode.Buttons[AVATAR_BUTTON].Center.Y - knobRadius),
-                knobRadius * 2, knobRadius * 2), avatarTex.Bounds, Color.White);
+            int avatarRadius = 98;
+            batch.Draw(avatarTex, new Rectangle((int)(DrawMode.Buttons[AVATAR_BUTTON].Center.X - avatarRadius),
+                (int)(DrawMode.Buttons[AVATAR_BUTTON].Center.Y - avatarRadius),
+                avatarRadius * 2, avatarRadius * 2), avatarTex.Bounds, Color.White);
         }
     }
 }
