@@ -109,8 +109,7 @@ namespace Cribbage.GameModel
         public override void Initialize()
         {
             base.Initialize();
-            DrawMode drawMode = LandscapeMode;
-            InitializeDrawMode(drawMode, 
+            InitializeDrawMode(LandscapeMode, 
             new GameButton(new Vector2(143, 55), "gamemodel/mainmenubutton", game.GetResourceString("GameModel/MainMenu"), "fonts/aller60menu", null, false, SoundDefinitions.Instance.buttonEffect, hotKey: -1, textRectangle: new Rectangle(110, 15, 110, 60)), //backbutton
             new GameButton(new Vector2(1458, 55), "gamemodel/currencybutton", "", "fonts/fradm40white", new Color(255, 237, 0), false, SoundDefinitions.Instance.buttonEffect, hotKey: -1,
                     textRectangle: new Rectangle(65, 5, 150, 80)), //virtual currency
@@ -1527,8 +1526,7 @@ namespace Cribbage.GameModel
             }
             else if (Table.TableState == TableState.Play)
             {
-                bool animationsDone = AnimationsDone();
-                if (animationsDone)
+                if (AnimationsDone())
                 {
 
                     if (GameViewAnimationState == GameViewAnimationState.Play)
@@ -1621,8 +1619,7 @@ namespace Cribbage.GameModel
             }
             else if (Table.TableState == TableState.Got31Scores)
             {
-                var animEnded = AnimationsDone();
-                if (animEnded)
+                if (AnimationsDone())
                 {
                     ClearAfterGot31();
                 }
