@@ -46,7 +46,7 @@ namespace Cribbage.GameModel
         CardGroupView[] playerDecks;
         List<CardView> cardAnimations;
         List<SceneLabel> textAnimations;
-        int showplayerHandAnimScoreIndex = 0;
+        int showPlayerHandAnimScoreIndex = 0;
         int showAIHandAnimScoreIndex = 0;
         int showCribIndex = 0;
         public CoinsHolder CoinsHolder;
@@ -828,21 +828,21 @@ namespace Cribbage.GameModel
                     CountHandCards(HUMAN_INDEX);
                     // The per-combination index is reset here so the tilt steps start from the
                     // first result each time a hand is counted.
-                    showplayerHandAnimScoreIndex = 0;
+                    showPlayerHandAnimScoreIndex = 0;
                     messageHelper.ShowMultiMessage(0,
                         string.Format(game.GetResourceString("GameModel/PointsForHand"), Table.ScoreCalculator.GetScoreFromMoveResults(playerHandResult)));
                     GameViewAnimationState = GameViewAnimationState.CountHand1;
                 }
                 else if (GameViewAnimationState == GameViewAnimationState.CountHand1)
                 {
-                    if (showplayerHandAnimScoreIndex < playerHandResult.Count)
+                    if (showPlayerHandAnimScoreIndex < playerHandResult.Count)
                     {
                         var cards = playerDecks[0].Cards.ToList();
                         // The cut card joins the hand so combinations that use it can tilt it too.
                         cards.Add(cutDeck.Cards.Last());
-                        ShowScoreCardTiltAnimation(playerHandResult[showplayerHandAnimScoreIndex], cards);
-                        this.ShowMessageForSingleResult(playerHandResult[showplayerHandAnimScoreIndex]);
-                        showplayerHandAnimScoreIndex++;
+                        ShowScoreCardTiltAnimation(playerHandResult[showPlayerHandAnimScoreIndex], cards);
+                        this.ShowMessageForSingleResult(playerHandResult[showPlayerHandAnimScoreIndex]);
+                        showPlayerHandAnimScoreIndex++;
                     }
                     else
                     {
@@ -1202,7 +1202,7 @@ namespace Cribbage.GameModel
                                         {
                                             if (GameViewAnimationState == GameViewAnimationState.CountHand1)
                                             {
-                                                showplayerHandAnimScoreIndex = playerHandResult.Count;
+                                                showPlayerHandAnimScoreIndex = playerHandResult.Count;
                                                 if (Table.PlayerCribIndex == HUMAN_INDEX)
                                                 {
                                                     StartCribCounting();
@@ -1648,7 +1648,7 @@ namespace Cribbage.GameModel
                         }
                         else
                         {
-                            if (showplayerHandAnimScoreIndex >= playerHandResult.Count)
+                            if (showPlayerHandAnimScoreIndex >= playerHandResult.Count)
                             {
                                 GameViewAnimationState = GameViewAnimationState.StartCountHand2;
                             }
