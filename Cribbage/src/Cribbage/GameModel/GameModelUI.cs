@@ -53,7 +53,7 @@ namespace Cribbage.GameModel
         bool coinsHolderAnimEnd;
 
         float gameOverAnimEffectTimer;
-        float cribCountCounter;
+        float cribCountTimer;
         float gameOverTimer;
         bool playedRoundOverAnimation;
         int roundOverAnimationCounter = 0;
@@ -176,11 +176,11 @@ namespace Cribbage.GameModel
                 {
                     // The review dialog is offered on sessions 3, 5 and 7 only, at most once per
                     // instance, and only when no other dialog is open.
-                    bool evenReviewSession =
+                    bool reviewSession =
                         AppSettingsManager.AppSettings.Sessions == 3 ||
                         AppSettingsManager.AppSettings.Sessions == 5 ||
                         AppSettingsManager.AppSettings.Sessions == 7;
-                    if (evenReviewSession
+                    if (reviewSession
                         && !AppSettingsManager.AppSettings.ReviewedGameAlready && !askedToReview)
                     {
                         reviewDialog.ChildPopIn();
@@ -876,10 +876,10 @@ namespace Cribbage.GameModel
                 {
                     // Waits a little over a second after the hand cards fly back to the deck
                     // before the crib is turned into the owner's hand.
-                    cribCountCounter += (float)gameTime.ElapsedGameTime.TotalSeconds;
-                    if (cribCountCounter > 1f)
+                    cribCountTimer += (float)gameTime.ElapsedGameTime.TotalSeconds;
+                    if (cribCountTimer > 1f)
                     {
-                        cribCountCounter = 0;
+                        cribCountTimer = 0;
                         CountCrib(Table.PlayerCribIndex);
                         showCribIndex = 0;
                         messageHelper.ShowMultiMessage(Table.PlayerCribIndex,
