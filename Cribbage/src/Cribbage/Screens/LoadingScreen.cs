@@ -60,7 +60,7 @@ namespace Cribbage.Screens
                 var loadingBarRect = AssetHelper.GetTexture("loading/loading_preload").Bounds;
                 // Bar is drawn from its left edge, not centred, so cropping shrinks it toward the
                 // left; the 2 extra units line it up with the back plate.
-                batch.Draw(loadingBar, new Vector2(802.0f - loadingBarRect.Width / 2.0f, 700.0f - loadingBarRect.Height / 2.0f).SnapToBottomDrawMode(DrawMode), new Rectangle?(loadingBarRect.GetProgressionWidth(percent)), Color.White);
+                batch.Draw(loadingBar, new Vector2(802.0f - loadingBarRect.Width / 2.0f, 700.0f - loadingBarRect.Height / 2.0f).SnapToBottomDrawMode(DrawMode), loadingBarRect.GetProgressionWidth(percent), Color.White);
             }
             else
             {
@@ -74,7 +74,7 @@ namespace Cribbage.Screens
                 batch.DrawAssetCentered(AssetHelper.GetTexture("loading/loadingbarback_preload"), new Vector2(480.0f, 1320.0f).SnapToBottomDrawMode(DrawMode), Color.White);
                 var loadingBar = AssetHelper.GetTexture("loading/loading_preload");
                 var loadingBarRect = AssetHelper.GetTexture("loading/loading_preload").Bounds;
-                batch.Draw(loadingBar, new Vector2(482.0f - loadingBarRect.Width / 2.0f, 1320.0f - loadingBarRect.Height / 2.0f).SnapToBottomDrawMode(DrawMode), new Rectangle?(loadingBarRect.GetProgressionWidth(percent)), Color.White);
+                batch.Draw(loadingBar, new Vector2(482.0f - loadingBarRect.Width / 2.0f, 1320.0f - loadingBarRect.Height / 2.0f).SnapToBottomDrawMode(DrawMode), loadingBarRect.GetProgressionWidth(percent), Color.White);
             }
 
             batch.RestoreContext();
