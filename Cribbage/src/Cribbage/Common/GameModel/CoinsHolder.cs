@@ -24,8 +24,7 @@ namespace Cribbage.Common.GameModel
         /// </summary>
         public void Initialize()
         {
-            RoundScoreNode = new SceneLabel(string.Format("{0}",
-                                               0), new Vector2(1460, 130), new Rectangle(0, 0, 150, 50),
+            RoundScoreNode = new SceneLabel("0", new Vector2(1460, 130), new Rectangle(0, 0, 150, 50),
                                        AssetHelper.GetBMFont("fonts/fradm60stroke"));
             Position = new Vector2(1460, 130);
             MoveTween = null;
