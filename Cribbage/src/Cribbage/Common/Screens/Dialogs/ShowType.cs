@@ -1,9 +1,3 @@
-using MonoStrap.MonoStrap.UI;
-using MonoStrap.MonoStrap.UI.View;
-using Microsoft.Xna.Framework.Input.Touch;
-using Draronor;
-using Microsoft.Xna.Framework;
-
 namespace Cribbage.Common.Screens.Dialogs
 {
     /// <summary>
