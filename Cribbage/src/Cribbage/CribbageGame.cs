@@ -34,9 +34,9 @@ namespace Cribbage
         {
             get
             {
-                var list = AppSettingsManager.AppSettings.Achivmentes;
-                if (achievementManager == null || achievementManager.Achivements != list)
-                    achievementManager = new AchievmentManager(list);
+                var achievements = AppSettingsManager.AppSettings.Achivmentes;
+                if (achievementManager == null || achievementManager.Achivements != achievements)
+                    achievementManager = new AchievmentManager(achievements);
                 return achievementManager;
             }
         }
@@ -109,7 +109,7 @@ namespace Cribbage
             var gameModel = GetGameModel<GameModelUI>();
             if (gameModel.Table != null)
             {
-                ((IAppSettings)gameModel).SaveSettings(AppSettingsManager.AppSettings.CurrentGameData);
+                gameModel.SaveSettings(AppSettingsManager.AppSettings.CurrentGameData);
             }
             AppSettingsManager.AppSettings.StartOnGameScreen = CurrentScreenName == GameTheme.GAMEMODEL_SCREEN_NAME;
             AppSettingsManager.SaveSettings();

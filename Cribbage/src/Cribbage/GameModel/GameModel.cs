@@ -35,7 +35,7 @@ namespace Cribbage.GameModel
         /// </summary>
         public static int SKUNK_SCORE_WIN = 91;
 
-        public bool HumanMove { get { return Table.CurrentPlayerIndex == 0; } }
+        public bool HumanMove { get { return Table.CurrentPlayerIndex == HUMAN_INDEX; } }
 
         public Player HumanPlayer { get { return Table.Players[HUMAN_INDEX]; } }
 
@@ -191,9 +191,8 @@ namespace Cribbage.GameModel
             {
                 // Human points also add one coin each and persist at once, so a crash mid-round
                 // keeps the earned coins.
-                var scoreVal = (int)score;
-                AppSettingsManager.AppSettings.Currency += scoreVal;
-                AppSettingsManager.AppSettings.TotalScore +=  scoreVal;
+                AppSettingsManager.AppSettings.Currency += score;
+                AppSettingsManager.AppSettings.TotalScore +=  score;
                 HumanScore += score;
                 AppSettingsManager.SaveSettings();
             }
@@ -252,7 +251,7 @@ namespace Cribbage.GameModel
         #region Helpers
         protected bool IsHumanIndex(int index)
         {
-            return index == 0;
+            return index == HUMAN_INDEX;
         }
         #endregion
 

@@ -19,12 +19,9 @@ using Draronor;
 using Draronor.Advertising;
 using Color = Microsoft.Xna.Framework.Color;
 using Math = System.Math;
-using Math2 = System.Math;
 using Rectangle = Microsoft.Xna.Framework.Rectangle;
 using MathHelper = Microsoft.Xna.Framework.MathHelper;
 using Vector2 = Microsoft.Xna.Framework.Vector2;
-using Completion = System.Action;
-using Location = Microsoft.Xna.Framework.Input.Touch.TouchLocation;
 
 namespace Cribbage.GameModel
 {
@@ -49,14 +46,14 @@ namespace Cribbage.GameModel
         CardGroupView[] playerDecks;
         List<CardView> cardAnimations;
         List<SceneLabel> textAnimations;
-        int showplayerHandAnimScoreIndex = 0;
+        int showPlayerHandAnimScoreIndex = 0;
         int showAIHandAnimScoreIndex = 0;
         int showCribIndex = 0;
         public CoinsHolder CoinsHolder;
         bool coinsHolderAnimEnd;
 
         float gameOverAnimEffectTimer;
-        float cribCountCounter;
+        float cribCountTimer;
         float gameOverTimer;
         bool playedRoundOverAnimation;
         int roundOverAnimationCounter = 0;
@@ -112,8 +109,7 @@ namespace Cribbage.GameModel
         public override void Initialize()
         {
             base.Initialize();
-            DrawMode drawMode = LandscapeMode;
-            InitializeDrawMode(drawMode, 
+            InitializeDrawMode(LandscapeMode, 
             new GameButton(new Vector2(143, 55), "gamemodel/mainmenubutton", game.GetResourceString("GameModel/MainMenu"), "fonts/aller60menu", null, false, SoundDefinitions.Instance.buttonEffect, hotKey: -1, textRectangle: new Rectangle(110, 15, 110, 60)), //backbutton
             new GameButton(new Vector2(1458, 55), "gamemodel/currencybutton", "", "fonts/fradm40white", new Color(255, 237, 0), false, SoundDefinitions.Instance.buttonEffect, hotKey: -1,
                     textRectangle: new Rectangle(65, 5, 150, 80)), //virtual currency
@@ -180,11 +176,11 @@ namespace Cribbage.GameModel
                 {
                     // The review dialog is offered on sessions 3, 5 and 7 only, at most once per
                     // instance, and only when no other dialog is open.
-                    bool evenReviewSession =
+                    bool reviewSession =
                         AppSettingsManager.AppSettings.Sessions == 3 ||
                         AppSettingsManager.AppSettings.Sessions == 5 ||
                         AppSettingsManager.AppSettings.Sessions == 7;
-                    if (evenReviewSession
+                    if (reviewSession
                         && !AppSettingsManager.AppSettings.ReviewedGameAlready && !askedToReview)
                     {
                         reviewDialog.ChildPopIn();
@@ -283,7 +279,7 @@ namespace Cribbage.GameModel
             base.ButtonSelected(button);
             if (button == MENU_BUTTON)
             {
-                game.StartTransition("mainMenu");
+                game.StartTransition(CribbageGame.MAIN_MENU_SCREEN_NAME);
                 CribbageGame.Current.SaveState();
                 RemoveBanners();
             }
@@ -299,9 +295,9 @@ namespace Cribbage.GameModel
             }
             else if (button == CONFIRM_CRIB_BUTTON)
             {
-                var crids = ((CardGroup)HumanPlayer).Cards.Where(s => s.Selected).ToList();
+                var cribCards = HumanPlayer.Cards.Where(s => s.Selected).ToList();
 
-                foreach (Card card in crids)
+                foreach (Card card in cribCards)
                 {
                     if (card.Selected)
                     {
@@ -328,10 +324,10 @@ namespace Cribbage.GameModel
             playerDecks = new[] {
                 new PlayerView(this){Position = CardGroupView.LANDSCAPE_PLAYER1_DECK},
                 new PlayerView(this){Position = CardGroupView.LANDSCAPE_PLAYER2_DECK}};
-            playerDecks[0].CardGroup = table.Players[0];
-            playerDecks[0].AddCards(table.Players[0].Cards.ToArray());
-            playerDecks[1].CardGroup = table.Players[1];
-            playerDecks[1].AddCards(table.Players[1].Cards.ToArray());
+            playerDecks[0].CardGroup = table.Players[HUMAN_INDEX];
+            playerDecks[0].AddCards(table.Players[HUMAN_INDEX].Cards.ToArray());
+            playerDecks[1].CardGroup = table.Players[AI_INDEX];
+            playerDecks[1].AddCards(table.Players[AI_INDEX].Cards.ToArray());
             tableDeck = new CardGroupView(this, table.TableCards)
             {
                 Position = CardGroupView.LANDSCAPE_TABLE_DECK,
@@ -495,14 +491,14 @@ namespace Cribbage.GameModel
         {
             if (HumanScore >= GameConst.WINNING_SCORE)
             {
-                if (CheckGameEnd(0))
+                if (CheckGameEnd(HUMAN_INDEX))
                 {
                     return;
                 }
             }
             if (AIScore >= GameConst.WINNING_SCORE)
             {
-                if (CheckGameEnd(1))
+                if (CheckGameEnd(AI_INDEX))
                 {
                     return;
                 }
@@ -515,7 +511,7 @@ namespace Cribbage.GameModel
             {
                 if (GameViewAnimationState == GameViewAnimationState.ShowHand)
                 {
-                    if (Table.PlayerCribIndex == 0)
+                    if (Table.PlayerCribIndex == HUMAN_INDEX)
                     {
                         GameViewAnimationState = GameViewAnimationState.StartCountHand2;
                     }
@@ -527,7 +523,7 @@ namespace Cribbage.GameModel
 
                 else if (GameViewAnimationState == GameViewAnimationState.CountHand1)
                 {
-                    if (Table.PlayerCribIndex == 0)
+                    if (Table.PlayerCribIndex == HUMAN_INDEX)
                     {
                         StartCribCounting();
                     }
@@ -538,7 +534,7 @@ namespace Cribbage.GameModel
                 }
                 else if (GameViewAnimationState == GameViewAnimationState.CountHand2)
                 {
-                    if (Table.PlayerCribIndex == 0)
+                    if (Table.PlayerCribIndex == HUMAN_INDEX)
                     {
                         GameViewAnimationState = GameViewAnimationState.StartCountHand1;
                     }
@@ -583,9 +579,9 @@ namespace Cribbage.GameModel
                 // Random.Next(0, 30) gives 0 to 29, and TimeSpan(0, 2, x) reads x as seconds. So
                 // the next send is 2:00 to 2:29 from now; for example 17 gives 2 minutes 17
                 // seconds.
-                var minutes = new Random().Next(0, 30);
+                var seconds = new Random().Next(0, 30);
                 ABTestHelper.SendABTestAnalytics();
-                NextAnalyticsSend = DateTime.UtcNow + new TimeSpan(0, 2, minutes);
+                NextAnalyticsSend = DateTime.UtcNow + new TimeSpan(0, 2, seconds);
             }
 
             // While a dialog is open, the game logic, tweens and input below are paused; only
@@ -598,7 +594,7 @@ namespace Cribbage.GameModel
             // Eases the displayed currency toward StartRoundCurrency by 10% of the gap each frame
             // and snaps once the gap is below 1. From a gap of 100 it goes 90, 81, 72.9 and so on;
             // it takes about 44 frames to get under 1.
-            if (Math2.Abs(StartRoundCurrency - EMATargetRundCurrency) < 1)
+            if (Math.Abs(StartRoundCurrency - EMATargetRundCurrency) < 1)
             {
                 EMATargetRundCurrency = StartRoundCurrency;
 
@@ -773,7 +769,7 @@ namespace Cribbage.GameModel
         /// from later frames and is reset by StartNewRound. With remove-ads bought, the callback
         /// runs with no ad.
         /// </summary>
-        void ShowInterstitial(Completion onFinished)
+        void ShowInterstitial(Action onFinished)
         {
             if (playedRoundOverAnimation)
             {
@@ -832,21 +828,21 @@ namespace Cribbage.GameModel
                     CountHandCards(HUMAN_INDEX);
                     // The per-combination index is reset here so the tilt steps start from the
                     // first result each time a hand is counted.
-                    showplayerHandAnimScoreIndex = 0;
+                    showPlayerHandAnimScoreIndex = 0;
                     messageHelper.ShowMultiMessage(0,
                         string.Format(game.GetResourceString("GameModel/PointsForHand"), Table.ScoreCalculator.GetScoreFromMoveResults(playerHandResult)));
                     GameViewAnimationState = GameViewAnimationState.CountHand1;
                 }
                 else if (GameViewAnimationState == GameViewAnimationState.CountHand1)
                 {
-                    if (showplayerHandAnimScoreIndex < playerHandResult.Count)
+                    if (showPlayerHandAnimScoreIndex < playerHandResult.Count)
                     {
                         var cards = playerDecks[0].Cards.ToList();
                         // The cut card joins the hand so combinations that use it can tilt it too.
                         cards.Add(cutDeck.Cards.Last());
-                        ShowScoreCardTiltAnimation(playerHandResult[showplayerHandAnimScoreIndex], cards);
-                        this.ShowMessageForSingleResult(playerHandResult[showplayerHandAnimScoreIndex]);
-                        showplayerHandAnimScoreIndex++;
+                        ShowScoreCardTiltAnimation(playerHandResult[showPlayerHandAnimScoreIndex], cards);
+                        this.ShowMessageForSingleResult(playerHandResult[showPlayerHandAnimScoreIndex]);
+                        showPlayerHandAnimScoreIndex++;
                     }
                     else
                     {
@@ -880,10 +876,10 @@ namespace Cribbage.GameModel
                 {
                     // Waits a little over a second after the hand cards fly back to the deck
                     // before the crib is turned into the owner's hand.
-                    cribCountCounter += (float)gameTime.ElapsedGameTime.TotalSeconds;
-                    if (cribCountCounter > 1f)
+                    cribCountTimer += (float)gameTime.ElapsedGameTime.TotalSeconds;
+                    if (cribCountTimer > 1f)
                     {
-                        cribCountCounter = 0;
+                        cribCountTimer = 0;
                         CountCrib(Table.PlayerCribIndex);
                         showCribIndex = 0;
                         messageHelper.ShowMultiMessage(Table.PlayerCribIndex,
@@ -895,9 +891,9 @@ namespace Cribbage.GameModel
                 {
                     if (showCribIndex < cribResult.Count)
                     {
-                        var listca = playerDecks[Table.PlayerCribIndex].Cards.ToList();
-                        listca.Add(cutDeck.Cards.Last());
-                        ShowScoreCardTiltAnimation(cribResult[showCribIndex], listca);
+                        var cribCards = playerDecks[Table.PlayerCribIndex].Cards.ToList();
+                        cribCards.Add(cutDeck.Cards.Last());
+                        ShowScoreCardTiltAnimation(cribResult[showCribIndex], cribCards);
                         // The AI crib tilts its cards but shows no fly message, the same as the AI
                         // hand.
                         if (IsHumanIndex(Table.PlayerCribIndex))
@@ -916,15 +912,15 @@ namespace Cribbage.GameModel
                 {
                     // Checks both players, human first; true from either means the game is over,
                     // and the round-end flow is skipped.
-                    var endlgame = CheckGameEnd(HumanPlayer.Index) || CheckGameEnd(AiPlayer.Index);
-                    if (!endlgame)
+                    var gameEnded = CheckGameEnd(HumanPlayer.Index) || CheckGameEnd(AiPlayer.Index);
+                    if (!gameEnded)
                     {
                         // The score dialog path opens the dialog after the interstitial. The other
                         // path animates the coins and starts the next round after the
                         // interstitial.
                         if (AppSettingsManager.AppSettings.ShowScoreDialog)
                         {
-                            gameOverDialog.HumanCrib = Table.PlayerCribIndex == 0;
+                            gameOverDialog.HumanCrib = Table.PlayerCribIndex == HUMAN_INDEX;
                             gameOverDialog.EndRoundMode = true;
                             gameOverDialog.PlayerHand = playerHandResult;
                             gameOverDialog.OponentHand = aiHandResult;
@@ -997,8 +993,8 @@ namespace Cribbage.GameModel
             cutDeck.Draw(batch);
             cribDeck.Draw(batch);
             tableDeck.Draw(batch);
-            foreach (CardGroupView t in playerDecks)
-                t.Draw(batch);
+            foreach (CardGroupView playerDeck in playerDecks)
+                playerDeck.Draw(batch);
 
             // Dims everything drawn so far and redraws only the two selected cards on top, so the
             // choice stands out while the confirm button is shown.
@@ -1037,7 +1033,7 @@ namespace Cribbage.GameModel
             // 1.
             if (ActiveChild != null)
             {
-                opacity = (float)(1 - ActiveChild.GetChildTransitionValue());
+                opacity = 1 - ActiveChild.GetChildTransitionValue();
             }
 
             DrawButtonsGroup(opacity, GameButtonState.ClickableNormal, VIRTUAL_CURRENCY);
@@ -1084,10 +1080,10 @@ namespace Cribbage.GameModel
         /// </summary>
         private void ControlInput()
         {
-            TouchCollection touchPanelState = GetTrueTouchState();
-            if (touchPanelState.Count > 0)
+            TouchCollection touches = GetTrueTouchState();
+            if (touches.Count > 0)
             {
-                var location = touchPanelState[0];
+                var location = touches[0];
                 TouchLocationState state = location.State;
                 if (state == TouchLocationState.Released)
                 {
@@ -1115,7 +1111,7 @@ namespace Cribbage.GameModel
                                         // one is already selected, so a selection can be changed
                                         // during the lift animation. A card that is itself moving
                                         // is ignored.
-                                        if (AnimationsDone() || ((CardGroup)HumanPlayer).Cards.Count(s => s.Selected) > 0)
+                                        if (AnimationsDone() || HumanPlayer.Cards.Count(s => s.Selected) > 0)
                                         {
                                             var cardView = playerDecks[0].GetClickedCard(location.Position);
                                             if (cardView != null && cardView.MoveTween == null)
@@ -1124,7 +1120,7 @@ namespace Cribbage.GameModel
                                                 {
                                                     // At most two cards can be raised. A third tap on an
                                                     // unselected card only repeats the confirm message.
-                                                    if (((CardGroup)HumanPlayer).Cards.Count(s => s.Selected) < 2)
+                                                    if (HumanPlayer.Cards.Count(s => s.Selected) < 2)
                                                     {
                                                         // Selected cards sit 30 units higher; RefreshBoard
                                                         // applies the same offset again after a relayout.
@@ -1184,14 +1180,14 @@ namespace Cribbage.GameModel
                                     // the game end and does not move the count forward.
                                     if (HumanScore >= GameConst.WINNING_SCORE)
                                     {
-                                        if (CheckGameEnd(0))
+                                        if (CheckGameEnd(HUMAN_INDEX))
                                         {
                                             needProcess = false;
                                         }
                                     }
                                     if (AIScore >= GameConst.WINNING_SCORE)
                                     {
-                                        if (CheckGameEnd(1))
+                                        if (CheckGameEnd(AI_INDEX))
                                         {
                                             needProcess = false;
                                         }
@@ -1206,8 +1202,8 @@ namespace Cribbage.GameModel
                                         {
                                             if (GameViewAnimationState == GameViewAnimationState.CountHand1)
                                             {
-                                                showplayerHandAnimScoreIndex = playerHandResult.Count;
-                                                if (Table.PlayerCribIndex == 0)
+                                                showPlayerHandAnimScoreIndex = playerHandResult.Count;
+                                                if (Table.PlayerCribIndex == HUMAN_INDEX)
                                                 {
                                                     StartCribCounting();
                                                 }
@@ -1219,7 +1215,7 @@ namespace Cribbage.GameModel
                                             else if (GameViewAnimationState == GameViewAnimationState.CountHand2)
                                             {
                                                 showAIHandAnimScoreIndex = aiHandResult.Count;
-                                                if (Table.PlayerCribIndex == 0)
+                                                if (Table.PlayerCribIndex == HUMAN_INDEX)
                                                 {
                                                     GameViewAnimationState = GameViewAnimationState.StartCountHand1;
                                                 }
@@ -1394,7 +1390,7 @@ namespace Cribbage.GameModel
             {
                 // The AI chooses its cut card with the human's cut card as input, so the human
                 // always cuts first.
-                var move = AiPlayer.GetStartMove(((CardGroup)HumanPlayer).Cards.First());
+                var move = AiPlayer.GetStartMove(HumanPlayer.Cards.First());
                 DoCutMove(move, cutDeck.Cards[move.SourceIndex]);
                 // If the cut did not leave ChoosePlayer (for example a tie), the cut is played again.
                 if (Table.TableState != TableState.ChoosePlayer)
@@ -1407,7 +1403,7 @@ namespace Cribbage.GameModel
                 if (GameViewAnimationState == GameViewAnimationState.BackCardToCutDeck)
                 {
                     Table.DealCards();
-                    if (Table.CurrentPlayerIndex == 0)
+                    if (Table.CurrentPlayerIndex == HUMAN_INDEX)
                     {
                         messageHelper.ShowMultiMessage(0, "GameModel/YouWinCut");
                     }
@@ -1431,13 +1427,13 @@ namespace Cribbage.GameModel
                 }
                 else if (GameViewAnimationState == GameViewAnimationState.DealCards)
                 {
-                    var temp = cutDeck.Position;
+                    var deckPosition = cutDeck.Position;
                     // A new view is built on Table.Deck because DealCards has changed the model's
                     // deck; the old position is kept so the deal starts from where the deck stands
                     // now.
                     cutDeck = new CardGroupView(this, Table.Deck)
                     {
-                        Position = temp,
+                        Position = deckPosition,
                     };
                     RefreshDeckPositions();
 
@@ -1502,10 +1498,10 @@ namespace Cribbage.GameModel
                     Table.ShowTopDeckCard();
                     // Points the crib owner gets from the turned card (His Heels) are its
                     // RoundScore after ShowTopDeckCard; they count as pegging score.
-                    var gettedPoints = Table.Players[Table.PlayerCribIndex].RoundScore;
-                    AddScore(gettedPoints, IsHumanIndex(Table.PlayerCribIndex));
+                    var heelsPoints = Table.Players[Table.PlayerCribIndex].RoundScore;
+                    AddScore(heelsPoints, IsHumanIndex(Table.PlayerCribIndex));
                     if (IsHumanIndex(Table.PlayerCribIndex))
-                        AppSettingsManager.AppSettings.PeggingScore += gettedPoints;
+                        AppSettingsManager.AppSettings.PeggingScore += heelsPoints;
                     CheckGameEnd(Table.PlayerCribIndex);
                     cutDeck.Cards.Last().FlipCard();
                     // The turned card moves right by the crib overlap spacing; RefreshBoard
@@ -1514,7 +1510,7 @@ namespace Cribbage.GameModel
                         new Vector2(CardGroupView.CARDS_CRIB_OVERLAP_SPACE, 0);
                     GameViewAnimationState = GameViewAnimationState.Play;
 
-                    if (gettedPoints > 0)
+                    if (heelsPoints > 0)
                     {
                         game.SoundsEngine.PlaySoundEffect("sounds/scorenotification");
                         messageHelper.ShowMultiMessage(Table.PlayerCribIndex, "GameModel/2PointForHeels");
@@ -1522,7 +1518,7 @@ namespace Cribbage.GameModel
 
                         if (IsHumanIndex(Table.PlayerCribIndex))
                         {
-                            ShowFlyScore(gettedPoints);
+                            ShowFlyScore(heelsPoints);
                         }
                     }
                     boardController.RefreshPlayersMoves(Table.PlayerCribIndex);
@@ -1530,8 +1526,7 @@ namespace Cribbage.GameModel
             }
             else if (Table.TableState == TableState.Play)
             {
-                bool perfomed = AnimationsDone();
-                if (perfomed)
+                if (AnimationsDone())
                 {
 
                     if (GameViewAnimationState == GameViewAnimationState.Play)
@@ -1624,8 +1619,7 @@ namespace Cribbage.GameModel
             }
             else if (Table.TableState == TableState.Got31Scores)
             {
-                var animEnded = AnimationsDone();
-                if (animEnded)
+                if (AnimationsDone())
                 {
                     ClearAfterGot31();
                 }
@@ -1636,7 +1630,7 @@ namespace Cribbage.GameModel
                 {
                     if (GameViewAnimationState == GameViewAnimationState.ShowHand)
                     {
-                        if (Table.PlayerCribIndex == 0)
+                        if (Table.PlayerCribIndex == HUMAN_INDEX)
                         {
                             GameViewAnimationState = GameViewAnimationState.StartCountHand2;
                         }
@@ -1648,13 +1642,13 @@ namespace Cribbage.GameModel
 
                     else if (GameViewAnimationState == GameViewAnimationState.CountHand1)
                     {
-                        if (Table.PlayerCribIndex == 0)
+                        if (Table.PlayerCribIndex == HUMAN_INDEX)
                         {
                             StartCribCounting();
                         }
                         else
                         {
-                            if (showplayerHandAnimScoreIndex >= playerHandResult.Count)
+                            if (showPlayerHandAnimScoreIndex >= playerHandResult.Count)
                             {
                                 GameViewAnimationState = GameViewAnimationState.StartCountHand2;
                             }
@@ -1662,7 +1656,7 @@ namespace Cribbage.GameModel
                     }
                     else if (GameViewAnimationState == GameViewAnimationState.CountHand2)
                     {
-                        if (Table.PlayerCribIndex == 0)
+                        if (Table.PlayerCribIndex == HUMAN_INDEX)
                         {
                             GameViewAnimationState = GameViewAnimationState.StartCountHand1;
                         }
@@ -1763,7 +1757,7 @@ namespace Cribbage.GameModel
 
             // Human discards turn face down in the crib; AI discards keep their current face
             // state.
-            if (move.PlayerIndex == 0)
+            if (move.PlayerIndex == HUMAN_INDEX)
             {
                 cardView.FlipBackCard();
             }
@@ -1805,16 +1799,16 @@ namespace Cribbage.GameModel
         protected void DoTableMove(Move move, CardView cardView)
         {
 
-            var facedown = cardView.Card.IsFaceDown;
+            var faceDown = cardView.Card.IsFaceDown;
             var result = DoTableMove(move);
             playerDecks[move.PlayerIndex].Cards.Remove(cardView);
             tableDeck.AddCardView(cardView);
             // The target slot is computed after the card is added, so it takes the last position
             // in the table row.
             Vector2 toPosition = tableDeck.GetOrderPosition(tableDeck.Cards.Count - 1, CardGroupView.CARDS_OVERLAP_SPACE);
-            if (facedown)
+            if (faceDown)
             {
-                cardView.FlipCard(0.2f); ;
+                cardView.FlipCard(0.2f);
             }
             else
             {
@@ -1830,8 +1824,8 @@ namespace Cribbage.GameModel
 
             if (Table.TableState != TableState.ShowHand && Table.TableState != TableState.Got31Scores)
             {
-                Table.Players[0].UpdateAllowedMoves(Table);
-                Table.Players[1].UpdateAllowedMoves(Table);
+                Table.Players[HUMAN_INDEX].UpdateAllowedMoves(Table);
+                Table.Players[AI_INDEX].UpdateAllowedMoves(Table);
                 RefreshAllowedPlayerMove();
 
                 if (Table.CurrentPlayer.PlayerState == PlayerState.Go)
@@ -1919,11 +1913,11 @@ namespace Cribbage.GameModel
             {
                 int scoreOfHand = Table.ScoreCalculator.GetScoreFromMoveResults(playerHandResult);
                 AddScore(scoreOfHand, true);
-                ShowFlyScore((int)scoreOfHand);
+                ShowFlyScore(scoreOfHand);
 
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score10InSingle, (int)scoreOfHand);
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score20InSingle, (int)scoreOfHand);
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score30InSingle, (int)scoreOfHand);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score10InSingle, scoreOfHand);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score20InSingle, scoreOfHand);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score30InSingle, scoreOfHand);
 
                 CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Got1000Score, AppSettingsManager.AppSettings.TotalScore);
                 CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Got10000Score, AppSettingsManager.AppSettings.TotalScore);
@@ -1996,8 +1990,8 @@ namespace Cribbage.GameModel
             var player = Table.Players[playerIndex];
             playerDecks[playerIndex].Cards.Clear();
             playerDecks[playerIndex].CardGroup = player;
-            foreach (CardView t in cribDeck.Cards)
-                playerDecks[playerIndex].Cards.Add(t);
+            foreach (CardView cardView in cribDeck.Cards)
+                playerDecks[playerIndex].Cards.Add(cardView);
             cribDeck.Cards.Clear();
             var cardGroupView = playerDecks[playerIndex];
             for (int i = 0; i < cardGroupView.Cards.Count; i++)
@@ -2022,11 +2016,11 @@ namespace Cribbage.GameModel
             {
                 int scoreOfHand = Table.ScoreCalculator.GetScoreFromMoveResults(cribResult);
                 AddScore(scoreOfHand, true);
-                ShowFlyScore((int)scoreOfHand);
+                ShowFlyScore(scoreOfHand);
 
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score10InSingle, (int)scoreOfHand);
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score20InSingle, (int)scoreOfHand);
-                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score30InSingle, (int)scoreOfHand);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score10InSingle, scoreOfHand);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score20InSingle, scoreOfHand);
+                CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Score30InSingle, scoreOfHand);
 
                 CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Got1000Score, AppSettingsManager.AppSettings.TotalScore);
                 CribbageGame.AchievementManager.CheckScoreAchievement(AchievementType.Got10000Score, AppSettingsManager.AppSettings.TotalScore);
@@ -2054,7 +2048,7 @@ namespace Cribbage.GameModel
 
         protected void RefreshAllowedPlayerMove()
         {
-            var moves = Table.Players[0].AllowedMoves;
+            var moves = Table.Players[HUMAN_INDEX].AllowedMoves;
             // palyer can play
             for (int i = 0; i < playerDecks[0].Cards.Count; i++)
             {
@@ -2167,8 +2161,8 @@ namespace Cribbage.GameModel
             return true;
         }
 
-        /// <param name="resultSore">Current score of hand (not total)</param>
-        public void ShowMoveToTableResultMessage(List<MoveResult> result, int playerIndex, int resultSore)
+        /// <param name="resultScore">Current score of hand (not total)</param>
+        public void ShowMoveToTableResultMessage(List<MoveResult> result, int playerIndex, int resultScore)
         {
             if (HumanMove)
             {
@@ -2190,7 +2184,7 @@ namespace Cribbage.GameModel
                 if (Table.TableState == TableState.Play)
                 {
                     if (AiPlayer.PlayerState == PlayerState.Go &&
-                        playerIndex == 0 &&
+                        playerIndex == HUMAN_INDEX &&
                         HumanPlayer.PlayerState == PlayerState.CanMove)
                     {
                         messageHelper.ShowOponentMessage("GameModel/YouHaveGo");
@@ -2200,7 +2194,7 @@ namespace Cribbage.GameModel
 
             // Count15 is the pegging fifteen here; messages are shown in this fixed order when one
             // play scores several ways.
-            bool got2 = result.Any(s => s.Type == ResultMoveScoreType.Count15);
+            bool got15 = result.Any(s => s.Type == ResultMoveScoreType.Count15);
             bool got31 = result.Any(s => s.Type == ResultMoveScoreType.Count31);
             bool gotLast = result.Any(s => s.Type == ResultMoveScoreType.AddLastCard);
             bool gotDouble = result.Any(s => s.Type == ResultMoveScoreType.Pair);
@@ -2209,7 +2203,7 @@ namespace Cribbage.GameModel
             bool gotStraight = result.Any(s => s.Type == ResultMoveScoreType.Straight);
             List<String> messages = new List<string>();
 
-            if (got2)
+            if (got15)
             {
                 messages.Add(game.GetResourceString("GameModel/2PointsFor15"));
 
@@ -2235,8 +2229,8 @@ namespace Cribbage.GameModel
                 messages.Add(game.GetResourceString("GameModel/12PointsForQuads"));
                 if (IsHumanIndex(playerIndex))
                 {
-                    var foldGroup = result.FirstOrDefault(s => s.Type == ResultMoveScoreType.Quads);
-                    CribbageGame.AchievementManager.CheckCardsAchivement(AchievementType.ScoreFourOfKind, ResultMoveScoreType.Quads, foldGroup.ScoreCards.Cards);
+                    var quadsResult = result.FirstOrDefault(s => s.Type == ResultMoveScoreType.Quads);
+                    CribbageGame.AchievementManager.CheckCardsAchivement(AchievementType.ScoreFourOfKind, ResultMoveScoreType.Quads, quadsResult.ScoreCards.Cards);
                 }
             }
 
@@ -2385,7 +2379,7 @@ namespace Cribbage.GameModel
                 // Check the button state.
                 if (state != GameButtonState.NonClickableInvisible && state != GameButtonState.ClickableInvisible)
                 {
-                    Color c = Color.White;
+                    Color captionColor = Color.White;
 
                     // Selected or highlighted captions are drawn in white with some transparency.
                     if (!(state != GameButtonState.ClickableNormal && state != GameButtonState.ClickableHighlighted
@@ -2393,13 +2387,13 @@ namespace Cribbage.GameModel
                     {
                         if (buttonSelected[buttons[i]] || state == GameButtonState.ClickableHighlighted || state == GameButtonState.NonClickableHighlighted || curKeyboardButton == buttons[i])
                         {
-                            c = new Color(255, 255, 255, 135);
+                            captionColor = new Color(255, 255, 255, 135);
                         }
                     }
                     // otherwise draw a gray away shade.  
                     else
                     {
-                        c = new Color(100, 100, 100, 255);
+                        captionColor = new Color(100, 100, 100, 255);
                     }
 
                     // Add text to the list.
@@ -2424,7 +2418,7 @@ namespace Cribbage.GameModel
                             buttonRect,
                             FontMode.Center,
                             VerticalAlign.Center,
-                            c * opacity, button.CaptionMultiline));
+                            captionColor * opacity, button.CaptionMultiline));
                         anymultiline = true;
                     }
                 }

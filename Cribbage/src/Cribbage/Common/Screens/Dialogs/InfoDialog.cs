@@ -186,13 +186,7 @@ namespace Cribbage.Common.Screens.Dialogs
             #region Draw Pages
             Rectangle contentRect = new Rectangle(80, 280, 800, 440);
 
-            
-
-            int borderOffset = 30;
-            Rectangle shadowRect = new Rectangle(contentRect.X - borderOffset / 2, contentRect.Y - borderOffset / 2, contentRect.Width + borderOffset, contentRect.Height + borderOffset);
-
-
-            List<string> Rules = Pages[currentPage];
+            List<string> rows = Pages[currentPage];
             float lineHeight = 66F;
 
             // Page 1 has one row more than page 0, so rows are 59 px instead of 66 px to fit the
@@ -204,9 +198,9 @@ namespace Cribbage.Common.Screens.Dialogs
 
             List<WrappedTextCall> calls = new List<WrappedTextCall>();
 
-            for (int i = 0; i < Rules.Count; i++)
+            for (int i = 0; i < rows.Count; i++)
             {
-                string content = Rules[i];
+                string content = rows[i];
 
                 // The first string is the page heading, drawn above the table instead of as a row.
                 if (i == 0)
@@ -224,15 +218,6 @@ namespace Cribbage.Common.Screens.Dialogs
 
                 Rectangle valueRect =
                    new Rectangle(680, (int)(contentRect.Y + lineHeight * (i - 1)), 200, (int)lineHeight);
-
-                int keyHrozontalOffset = 65 + 9*i;
-
-                int keyOffset = 6;
-                Rectangle shadowRect1 = new Rectangle(keyRect.X - keyOffset / 2, keyRect.Y - keyOffset / 2,
-                    keyRect.Width + keyOffset, keyRect.Height + keyOffset);
-
-                Rectangle valueShadowRect = new Rectangle(valueRect.X - keyOffset / 2, valueRect.Y - keyOffset / 2,
-                    valueRect.Width + keyOffset, valueRect.Height + keyOffset);
 
                 // Only strings with exactly one colon are drawn; a line with none or with several
                 // is left out.
