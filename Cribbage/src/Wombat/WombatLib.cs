@@ -86,7 +86,7 @@ namespace Wombat
             DoesGameSupportLandscapeMode = supportsLandscape;
             WombatLib.abTestId = abTestId;
             applicationKey = appKey;
-            mode = WombatMode.Advertising;
+            mode = ElbeRexMode.Advertising;
             experimentType = null;
             IsSessionReady = false;
             lock (adRequestLock)

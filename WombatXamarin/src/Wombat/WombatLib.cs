@@ -32,7 +32,7 @@ namespace Wombat
         private static List<AdRequestQueueObject> adRequestQueue = new List<AdRequestQueueObject>();
 
         private static WombatState stateData;
-        private static WombatMode mode;
+        private static ElbeRexMode mode;
         private static string applicationKey;
 
         private const int STARTUP_DELAY_MS = 15;
@@ -209,7 +209,7 @@ namespace Wombat
                             }
                         }
 
-                        if (mode == WombatMode.Advertising)
+                        if (mode == ElbeRexMode.Advertising)
                         {
                             List<AdRequestQueueObject> toProcess = null;
                             lock (adRequestLock)
@@ -250,7 +250,7 @@ namespace Wombat
                 // and the invalid id.
                 IsSessionReady = true;
 
-                if (mode == WombatMode.Advertising)
+                if (mode == ElbeRexMode.Advertising)
                 {
                     List<AdRequestQueueObject> toProcess = null;
                     lock (adRequestLock)
@@ -292,7 +292,7 @@ namespace Wombat
             if (WombatLib.applicationKey != applicationKey)
             {
                 WombatLib.applicationKey = applicationKey;
-                WombatLib.mode = WombatMode.Advertising;
+                WombatLib.mode = ElbeRexMode.Advertising;
                 WombatLib.experimentType = experimentStaticType;
                 WombatLib.IsSessionReady = false;
 
@@ -300,7 +300,7 @@ namespace Wombat
             }
         }
 
-        private static void DoInitialize(string applicationKey, WombatMode mode)
+        private static void DoInitialize(string applicationKey, ElbeRexMode mode)
         {
             InitWombatThread();
             

@@ -3,7 +3,7 @@ namespace WombatXamarin
     /// <summary>
     /// Explicit values are set. Keep them stable.
     /// </summary>
-    public enum WombatMode
+    public enum ElbeRexMode
     {
         SessionTracking = 0,
         Advertising = 1,
